@@ -19,21 +19,6 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
         #region Protected
 
-        /// <summary>
-        /// Dropdownlist holding existing setting for the rotator module
-        /// </summary>
-        protected DropDownList ddlRotatorLoadSettings;
-
-        /// <summary>
-        /// Dropdownlist holding "theme" for the navigation arrows (previos/next)
-        /// </summary>
-        protected DropDownList ddlThemeArrows;
-
-        /// <summary>
-        /// Dropdownlist holding available HTML Templates (HTM files) for the rotator element
-        /// </summary>
-        protected DropDownList ddlHtmTemplate;
-
         #endregion
 
         #endregion

@@ -328,7 +328,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 										writer.WriteStartAttribute(RotatorXMLConstants.XML_IMG_WIDTH);
 										// Videos use the same width and height as the image area,
 										// taken from the general settings.
-										writer.WriteString(maxImageWidth.ToString());
+										writer.WriteString(mainPictureWidth.ToString());
 										writer.WriteEndAttribute();
 
 										//'Write height attribute
@@ -370,7 +370,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
 										//'Write width attribute
 										writer.WriteStartAttribute(RotatorXMLConstants.XML_IMG_WIDTH);
-										writer.WriteString(maxImageWidth.ToString());
+										writer.WriteString(mainPictureWidth.ToString());
 										writer.WriteEndAttribute();
 
 										//'Write height attribute
@@ -413,7 +413,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
 										//'Write width attribute
 										writer.WriteStartAttribute(RotatorXMLConstants.XML_IMG_WIDTH);
-										writer.WriteString(maxImageWidth.ToString());
+										writer.WriteString(mainPictureWidth.ToString());
 										writer.WriteEndAttribute();
 
 										//'Write height attribute
@@ -451,7 +451,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
 										//'Write width attribute
 										writer.WriteStartAttribute(RotatorXMLConstants.XML_IMG_WIDTH);
-										writer.WriteString(maxImageWidth.ToString());
+										writer.WriteString(mainPictureWidth.ToString());
 										writer.WriteEndAttribute();
 
 										//'Write height attribute
@@ -537,7 +537,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
 										//'Write width attribute
 										writer.WriteStartAttribute(RotatorXMLConstants.XML_IMG_WIDTH);
-										writer.WriteString(maxImageWidth.ToString());
+										writer.WriteString(mainPictureWidth.ToString());
 										writer.WriteEndAttribute();
 
 										//'Write height attribute
@@ -575,7 +575,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
 										//'Write width attribute
 										writer.WriteStartAttribute(RotatorXMLConstants.XML_IMG_WIDTH);
-										writer.WriteString(maxImageWidth.ToString());
+										writer.WriteString(mainPictureWidth.ToString());
 										writer.WriteEndAttribute();
 
 										//'Write height attribute
@@ -618,7 +618,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 writer.WriteStartAttribute(RotatorXMLConstants.XML_IMG_WIDTH);
                 // These dimensions are the same ones written on each video entry, so the two stay
                 // consistent.
-                writer.WriteString(maxImageWidth.ToString());
+                writer.WriteString(mainPictureWidth.ToString());
                 writer.WriteEndAttribute();
 
                 //'Write height attribute

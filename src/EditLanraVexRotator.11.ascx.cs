@@ -38,7 +38,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         /// flag instead of their detailed keys, so the reader has to treat missing keys as
         /// defaults.
         /// </summary>
-        string getCHELO()
+        string GetChameleonViewState()
         {
             string elSliderWValue = tbxCRSliderW.Text;
             string elSliderHValue = tbxCRSliderH.Text;

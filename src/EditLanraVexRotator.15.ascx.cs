@@ -156,7 +156,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             }
         }
 
-        private void ClearOldRotatorContentFoldersFiles(RotatorSourceType type, int? modListId)
+        private void DeleteSourceContent(RotatorSourceType type, int? modListId)
         {
             if (type == RotatorSourceType.List) 
             {
@@ -227,7 +227,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         protected void lbSaveAndClose_Click(object sender, EventArgs e)
         {
             if (SaveSettings2())
-                this.Redirect(Globals.NavigateURL(this.TabId, "", this.PKetQFLaur));
+                this.Redirect(Globals.NavigateURL(this.TabId, "", this.closeUrlParameter));
         }
 
         private bool SaveSettings2() 

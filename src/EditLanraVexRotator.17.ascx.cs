@@ -131,7 +131,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                     upGravityGalleryContentSource.Visible = true;
 
-                    ddlGravityWhereToOpen.DataSource = LoadGalleryItems(false, galleryPortalId);
+                    ddlGravityWhereToOpen.DataSource = LoadGalleryItems(false, currentPortalSharingID);
                     ddlGravityWhereToOpen.DataTextField = "Text";
                     ddlGravityWhereToOpen.DataValueField = "Value";
                     ddlGravityWhereToOpen.DataBind();

@@ -277,7 +277,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         private class LoadSettingsArgs
         {
             public RotatorModuleController.LanraVexRotatorModule Module;
-            public object State;
+            public object CurrentSettings;
         }
 
         #region News
@@ -459,7 +459,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 }
             }
 
-            private void AddCategoryRows(CategoryShort cat)
+            private void renderCategoryLink(CategoryShort cat)
             {
                 var chkbx = new CheckBox();
                 chkbx.Checked = false;

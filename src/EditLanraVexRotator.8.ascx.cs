@@ -152,7 +152,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             }
         }
 
-        private void FillShadowStyleDDL(string ImageType, string PackageName, string SelectedShadowStyle)
+        private void ddlShadowSelect_SelectedIndexChanged(string ImageType, string PackageName, string SelectedShadowStyle)
         {
             List<ListItem> list = new List<ListItem>();
             if (ImageType == "BarChart" || ImageType == "PieChart")
@@ -274,11 +274,11 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         {
             List<ListItem> list = new List<ListItem>();
             DataSet ds = new DataSet();
-            // This mirrors the news lookup but uses the gallery sharing flag and cpetGes6qe.
+            // This mirrors the news lookup but uses the gallery sharing flag and currentPortalSharingID.
             // IsDefaultReqd is never read here, so no placeholder is added when rows exist.
-            if (isGallerySharingEnabled == true && cpetGes6qe != base.PortalId)
+            if (isGallerySharingEnabled == true && currentPortalSharingID != base.PortalId)
             {
-                ds = GalleryContentDB.GetGravityGalleryInstancesByPortalSharingSettings(base.PortalId, cpetGes6qe);
+                ds = GalleryContentDB.GetGravityGalleryInstancesByPortalSharingSettings(base.PortalId, currentPortalSharingID);
             }
             else
             {

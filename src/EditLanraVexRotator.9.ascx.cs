@@ -34,7 +34,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         private bool SaveRotatorConfig(string v, string ID, RotatorType type)
         {
             bool result = false;
-            // This must run before any branch reads thumbnailWidth, thumbnailHeight, sliderWidth
+            // This must run before any branch reads mainPictureWidth, thumbnailHeight, sliderWidth
             // or sliderHeight, because those fields are written straight into the file.
             LoadSizeFields();
 
@@ -142,7 +142,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(18992));
                             // These four values come from LoadSizeFields, not from the text boxes,
                             // so they are already numbers when written.
-                            xmlWriter.WriteString(thumbnailWidth.ToString());
+                            xmlWriter.WriteString(mainPictureWidth.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19012));
@@ -840,7 +840,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(18992));
-                            xmlWriter.WriteString(thumbnailWidth.ToString());
+                            xmlWriter.WriteString(mainPictureWidth.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19012));
@@ -1104,7 +1104,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(18992));
-                            xmlWriter.WriteString(thumbnailWidth.ToString());
+                            xmlWriter.WriteString(mainPictureWidth.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19012));
@@ -1742,7 +1742,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(18992));
-                            xmlWriter.WriteString(thumbnailWidth.ToString());
+                            xmlWriter.WriteString(mainPictureWidth.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19012));
@@ -1957,7 +1957,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(18992));
-                            xmlWriter.WriteString(thumbnailWidth.ToString());
+                            xmlWriter.WriteString(mainPictureWidth.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19012));
@@ -2075,7 +2075,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(18992));
-                            xmlWriter.WriteString(thumbnailWidth.ToString());
+                            xmlWriter.WriteString(mainPictureWidth.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19012));

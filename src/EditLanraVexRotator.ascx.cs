@@ -14,7 +14,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
     using EvriRen.Modules.LanraVexRotator.CustomControls;
     using EvriRen.Modules.LanraVexRotator.Library;
 
-    using RotatorModuleController;
+    using static RotatorModuleController;
 
     #endregion
 

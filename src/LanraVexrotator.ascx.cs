@@ -18,7 +18,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
     {
         /// <summary>
         /// Returns 0 when no index is stored yet, as on the first request; otherwise the value
-        /// saved by SetCurrentIndex, so the key must match there.
+        /// saved by SetSelectedItemId, so the key must match there.
         /// </summary>
         int GetCurrentIndex()
         {
@@ -31,7 +31,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             }
             return result;
         }
-        void SetCurrentIndex(int value)
+        void SetSelectedItemId(int value)
         {
             ViewState[StringResources.LocalizedStrings.tweiPmX1Ip(0)] = value;
         }

@@ -141,7 +141,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                             currentModule.RotatorTypeID = selectedRotatorType;
                             currentModule.SettingsName = "LanraVexRotatorSettView" + this.ModuleId;
-                            currentModule.PictureW = _xs_PictureW; 
+                            currentModule.PictureW = mainPictureWidth; 
                             currentModule.PictureH = thumbnailHeight; 
                             currentModule.ThumbW = sliderWidth; 
                             currentModule.ThumbH = sliderHeight; 
@@ -338,7 +338,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                         case RotatorType.Advanced:                           
                             currentModule.RotatorTypeID = selectedRotatorType;
                             currentModule.SettingsName = "LanraVexRotatorSettView" + this.ModuleId;
-                            currentModule.PictureW = _xs_PictureW; 
+                            currentModule.PictureW = mainPictureWidth; 
                             currentModule.PictureH = thumbnailHeight; 
                             currentModule.ThumbW = sliderWidth; 
                             currentModule.ThumbH = sliderHeight; 
@@ -417,7 +417,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                         case RotatorType.FlashCube:
                             currentModule.RotatorTypeID = selectedRotatorType;
                             currentModule.SettingsName = "LanraVexRotatorSettView" + this.ModuleId;
-                            currentModule.PictureW = _xs_PictureW; 
+                            currentModule.PictureW = mainPictureWidth; 
                             currentModule.PictureH = thumbnailHeight; 
                             currentModule.ThumbW = sliderWidth; 
                             currentModule.ThumbH = sliderHeight; 

@@ -16,14 +16,14 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         /// and timing, an "alignment" group of display switches, and a "btT" group of block and
         /// stripe transition options.
         /// </summary>
-        private string GetRotatorConfig()
+        private string GetAdvancedViewState()
         {
             StringBuilder configuration = new StringBuilder();
             configuration.Append("{");
 
           // Text box values go in unquoted and unchanged, so each must already be a plain number
           // written with a dot. An empty box leaves the key with no value.
-          configuration.Append("\"width\": " + thumbnailWidth + "," );
+          configuration.Append("\"width\": " + mainPictureWidth + "," );
             configuration.Append("\"height\": " + thumbnailHeight + "," );
             configuration.Append("\"itemWidth\": " + tbxItemW.Text + "," );
             configuration.Append("\"itemHeight\": " + tbxItemH.Text + "," );

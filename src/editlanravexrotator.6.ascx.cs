@@ -43,7 +43,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             Res.RegisterStyleSheet(this.ControlPath + "jquery.bxslider.css");
             Res.RegisterStyleSheet(this.ControlPath + "bjqs.css");
             Res.RegisterStyleSheet(this.ControlPath + "isotopes.css");
-            Res.RegisterJqueryScript("jquery.mousewheel.min.js", this._ControlPath + "js/");
+            Res.RegisterJqueryScript("jquery.mousewheel.min.js", this.ControlPath + "js/");
             Res.RegisterJqueryScript("jquery.simplyscroll-1.0.4.js", "0.3");
             Res.RegisterScript(this.ControlPath + "DataPagerConfiguration.js");
             Res.RegisterScript(this.ControlPath + "jquery.bxslider.js");
