@@ -36,8 +36,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                 PortalIDforNewsPhotos = PortalId;
                 ddlGravityWhereToOpen.DataSource = LoadGalleryItems(false, PortalIDforNewsPhotos);
-                ddlGravityWhereToOpen.DataTextField = "ModuleName";
-                ddlGravityWhereToOpen.DataValueField = "InstanceLocation";
+                ddlGravityWhereToOpen.DataTextField = "Text";
+                ddlGravityWhereToOpen.DataValueField = "Value";
                 ddlGravityWhereToOpen.DataBind();
             }
             else
@@ -52,8 +52,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     PortalIDforNewsPhotos = PortalId;
 
                 ddlGravityWhereToOpen.DataSource = LoadGalleryItems(false, PortalIDforNewsPhotos);
-                ddlGravityWhereToOpen.DataTextField = "ModuleName";
-                ddlGravityWhereToOpen.DataValueField = "InstanceLocation";
+                ddlGravityWhereToOpen.DataTextField = "Text";
+                ddlGravityWhereToOpen.DataValueField = "Value";
                 ddlGravityWhereToOpen.DataBind();
             }
             // Rotator settings are reloaded after the target list is rebound, so they are applied

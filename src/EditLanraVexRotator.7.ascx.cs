@@ -163,10 +163,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             // Binding always runs, even with an empty list, which clears any entries left from a
             // previously selected type.
             ddlRotatorTemplate.DataSource = items;
-            // These field names must match the ListItem properties holding the text and the value,
-            // or DataBind fails at run time when it reads them from each item.
-            ddlRotatorTemplate.DataTextField = StringTable.tweiPmX1Ip(7522);
-            ddlRotatorTemplate.DataValueField = StringTable.tweiPmX1Ip(7534);
+            // ListItems bind through their own text and value, so no field names are set.
             ddlRotatorTemplate.DataBind();
         }
     }

@@ -52,7 +52,7 @@
                     </tr>
                 </table>
                 <dnn:LabelControl ID="lblPermissionSource" runat="server" ResourceKey="lblPermissionSource" />
-                <asp:RadioButtonList ID="rblPermissionSource" runat="server">
+                <asp:RadioButtonList ID="rblPermissionSource" runat="server" AutoPostBack="true" OnSelectedIndexChanged="rblPermissionSource_SelectedIndexChanged">
                     <asp:ListItem Value="0" Text="None" Selected="true" />
                     <asp:ListItem Value="1" Text="Portal" />
                     <asp:ListItem Value="2" Text="Module instance" Enabled="false" />
@@ -61,7 +61,7 @@
                     <asp:DropDownList ID="ddlPermFromModuleInstance" runat="server" />
                 </asp:Panel>
                 <dnn:LabelControl ID="lblUseScheduler" runat="server" ResourceKey="lblUseScheduler" />
-                <asp:CheckBox ID="cbUseScheduler" runat="server" />
+                <asp:CheckBox ID="cbUseScheduler" runat="server" AutoPostBack="true" OnCheckedChanged="cbUseScheduler_CheckedChanged" />
                 <asp:Panel ID="pnlScheduleCleanUptime" runat="server">
                     <dnn:LabelControl ID="lblNewsCleanUpTime" runat="server" ResourceKey="lblNewsCleanUpTime" />
                     <asp:TextBox ID="tbxNewsCleanUpTime" runat="server" />
@@ -269,7 +269,7 @@
                             <asp:Label ID="lblRotatorSettingsNameHeader" runat="server" />
                             <asp:Label ID="lblLoadSettingsHead" runat="server" />
                             <asp:DataList ID="dlPreSettingsLoad" runat="server">
-                                <ItemTemplate><%# Container.DataItem %></ItemTemplate>
+                                <ItemTemplate><%# Eval("PresetFileName") %></ItemTemplate>
                             </asp:DataList>
                             <asp:Label ID="lblLoadMainSettings" runat="server" />
                             <asp:DropDownList ID="ddlRotatorLoadSettings" runat="server" />
@@ -288,7 +288,7 @@
                                 </tr>
                             </table>
                             <dnn:LabelControl ID="lblRotatorTheme" runat="server" ResourceKey="lblRotatorTheme" />
-                            <asp:DropDownList ID="ddlRotatorTheme" runat="server" />
+                            <asp:DropDownList ID="ddlRotatorTheme" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlRotatorTheme_SelectedIndexChanged" />
                             <asp:DropDownList ID="ddlCssClassSelect" runat="server" />
                             <table>
                                 <tr id="rowThemeArrows" runat="server">

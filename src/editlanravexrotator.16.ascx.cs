@@ -101,8 +101,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 					// The transition list is bound before LoadRotatorSettings runs, so its items
 					// are already present when the saved settings are loaded.
 					ddlTransition.DataSource = GetTemplateItems(srotator);
-					ddlTransition.DataTextField = "OptionText";
-					ddlTransition.DataValueField = "OptionValue";
+					ddlTransition.DataTextField = "Text";
+					ddlTransition.DataValueField = "Value";
 					ddlTransition.DataBind();
 					LoadRotatorSettings(srotator);
 					BindTemplateFiles("crossfadeslider");
@@ -125,8 +125,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel5") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexRSS.Header", LocalResourceFile);
 					ddlFCRTransition.DataSource = GetTemplateItems(srotator);
-					ddlFCRTransition.DataTextField = "OptionText";
-					ddlFCRTransition.DataValueField = "OptionValue";
+					ddlFCRTransition.DataTextField = "Text";
+					ddlFCRTransition.DataValueField = "Value";
 					ddlFCRTransition.DataBind();
 					LoadRotatorSettings(srotator);
 					BindTemplateFiles("rssslider");

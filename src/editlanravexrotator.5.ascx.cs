@@ -322,8 +322,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                     // The news tab list must be bound before a stored tab can be
                                     // selected from it further down.
                                     ddlSelectNewsLinkOpen.DataSource = LoadNewsItems(false, PortalId);
-                                    ddlSelectNewsLinkOpen.DataTextField = "TabPath";
-                                    ddlSelectNewsLinkOpen.DataValueField = "TabID";
+                                    ddlSelectNewsLinkOpen.DataTextField = "Text";
+                                    ddlSelectNewsLinkOpen.DataValueField = "Value";
                                     ddlSelectNewsLinkOpen.DataBind();
 
                                     if (rblPermissionSource.Items.FindByValue(
@@ -594,8 +594,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                 // The transition list must be bound before the settings load, so a
                                 // stored transition can be selected in it.
                                 ddlTransition.DataSource = GetTemplateItems(rotatorModuleSettings.RotatorTypeID);
-                                ddlTransition.DataTextField = "DisplayText";
-                                ddlTransition.DataValueField = "Transition";
+                                ddlTransition.DataTextField = "Text";
+                                ddlTransition.DataValueField = "Value";
                                 ddlTransition.DataBind();
                                 LoadRotatorSettings(rotatorModuleSettings.RotatorTypeID);
                                 BindTemplateFiles("basicbalance");
@@ -610,8 +610,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                 pnlFCRotator.Visible = true;
                                 lblRotatorSettingsNameHeader.Text = Localization.GetString("FlexCaptionRotator", LocalResourceFile);
                                 ddlFCRTransition.DataSource = GetTemplateItems(rotatorModuleSettings.RotatorTypeID);
-                                ddlFCRTransition.DataTextField = "DisplayText";
-                                ddlFCRTransition.DataValueField = "Transition";
+                                ddlFCRTransition.DataTextField = "Text";
+                                ddlFCRTransition.DataValueField = "Value";
                                 ddlFCRTransition.DataBind();
                                 LoadRotatorSettings(rotatorModuleSettings.RotatorTypeID);
                                 BindTemplateFiles("jcrop");
@@ -849,8 +849,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                         {
                             rblContentSourceSelection.SelectedValue = "0";
                             ddlSelectNewsLinkOpen.DataSource = LoadNewsItems(false, currentPortalId);
-                            ddlSelectNewsLinkOpen.DataTextField = "TabPath";
-                            ddlSelectNewsLinkOpen.DataValueField = "TabID";
+                            ddlSelectNewsLinkOpen.DataTextField = "Text";
+                            ddlSelectNewsLinkOpen.DataValueField = "Value";
                             ddlSelectNewsLinkOpen.DataBind();
                             BindOrderRotationDropdowns(null);
                         }
