@@ -319,7 +319,7 @@
                                 <tr id="rowBorderStyle" runat="server">
                                     <td>
                                         <dnn:LabelControl ID="lblChameleonBorder" runat="server" ResourceKey="lblChameleonBorder" />
-                                        <asp:TextBox ID="tbxRotatorBorderSize" runat="server" />
+                                        <asp:TextBox ID="tbxRotatorBorderSize" runat="server" Text="0" />
                                         <asp:RequiredFieldValidator ID="rfvRotatorBorderSize" runat="server" ControlToValidate="tbxRotatorBorderSize" />
                                         <asp:RangeValidator ID="rvRotatorBorderSize" runat="server" ControlToValidate="tbxRotatorBorderSize" Type="Integer" MinimumValue="0" MaximumValue="100000" />
                                         <asp:TextBox ID="tbxRotatorBorderColor" runat="server" />
@@ -333,7 +333,6 @@
                                         <asp:RadioButtonList ID="rblCropMethod" runat="server">
                                             <asp:ListItem Value="0" Text="Crop" Selected="true" />
                                             <asp:ListItem Value="1" Text="Resize" />
-                                            <asp:ListItem Value="external" Text="External" />
                                         </asp:RadioButtonList>
                                     </td>
                                 </tr>
@@ -374,7 +373,7 @@
                             </table>
                             <asp:Panel ID="Panel1" runat="server">
                                 <asp:Panel ID="Panel1012" runat="server">
-                                    <asp:Panel ID="pnlChameleonRotator" runat="server" Visible="false">
+                                    <asp:Panel ID="pnlChameleonRotator" runat="server">
                                         <asp:Label ID="lblschemaPre1" runat="server" />
                                         <asp:Label ID="lblCRMainPanel" runat="server" />
                                         <dnn:LabelControl ID="lblCRWH" runat="server" ResourceKey="lblCRWH" />
@@ -929,7 +928,7 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel1532" runat="server">
-                                    <asp:Panel ID="pnlAdvancedRSettings" runat="server" Visible="false">
+                                    <asp:Panel ID="pnlAdvancedRSettings" runat="server">
                                         <asp:Label ID="lblAdvancedShowHide" runat="server" />
                                         <asp:Label ID="lblARMainImageTitle" runat="server" />
                                         <dnn:LabelControl ID="lblARMainPictureWH" runat="server" ResourceKey="lblARMainPictureWH" />
@@ -1087,7 +1086,7 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel5" runat="server">
-                                    <asp:Panel ID="pnlFCRotator" runat="server" Visible="false">
+                                    <asp:Panel ID="pnlFCRotator" runat="server">
                                         <asp:Label ID="lblFCROptions" runat="server" />
                                         <dnn:LabelControl ID="lblFCMainPictureWH" runat="server" ResourceKey="lblFCMainPictureWH" />
                                         <asp:TextBox ID="tbxFCMainPictureW" runat="server" />
@@ -1254,7 +1253,7 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel1013" runat="server">
-                                    <asp:Panel ID="pnlCarouselRotator" runat="server" Visible="false">
+                                    <asp:Panel ID="pnlCarouselRotator" runat="server">
                                         <asp:Label ID="lblCarouselnumOfRows" runat="server" />
                                         <asp:TextBox ID="tbxCarouselnumOfRows" runat="server" />
                                         <asp:RequiredFieldValidator ID="rfvnumOfRows" runat="server" ControlToValidate="tbxCarouselnumOfRows" />
@@ -1445,7 +1444,7 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel1014" runat="server">
-                                    <asp:Panel ID="pnlPokerCarouselRotator" runat="server" Visible="false">
+                                    <asp:Panel ID="pnlPokerCarouselRotator" runat="server">
                                         <asp:Label ID="lblPokerOptions" runat="server" />
                                         <dnn:LabelControl ID="lblpkrcarouselWidth" runat="server" ResourceKey="lblpkrcarouselWidth" />
                                         <asp:TextBox ID="tbxpkrcarouselWidth" runat="server" />
@@ -1547,7 +1546,7 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel10125" runat="server">
-                                    <asp:Panel ID="pnlNewsTickerRotator" runat="server" Visible="false">
+                                    <asp:Panel ID="pnlNewsTickerRotator" runat="server">
                                         <asp:Label ID="lblNewsTickerOptions" runat="server" />
                                         <dnn:LabelControl ID="lblntStyle" runat="server" ResourceKey="lblntStyle" />
                                         <asp:DropDownList ID="ddlntStyle" runat="server">
@@ -1575,7 +1574,7 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel1033" runat="server">
-                                    <asp:Panel ID="pnlSizeShifter" runat="server" Visible="false">
+                                    <asp:Panel ID="pnlSizeShifter" runat="server">
                                         <asp:Label ID="ssRotatorOptions" runat="server" />
                                         <dnn:LabelControl ID="lblssWidthHeight" runat="server" ResourceKey="lblssWidthHeight" />
                                         <asp:TextBox ID="tbxSizeShifterWidth" runat="server" />
@@ -1641,7 +1640,7 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel10191" runat="server">
-                                    <asp:Panel ID="pnlMultiROprions" runat="server" Visible="false">
+                                    <asp:Panel ID="pnlMultiROprions" runat="server">
                                         <table>
                                             <tr id="rowMultiRDimensions" runat="server">
                                                 <td>
@@ -1930,7 +1929,7 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel10246" runat="server">
-                                    <asp:Panel ID="pnlCarouselSwiperRotatorSettings" runat="server" Visible="false">
+                                    <asp:Panel ID="pnlCarouselSwiperRotatorSettings" runat="server">
                                         <asp:Label ID="lblCsrOptions" runat="server" />
                                         <dnn:LabelControl ID="lblCsrWidthHeight" runat="server" ResourceKey="lblCsrWidthHeight" />
                                         <asp:TextBox ID="tbxCarouselSwiperRotatorWidth" runat="server" />
