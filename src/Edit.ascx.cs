@@ -183,6 +183,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             // built-in items appended below use a file name, so the two kinds of value can be told
             // apart.
             dsSettings.Dispose();
+            // The configuration files saved with btnExportSettingsSave, which its message says
+            // this list shows (it did not read their folder).
+            currentItems.AddRange(GetSettingsFileItems());
 
             // get all available "built-in" html templates
             switch (rotatorType)

@@ -52,9 +52,11 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         	#region General Settings
         	
 			List<RotatorItem> arrRotatorItems = new List<RotatorItem>();
+            // The source radio values are numbers (0 lists, 1 news, 3 gallery), so the cases and
+            // the layout tests below compare with those.
             switch (rblContentSourceSelection.SelectedValue)
             {
-                case "lists":
+                case "0":
 
 					// Convert.ToInt32 throws on empty or non-numeric text in the count box or the
 					// list selector. Unlocalized items are hidden only when a default locale code
@@ -70,7 +72,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				        );
                     break;
 
-                case "news":
+                case "1":
 
 
 					// With no news module installed, or no saved news settings for this module,
@@ -84,7 +86,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 						break;
 					}
 					RotatorNewsController cont = new RotatorNewsController(PortalSettings, UserInfo, DefaultLocaleCode);
-					arrRotatorItems = cont.GetNewsItemsByRotatorSettings(rotatorModuleSettings, settings, rotationInterval, maxItemsPerPage, 0, 0);
+					// The row just saved (currentModule), not the one read before the save, which a
+					// first save does not have.
+					arrRotatorItems = cont.GetNewsItemsByRotatorSettings(currentModule, settings, rotationInterval, maxItemsPerPage, 0, 0);
                     // Get the news articles to add to the rotator
                     if (arrRotatorItems.Count > 0)
                     {
@@ -161,7 +165,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     }
                     break;
 
-                case "gallery":
+                case "3":
 					if (HasGalleryModule) {
 						arrRotatorItems = EvriRen.Modules.LanraVexRotator.Gallery.GalleryContentDB.SelectGalleryLocContent(
 						ModuleId,
@@ -210,7 +214,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 					// An exception on any item ends the item list at that point. The settings
 					// below are still written.
 					try {
-						if (isTransitionEnabled || rblContentSourceSelection.SelectedValue == "news") {
+						if (isTransitionEnabled || rblContentSourceSelection.SelectedValue == "1") {
 							// All items in this branch share one folder under the portal home
 							// directory, keyed by module id. Only the file system name varies per
 							// item.
@@ -259,7 +263,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 								writer.WriteEndElement();
 							}
 						}
-						else if (areAuthorsExpanded || (string)this.rblContentSourceSelection.SelectedValue == "lists")
+						else if (areAuthorsExpanded || (string)this.rblContentSourceSelection.SelectedValue == "0")
 						{
 							foreach (RotatorItem ri in arrRotatorItems) {
 								// FileLocation is the starting point. Only file items rewrite it;
@@ -478,7 +482,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 								}
 							}
 						}
-						else if (isNewsSourceChanged || rblContentSourceSelection.SelectedValue == "gallery") {
+						else if (isNewsSourceChanged || rblContentSourceSelection.SelectedValue == "3") {
 							string fileExtension = string.Empty;
 							foreach (RotatorItem ri in arrRotatorItems) {
 								if (ri.ContentType == RotatorXMLConstants.XML_FILE) {

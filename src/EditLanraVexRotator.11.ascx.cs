@@ -508,7 +508,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (cbMPEffSlide.Checked)
                 {
-                    if (rblMPEffSlideType.SelectedValue != "noEff")
+                    // The slide type values are the list's "None", "Vertical" (ToUp) and
+                    // "Horizontal" (ToLeft), which the save and the load use too.
+                    if (rblMPEffSlideType.SelectedValue != "None")
                     {
                         // Choosing a single slide direction in the radio list clears all four
                         // direction checkboxes, both on the page and for the effect list built
@@ -519,10 +521,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                         cbMPEffSlideDown.Checked = false;
                         cbMPEffSlideRight.Checked = false;
 
-                    // Only "Up" and "Left" set a flag. Down and Right are represented by the flag
-                    // staying false.
-                    effSlideToUp = (rblMPEffSlideType.SelectedValue == "Up" ? true : false);
-                        effSlideToLeft = (rblMPEffSlideType.SelectedValue == "Left" ? true : false);
+                    // "Vertical" sets ToUp and "Horizontal" sets ToLeft.
+                    effSlideToUp = (rblMPEffSlideType.SelectedValue == "Vertical" ? true : false);
+                        effSlideToLeft = (rblMPEffSlideType.SelectedValue == "Horizontal" ? true : false);
                     } 
                 }
                 else

@@ -69,11 +69,11 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             DataSet ds = RotatorNewsDB.GetModuleAuthorItems(this.ModuleId);
 
             // Starting with a separator and adding one after every id gives each id a separator on
-            // both sides, for example ids 4 and 7 give ",4,7," if the separator is a comma; with
-            // no rows the string is a lone separator and no node is checked.
+            // both sides, for example ids 4 and 7 give ";0,4;0,7;" (author nodes are "0,<id>");
+            // with no rows the string is a lone separator and no node is checked.
             string authIdsInDB = RotatorFunctionController.AliasSeperator;
             foreach (DataRow dr in ds.Tables[0].Rows)
-                authIdsInDB += dr["UserID"].ToString() + RotatorFunctionController.AliasSeperator;
+                authIdsInDB += "0," + dr["UserID"].ToString() + RotatorFunctionController.AliasSeperator;
 
 
             //LOOP NODES IN TREEVIEW AND UPDATE THE TREEVIEW
@@ -89,7 +89,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
             //LOOP NODES IN TREEVIEW AND UPDATE THE TREEVIEW
             foreach (TreeNode objTn in this.tvAuthorAndGroupSelection.Nodes)
-                SelectChecked(objTn, authGroupIdsInDB.Replace(RotatorFunctionController.AliasSeperator, "-A-"));
+                SelectChecked(objTn, authGroupIdsInDB);
 
             // Both data sets are read fully before disposal, so disposing them at the end does not
             // affect the tree.
@@ -105,10 +105,11 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 //USERS HAVE ID MUST CONVERT TO INT
                 //SO HERE CHECK FOR ROLES AS THEY STARTS WITH ROLEHASND
                 //ROLES WILL HAVE SAME ID WITH USER
-                if (objTnChk.Value.Contains(RotatorFunctionController.AliasSeperator + "GID" + RotatorFunctionController.AliasSeperator))
+                // Author nodes are "0,<id>" (InitGroupAndAuthors); every other node is a group.
+                if (!objTnChk.Value.StartsWith("0,"))
                     RotatorNewsDB.InsertModuleGroupItem(ModuleId, Convert.ToInt32(objTnChk.Value.Replace(RotatorFunctionController.AliasSeperator + "GID" + RotatorFunctionController.AliasSeperator, "")));
                 else //IDS ARE USER IDS
-                    RotatorNewsDB.InsertModuleAuthorUserItem(ModuleId, Convert.ToInt32(objTnChk.Value));
+                    RotatorNewsDB.InsertModuleAuthorUserItem(ModuleId, Convert.ToInt32(objTnChk.Value.Substring(2)));
             }
 
             //RECURSIVE HERE TO DRILL ALL THE NODES IN TREEVIEW AGAIN :-)
@@ -262,9 +263,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
         protected void ddlSelectCategoryRS_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // "-1" and "-10" are placeholder choices rather than real categories, so they reset
-            // the list drop-down instead of loading lists.
-            if (this.ddlSelectCategoryRS.SelectedValue != "-1" && this.ddlSelectCategoryRS.SelectedValue != "-10")
+            // "0" (the binder's "select" entry), "-1" and "-10" are placeholder choices rather
+            // than real categories, so they reset the list drop-down instead of loading lists.
+            if (this.ddlSelectCategoryRS.SelectedValue != "0" && this.ddlSelectCategoryRS.SelectedValue != "-1" && this.ddlSelectCategoryRS.SelectedValue != "-10")
             {
                 var authCatLists = HTMLRotatorData.GetAllLocListsInCategory(Convert.ToInt32(ddlSelectCategoryRS.SelectedValue), this.LocaleCode);
                 if (authCatLists.Tables[0].Rows.Count > 0)

@@ -47,9 +47,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     upRotatorListContentSource.Visible = true;
                     BindRotatorCategoryLists();
 
-                    // "-1" is the placeholder meaning no category list is chosen yet. Settings and
+                    // "0" is the placeholder meaning no category list is chosen yet. Settings and
                     // export stay hidden until a real list is picked.
-                    if (ddlSelectCategoryRS.SelectedValue == "-1")
+                    if (ddlSelectCategoryRS.SelectedValue == "0")
                     {
                         pnlRotatorSettings.Visible = false;
                         lblCategoryListSelectInfo.Visible = true;
@@ -106,9 +106,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     upGalleryContentSource.Visible = true;
                     BindGalleryDropDowns();
 
-                    // As with rotator lists, "-1" means no gallery category is chosen. Settings
+                    // As with rotator lists, "0" means no gallery category is chosen. Settings
                     // and export stay hidden until one is picked.
-                    if (ddlGalleryCategorySelect.SelectedValue == "-1")
+                    if (ddlGalleryCategorySelect.SelectedValue == "0")
                     {
                         pnlRotatorSettings.Visible = false;
                         lblCategoryGallerySelectInfo.Visible = true;

@@ -98,10 +98,12 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         protected void ddlHtmTemplate_SelectedIndexChanged(object sender, EventArgs e)
         {
             var type = (RotatorType)Convert.ToInt16(rblSelectViewType.SelectedValue);
-            // Rotator types not listed here leave the template options unchanged.
+            // Rotator types not listed here leave the template options unchanged. The seven
+            // template types are 14-20; Carousel is type 10, so type 15 gets its own case.
             switch (type)
             {
                 case RotatorType.Gallery: ApplyRotatorTypeOptions(RotatorType.Gallery); break;
+                case RotatorType.SlideshowwThumbs: ApplyRotatorTypeOptions(RotatorType.SlideshowwThumbs); break;
                 case RotatorType.Slider: ApplyRotatorTypeOptions(RotatorType.Slider); break;
                 case RotatorType.ScrollerTremors: ApplyRotatorTypeOptions(RotatorType.ScrollerTremors); break;
                 case RotatorType.ScrollerGrid: ApplyRotatorTypeOptions(RotatorType.ScrollerGrid); break;
@@ -224,9 +226,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
         protected void rblLimitBackEvents_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The past-event limit box and its two validators are switched together. A disabled
-            // box is then never validated.
-            if (rblLimitBackEvents.SelectedValue == "1")
+            // The past-event limit box and its two validators are switched together, on for the
+            // day-limit option "2". A disabled box is then never validated.
+            if (rblLimitBackEvents.SelectedValue == "2")
             {
                 tbxPastEventLimit.Enabled = true;
                 rfvPastEventLimit.Enabled = true;
@@ -410,7 +412,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 // when that "TabID:ModuleID" value still exists in the list.
                 foreach (DataRow var in articleCatLinks.Tables[0].Rows)
                 {
-                    var ddlSelectNewsLinkOpen = phTreeView.FindControl("_ddlSelectNewsLinkOpen" + instanceId + "_" + var["CategoryID"].ToString()) as DropDownList;
+                    var ddlSelectNewsLinkOpen = phTreeView.FindControl(Prefix + "_ddlSelectNewsLinkOpen" + instanceId + "_" + var["CategoryID"].ToString()) as DropDownList;
                     if (ddlSelectNewsLinkOpen != null && ddlSelectNewsLinkOpen.Items.FindByValue(var["ModuleTabID"].ToString() + ":" + var["NewsModuleID"].ToString()) != null)
                     {
                         ddlSelectNewsLinkOpen.SelectedValue = var["ModuleTabID"].ToString() + ":" + var["NewsModuleID"].ToString();
@@ -435,10 +437,10 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                         int tabId, moduleId;
 
                         // A per-category choice of "0" defers to the target selected in the
-                        // page-level dropdown.
+                        // page-level dropdown, whose values are "TabModuleID|Link".
                         if (ddlSelectNewsLinkOpen.SelectedValue == "0")
                         {
-                            string[] val = ddlNewsInstances.SelectedValue.Split(':');
+                            string[] val = ddlNewsInstances.SelectedValue.Split('|');
                             tabIdText = val[0];
                             moduleIdText = val[1];
                         }

@@ -46,10 +46,10 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 ddl.DataTextField = "Text";
                 ddl.DataValueField = "Value";
                 ddl.DataBind();
-                // The ID uses the same scheme as the label with "ddl_", so a posted value can be
-                // traced back to its category. Setting it after DataBind is fine because the bound
-                // items do not depend on the ID.
-                ddl.ID = this.Prefix + "ddl_" + this.instanceId + "_" + category.CategoryID;
+                // The ID is the one SaveCategoryLink and SelectCategories look up, so a posted
+                // value can be traced back to its category. Setting it after DataBind is fine
+                // because the bound items do not depend on the ID.
+                ddl.ID = this.Prefix + "_ddlSelectNewsLinkOpen" + this.instanceId + "_" + category.CategoryID;
 
                 phTreeView.Controls.Add(new LiteralControl("<li>"));
                 phTreeView.Controls.Add(ddl); 

@@ -289,8 +289,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
-                    // Gallery items use the same "TabModuleID|Link" value format as news items.
-                    list.Add(new ListItem(dr["NewsTitle"] + " - " + dr["ModuleTitle"], dr["TabModuleID"] + "|" + dr["Link"]));
+                    // Gallery items use the "TabID;ModuleID" value format that the save and load of
+                    // the gravity "open in" choice split and match.
+                    list.Add(new ListItem(dr["NewsTitle"] + " - " + dr["ModuleTitle"], dr["TabID"] + ";" + dr["ModuleID"]));
                 }
             }
             else

@@ -129,6 +129,28 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         }
 
         /// <summary>
+        /// Binds the galleries of the picked gallery category, as BindGalleryDropDowns does for a
+        /// stored gallery; the settings show once there is a gallery to pick.
+        /// </summary>
+        protected void ddlGalleryCategorySelect_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            DataSet galleries = HTMLRotatorData.GetAllGalleriesByCategory(Convert.ToInt32(ddlGalleryCategorySelect.SelectedValue));
+            ddlGalleryGalleriesSelect.Items.Clear();
+            ddlGalleryGalleriesSelect.DataSource = galleries;
+            ddlGalleryGalleriesSelect.DataTextField = "Category_Name";
+            ddlGalleryGalleriesSelect.DataValueField = "Gallery_ListID";
+            ddlGalleryGalleriesSelect.DataBind();
+            ddlGalleryGalleriesSelect.Enabled = ddlGalleryGalleriesSelect.Items.Count > 0;
+            if (!ddlGalleryGalleriesSelect.Enabled)
+            {
+                ddlGalleryGalleriesSelect.Items.Insert(0, new ListItem(Localization.GetString("Select_List_WithNoSubItems.Text", LocalResourceFile), "0"));
+            }
+            pnlRotatorSettings.Visible = ddlGalleryGalleriesSelect.Enabled;
+            lblCategoryGallerySelectInfo.Visible = !ddlGalleryGalleriesSelect.Enabled;
+            galleries.Dispose();
+        }
+
+        /// <summary>
         /// Fills the module instances the news permissions can be taken from (value: module id);
         /// the list is shown for permission source "2" only.
         /// </summary>

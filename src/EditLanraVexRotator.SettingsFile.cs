@@ -160,13 +160,39 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         };
 
         /// <summary>
-        /// Reads a configuration file written by SaveRotatorConfig for this type back into the
-        /// controls it was written from. False when the type has no field list or the file is missing.
+        /// The configuration files SaveRotatorConfig wrote for this module, as load-list items: the
+        /// name as text, the name with rotatorXmlFullExtension as value.
+        /// </summary>
+        private List<ListItem> GetSettingsFileItems()
+        {
+            List<ListItem> items = new List<ListItem>();
+            string suffix = StringResources.LocalizedStrings.GetString(10400);
+            // The path SaveRotatorConfig builds for an empty name: its folder, and the start of
+            // the file names in it (empty when the path ends with a separator).
+            string path = Server.MapPath(ControlPath + StringResources.LocalizedStrings.GetString(18916) + PortalId + StringResources.LocalizedStrings.GetString(10380) + GetSettingsFolderPath() + StringResources.LocalizedStrings.GetString(10380) + suffix);
+            DirectoryInfo folder = new DirectoryInfo(Path.GetDirectoryName(path));
+            string prefix = Path.GetFileName(path);
+            prefix = prefix.Substring(0, prefix.Length - suffix.Length);
+            if (folder.Exists)
+            {
+                foreach (FileInfo file in folder.GetFiles(prefix + "*" + suffix))
+                {
+                    string name = file.Name.Substring(prefix.Length, file.Name.Length - prefix.Length - suffix.Length);
+                    items.Add(new ListItem(name, name + rotatorXmlFullExtension));
+                }
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// Reads a configuration file written by SaveRotatorConfig for this type (fileName is its
+        /// load-list value) back into the controls it was written from. False when the type has no
+        /// field list or the file is missing.
         /// </summary>
         private bool LoadSettingsFromFile(string fileName, string folderPath, RotatorType type)
         {
             string fields;
-            string filePath = Server.MapPath(ControlPath + StringResources.LocalizedStrings.GetString(18916) + PortalId + StringResources.LocalizedStrings.GetString(10380) + folderPath + StringResources.LocalizedStrings.GetString(10380) + fileName);
+            string filePath = Server.MapPath(ControlPath + StringResources.LocalizedStrings.GetString(18916) + PortalId + StringResources.LocalizedStrings.GetString(10380) + folderPath + StringResources.LocalizedStrings.GetString(10380) + Path.GetFileNameWithoutExtension(fileName) + StringResources.LocalizedStrings.GetString(10400));
             if (!SettingsFileFields.TryGetValue(type, out fields) || !File.Exists(filePath))
             {
                 return false;

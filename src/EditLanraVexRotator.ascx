@@ -72,7 +72,7 @@
                 <dnn:LabelControl ID="lblNewsCategoriesSelect" runat="server" ResourceKey="lblNewsCategoriesSelect" />
                 <asp:CheckBox ID="cbDisplayAllCategories" runat="server" AutoPostBack="true" OnCheckedChanged="cbDisplayAllCategories_CheckedChanged" />
                 <div id="rowNewsCategoriesSelect" runat="server">
-                    <asp:PlaceHolder ID="phDinamicTreeView" runat="server" />
+                    <asp:PlaceHolder ID="phDinamicTreeView" runat="server" EnableViewState="false" />
                     <asp:CustomValidator ID="cvDinamicTreeView" runat="server" />
                 </div>
                 <dnn:LabelControl ID="lblShowAllAuthors" runat="server" ResourceKey="lblShowAllAuthors" />
@@ -88,9 +88,9 @@
                 <asp:CheckBox ID="cbFilterByEvents" runat="server" AutoPostBack="true" OnCheckedChanged="cbFilterByEvents_CheckedChanged" />
                 <dnn:LabelControl ID="lblShowOnlyEventsLimit" runat="server" ResourceKey="lblShowOnlyEventsLimit" />
                 <asp:RadioButtonList ID="rblLimitBackEvents" runat="server" AutoPostBack="true" OnSelectedIndexChanged="rblLimitBackEvents_SelectedIndexChanged">
-                    <asp:ListItem Value="1" Text="All events" Selected="true" />
-                    <asp:ListItem Value="2" Text="Past events only" />
-                    <asp:ListItem Value="3" Text="Limit by days" />
+                    <asp:ListItem Value="0" Text="All events" Selected="true" />
+                    <asp:ListItem Value="1" Text="Past events only" />
+                    <asp:ListItem Value="2" Text="Limit by days" />
                 </asp:RadioButtonList>
                 <asp:TextBox ID="tbxPastEventLimit" runat="server" />
                 <asp:RequiredFieldValidator ID="rfvPastEventLimit" runat="server" ControlToValidate="tbxPastEventLimit" />
@@ -177,7 +177,7 @@
             <ContentTemplate>
                 <asp:Label ID="lblSelectGalleryforRotation" runat="server" />
                 <asp:Label ID="lblSelectGalleryCategory" runat="server" />
-                <asp:DropDownList ID="ddlGalleryCategorySelect" runat="server" />
+                <asp:DropDownList ID="ddlGalleryCategorySelect" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlGalleryCategorySelect_SelectedIndexChanged" />
                 <asp:LinkButton ID="btnGaleryContentManagement" runat="server" Text="Manage content" />
                 <asp:RequiredFieldValidator ID="rfvGalleryCategorySelect" runat="server" ControlToValidate="ddlGalleryCategorySelect" />
                 <asp:Label ID="lblGalleryGaleries" runat="server" />
@@ -221,8 +221,8 @@
                     <asp:ListItem Value="DESC" Text="Descending" />
                 </asp:DropDownList>
                 <dnn:LabelControl ID="lblGravityAllCategories" runat="server" ResourceKey="lblGravityAllCategories" />
-                <asp:CheckBox ID="cbGravityAllCategories" runat="server" AutoPostBack="true" OnCheckedChanged="cbGravityAllCategories_CheckedChanged" />
-                <asp:Panel ID="pnlGravitySelectCategories" runat="server">
+                <asp:CheckBox ID="cbGravityAllCategories" runat="server" AutoPostBack="true" OnCheckedChanged="cbGravityAllCategories_CheckedChanged" Checked="true" />
+                <asp:Panel ID="pnlGravitySelectCategories" runat="server" Visible="false">
                     <asp:Label ID="lblAvailableCategories" runat="server" />
                     <asp:Label ID="lblSelectedCategories" runat="server" />
                     <asp:ListBox ID="lboxNotSelectedCategories" runat="server" SelectionMode="Multiple" />
@@ -373,7 +373,7 @@
                             </table>
                             <asp:Panel ID="Panel1" runat="server">
                                 <asp:Panel ID="Panel1012" runat="server">
-                                    <asp:Panel ID="pnlChameleonRotator" runat="server">
+                                    <asp:Panel ID="pnlChameleonRotator" runat="server" Visible="false">
                                         <asp:Label ID="lblschemaPre1" runat="server" />
                                         <asp:Label ID="lblCRMainPanel" runat="server" />
                                         <dnn:LabelControl ID="lblCRWH" runat="server" ResourceKey="lblCRWH" />
@@ -448,7 +448,7 @@
                                             <asp:RequiredFieldValidator ID="rfvMPTransDuration" runat="server" ControlToValidate="tbxMPTransDuration" />
                                             <asp:RangeValidator ID="rvtbxMPTransDuration" runat="server" ControlToValidate="tbxMPTransDuration" Type="Integer" MinimumValue="0" MaximumValue="100000" />
                                             <asp:CheckBox ID="cbMPEffFade" runat="server" />
-                                            <asp:CheckBox ID="cbMPEffSlide" runat="server" />
+                                            <asp:CheckBox ID="cbMPEffSlide" runat="server" Checked="true" />
                                             <div id="pnlMOEffSlide" runat="server">
                                                 <asp:RadioButtonList ID="rblMPEffSlideType" runat="server">
                                                     <asp:ListItem Value="None" Text="Directions" Selected="true" />
@@ -928,7 +928,7 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel1532" runat="server">
-                                    <asp:Panel ID="pnlAdvancedRSettings" runat="server">
+                                    <asp:Panel ID="pnlAdvancedRSettings" runat="server" Visible="false">
                                         <asp:Label ID="lblAdvancedShowHide" runat="server" />
                                         <asp:Label ID="lblARMainImageTitle" runat="server" />
                                         <dnn:LabelControl ID="lblARMainPictureWH" runat="server" ResourceKey="lblARMainPictureWH" />
@@ -1086,7 +1086,7 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel5" runat="server">
-                                    <asp:Panel ID="pnlFCRotator" runat="server">
+                                    <asp:Panel ID="pnlFCRotator" runat="server" Visible="false">
                                         <asp:Label ID="lblFCROptions" runat="server" />
                                         <dnn:LabelControl ID="lblFCMainPictureWH" runat="server" ResourceKey="lblFCMainPictureWH" />
                                         <asp:TextBox ID="tbxFCMainPictureW" runat="server" />
@@ -1253,13 +1253,13 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel1013" runat="server">
-                                    <asp:Panel ID="pnlCarouselRotator" runat="server">
+                                    <asp:Panel ID="pnlCarouselRotator" runat="server" Visible="false">
                                         <asp:Label ID="lblCarouselnumOfRows" runat="server" />
-                                        <asp:TextBox ID="tbxCarouselnumOfRows" runat="server" />
+                                        <asp:TextBox ID="tbxCarouselnumOfRows" runat="server" Text="1" />
                                         <asp:RequiredFieldValidator ID="rfvnumOfRows" runat="server" ControlToValidate="tbxCarouselnumOfRows" />
                                         <asp:RangeValidator ID="rvnumOfRows" runat="server" ControlToValidate="tbxCarouselnumOfRows" Type="Integer" MinimumValue="0" MaximumValue="100000" />
                                         <asp:Label ID="lblCarouselnumOfColumns" runat="server" />
-                                        <asp:TextBox ID="tbxCarouselnumOfColumns" runat="server" />
+                                        <asp:TextBox ID="tbxCarouselnumOfColumns" runat="server" Text="1" />
                                         <asp:RequiredFieldValidator ID="rfvnumOfColumns" runat="server" ControlToValidate="tbxCarouselnumOfColumns" />
                                         <asp:RangeValidator ID="rvnumOfColumns" runat="server" ControlToValidate="tbxCarouselnumOfColumns" Type="Integer" MinimumValue="0" MaximumValue="100000" />
                                         <asp:Label ID="lblmcContainerWidth" runat="server" />
@@ -1309,7 +1309,7 @@
                                             <asp:ListItem Value="slide" />
                                             <asp:ListItem Value="page" />
                                         </asp:DropDownList>
-                                        <asp:DropDownList ID="ddlCarouselPageEffect" runat="server">
+                                        <asp:DropDownList ID="ddlCarouselPageEffect" runat="server" Visible="false">
                                             <asp:ListItem Value="none" />
                                             <asp:ListItem Value="fade" />
                                             <asp:ListItem Value="scroll" />
@@ -1444,7 +1444,7 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel1014" runat="server">
-                                    <asp:Panel ID="pnlPokerCarouselRotator" runat="server">
+                                    <asp:Panel ID="pnlPokerCarouselRotator" runat="server" Visible="false">
                                         <asp:Label ID="lblPokerOptions" runat="server" />
                                         <dnn:LabelControl ID="lblpkrcarouselWidth" runat="server" ResourceKey="lblpkrcarouselWidth" />
                                         <asp:TextBox ID="tbxpkrcarouselWidth" runat="server" />
@@ -1546,7 +1546,7 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel10125" runat="server">
-                                    <asp:Panel ID="pnlNewsTickerRotator" runat="server">
+                                    <asp:Panel ID="pnlNewsTickerRotator" runat="server" Visible="false">
                                         <asp:Label ID="lblNewsTickerOptions" runat="server" />
                                         <dnn:LabelControl ID="lblntStyle" runat="server" ResourceKey="lblntStyle" />
                                         <asp:DropDownList ID="ddlntStyle" runat="server">
@@ -1574,7 +1574,7 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel1033" runat="server">
-                                    <asp:Panel ID="pnlSizeShifter" runat="server">
+                                    <asp:Panel ID="pnlSizeShifter" runat="server" Visible="false">
                                         <asp:Label ID="ssRotatorOptions" runat="server" />
                                         <dnn:LabelControl ID="lblssWidthHeight" runat="server" ResourceKey="lblssWidthHeight" />
                                         <asp:TextBox ID="tbxSizeShifterWidth" runat="server" />
@@ -1640,7 +1640,7 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel10191" runat="server">
-                                    <asp:Panel ID="pnlMultiROprions" runat="server">
+                                    <asp:Panel ID="pnlMultiROprions" runat="server" Visible="false">
                                         <table>
                                             <tr id="rowMultiRDimensions" runat="server">
                                                 <td>
@@ -1653,13 +1653,13 @@
                                                     <asp:RangeValidator ID="rvMultiRHeight" runat="server" ControlToValidate="tbxMultiRHeight" Type="Integer" MinimumValue="0" MaximumValue="100000" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRshowtitle" runat="server">
+                                            <tr id="rowMultiRshowtitle" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRShowTitle" runat="server" ResourceKey="lblMultiRShowTitle" />
                                                     <asp:CheckBox ID="cbMultiRShowTitle" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRlimittitle" runat="server">
+                                            <tr id="rowMultiRlimittitle" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRTitleLength" runat="server" ResourceKey="lblMultiRTitleLength" />
                                                     <asp:TextBox ID="tbxMultiRTitleLength" runat="server" />
@@ -1667,13 +1667,13 @@
                                                     <asp:RangeValidator ID="rvMultiRTitleLength" runat="server" ControlToValidate="tbxMultiRTitleLength" Type="Integer" MinimumValue="0" MaximumValue="100000" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRshowdescription" runat="server">
+                                            <tr id="rowMultiRshowdescription" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRShowDescription" runat="server" ResourceKey="lblMultiRShowDescription" />
                                                     <asp:CheckBox ID="cbMultiRShowDescription" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRlimitdescription" runat="server">
+                                            <tr id="rowMultiRlimitdescription" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRDescriptionLength" runat="server" ResourceKey="lblMultiRDescriptionLength" />
                                                     <asp:TextBox ID="tbxMultiRDescriptionLength" runat="server" />
@@ -1681,19 +1681,19 @@
                                                     <asp:RangeValidator ID="rvDescriptionLength" runat="server" ControlToValidate="tbxMultiRDescriptionLength" Type="Integer" MinimumValue="0" MaximumValue="100000" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRstripdescription" runat="server">
+                                            <tr id="rowMultiRstripdescription" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRStripDescription" runat="server" ResourceKey="lblMultiRStripDescription" />
                                                     <asp:CheckBox ID="cbMultiRStripDescription" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRshowreadmore" runat="server">
+                                            <tr id="rowMultiRshowreadmore" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRShowReadMore" runat="server" ResourceKey="lblMultiRShowReadMore" />
                                                     <asp:CheckBox ID="cbMultiRShowReadMore" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRstart" runat="server">
+                                            <tr id="rowMultiRstart" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRStart" runat="server" ResourceKey="lblMultiRStart" />
                                                     <asp:TextBox ID="tbxMultiRStart" runat="server" />
@@ -1701,7 +1701,7 @@
                                                     <asp:CompareValidator ID="rvMultiRStart" runat="server" ControlToValidate="tbxMultiRStart" Operator="DataTypeCheck" Type="Integer" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRspace" runat="server">
+                                            <tr id="rowMultiRspace" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRSpace" runat="server" ResourceKey="lblMultiRSpace" />
                                                     <asp:TextBox ID="tbxMultiRSpace" runat="server" />
@@ -1709,49 +1709,49 @@
                                                     <asp:CompareValidator ID="rvMultiRSpace" runat="server" ControlToValidate="tbxMultiRSpace" Operator="DataTypeCheck" Type="Integer" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRgrabcursor" runat="server">
+                                            <tr id="rowMultiRgrabcursor" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRGrabCursor" runat="server" ResourceKey="lblMultiRGrabCursor" />
                                                     <asp:CheckBox ID="cbMultiRGrabCursor" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRswipe" runat="server">
+                                            <tr id="rowMultiRswipe" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRSwipe" runat="server" ResourceKey="lblMultiRSwipe" />
                                                     <asp:CheckBox ID="cbMultiRSwipe" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRmouseswipe" runat="server">
+                                            <tr id="rowMultiRmouseswipe" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRMouse" runat="server" ResourceKey="lblMultiRMouse" />
                                                     <asp:CheckBox ID="cbMultiRMouse" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRwheel" runat="server">
+                                            <tr id="rowMultiRwheel" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRWheel" runat="server" ResourceKey="lblMultiRWheel" />
                                                     <asp:CheckBox ID="cbMultiRWheel" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRautoplay" runat="server">
+                                            <tr id="rowMultiRautoplay" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRAutoplay" runat="server" ResourceKey="lblMultiRAutoplay" />
                                                     <asp:CheckBox ID="cbMultiRAutoplay" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRloop" runat="server">
+                                            <tr id="rowMultiRloop" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRLoop" runat="server" ResourceKey="lblMultiRLoop" />
                                                     <asp:CheckBox ID="cbMultiRLoop" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRshuffle" runat="server">
+                                            <tr id="rowMultiRshuffle" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRShuffle" runat="server" ResourceKey="lblMultiRShuffle" />
                                                     <asp:CheckBox ID="cbMultiRShuffle" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRpreload" runat="server">
+                                            <tr id="rowMultiRpreload" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRPreload" runat="server" ResourceKey="lblMultiRPreload" />
                                                     <asp:TextBox ID="tbxMultiRPreload" runat="server" />
@@ -1759,55 +1759,55 @@
                                                     <asp:CompareValidator ID="rvMultiRPreload" runat="server" ControlToValidate="tbxMultiRPreload" Operator="DataTypeCheck" Type="Integer" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRfullwidth" runat="server">
+                                            <tr id="rowMultiRfullwidth" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRFullwidth" runat="server" ResourceKey="lblMultiRFullwidth" />
                                                     <asp:CheckBox ID="cbMultiRFullwidth" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRfullheight" runat="server">
+                                            <tr id="rowMultiRfullheight" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRFullheight" runat="server" ResourceKey="lblMultiRFullheight" />
                                                     <asp:CheckBox ID="cbMultiRFullheight" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRautofill" runat="server">
+                                            <tr id="rowMultiRautofill" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRAutofill" runat="server" ResourceKey="lblMultiRAutofill" />
                                                     <asp:CheckBox ID="cbMultiRAutofill" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRheightlimit" runat="server">
+                                            <tr id="rowMultiRheightlimit" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRHeightLimit" runat="server" ResourceKey="lblMultiRHeightLimit" />
                                                     <asp:CheckBox ID="cbMultiRHeightLimit" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRautoheight" runat="server">
+                                            <tr id="rowMultiRautoheight" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRAutoHeight" runat="server" ResourceKey="lblMultiRAutoHeight" />
                                                     <asp:CheckBox ID="cbMultiRAutoHeight" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRsmoothheight" runat="server">
+                                            <tr id="rowMultiRsmoothheight" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRSmoothHeight" runat="server" ResourceKey="lblMultiRSmoothHeight" />
                                                     <asp:CheckBox ID="cbMultiRSmoothHeight" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRendpause" runat="server">
+                                            <tr id="rowMultiRendpause" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiREndPause" runat="server" ResourceKey="lblMultiREndPause" />
                                                     <asp:CheckBox ID="cbMultiREndPause" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRoverpause" runat="server">
+                                            <tr id="rowMultiRoverpause" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiROverPause" runat="server" ResourceKey="lblMultiROverPause" />
                                                     <asp:CheckBox ID="cbMultiROverPause" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRfillmode" runat="server">
+                                            <tr id="rowMultiRfillmode" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRFillMode" runat="server" ResourceKey="lblMultiRFillMode" />
                                                     <asp:DropDownList ID="ddlMultiRFillMode" runat="server">
@@ -1818,13 +1818,13 @@
                                                     </asp:DropDownList>
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRcentercontrols" runat="server">
+                                            <tr id="rowMultiRcentercontrols" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRCenterControls" runat="server" ResourceKey="lblMultiRCenterControls" />
                                                     <asp:CheckBox ID="cbMultiRCenterControls" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRlayersmode" runat="server">
+                                            <tr id="rowMultiRlayersmode" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRLayersMode" runat="server" ResourceKey="lblMultiRLayersMode" />
                                                     <asp:DropDownList ID="ddlMultiRLayersMode" runat="server">
@@ -1833,25 +1833,25 @@
                                                     </asp:DropDownList>
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRhidelayers" runat="server">
+                                            <tr id="rowMultiRhidelayers" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRHideLayers" runat="server" ResourceKey="lblMultiRHideLayers" />
                                                     <asp:CheckBox ID="cbMultiRHideLayers" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRborder" runat="server">
+                                            <tr id="rowMultiRborder" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRBorder" runat="server" ResourceKey="lblMultiRBorder" />
                                                     <asp:CheckBox ID="cbMultiRBorder" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRslidelink" runat="server">
+                                            <tr id="rowMultiRslidelink" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRSlideLink" runat="server" ResourceKey="lblMultiRSlideLink" />
                                                     <asp:CheckBox ID="cbMultiRSlideLink" runat="server" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRspeed" runat="server">
+                                            <tr id="rowMultiRspeed" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRSpeed" runat="server" ResourceKey="lblMultiRSpeed" />
                                                     <asp:TextBox ID="tbxMultiRSpeed" runat="server" />
@@ -1859,7 +1859,7 @@
                                                     <asp:RangeValidator ID="rvMultiRSpeed" runat="server" ControlToValidate="tbxMultiRSpeed" Type="Integer" MinimumValue="0" MaximumValue="100000" />
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRdir" runat="server">
+                                            <tr id="rowMultiRdir" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRDir" runat="server" ResourceKey="lblMultiRDir" />
                                                     <asp:RadioButtonList ID="rblMultiRDir" runat="server">
@@ -1868,7 +1868,7 @@
                                                     </asp:RadioButtonList>
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRview" runat="server">
+                                            <tr id="rowMultiRview" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRTransitionType" runat="server" ResourceKey="lblMultiRTransitionType" />
                                                     <asp:DropDownList ID="ddlMultiRTransitionTypes" runat="server">
@@ -1883,7 +1883,7 @@
                                                     </asp:DropDownList>
                                                 </td>
                                             </tr>
-                                            <tr id="rowMultiRfullscreen" runat="server">
+                                            <tr id="rowMultiRfullscreen" runat="server" visible="false">
                                                 <td>
                                                     <dnn:LabelControl ID="lblMultiRfullscreen" runat="server" ResourceKey="lblMultiRfullscreen" />
                                                     <asp:CheckBox ID="cbMultiRfullscreen" runat="server" AutoPostBack="true" OnCheckedChanged="cbMultiRfullscreen_CheckedChanged" />
@@ -1929,7 +1929,7 @@
                                     </asp:Panel>
                                 </asp:Panel>
                                 <asp:Panel ID="Panel10246" runat="server">
-                                    <asp:Panel ID="pnlCarouselSwiperRotatorSettings" runat="server">
+                                    <asp:Panel ID="pnlCarouselSwiperRotatorSettings" runat="server" Visible="false">
                                         <asp:Label ID="lblCsrOptions" runat="server" />
                                         <dnn:LabelControl ID="lblCsrWidthHeight" runat="server" ResourceKey="lblCsrWidthHeight" />
                                         <asp:TextBox ID="tbxCarouselSwiperRotatorWidth" runat="server" />

@@ -33,9 +33,10 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
         /// <summary>
         /// Returns the inner text of the first &lt;object ...&gt; tag inside the &lt;objects&gt;
-        /// block of a template file, lower-cased, or an empty string when the file, the block or
-        /// the tag is missing or the tag holds only spaces. Only the first '&gt;' in the block ends
-        /// the tag, so a '&gt;' inside an attribute value cuts the result short.
+        /// block of a template file, as written (the option switches match names by case), or an
+        /// empty string when the file, the block or the tag is missing or the tag holds only
+        /// spaces. Only the first '&gt;' in the block ends the tag, so a '&gt;' inside an attribute
+        /// value cuts the result short.
         /// </summary>
         private string ReadTemplateOptionNames(string file)
         {
@@ -64,7 +65,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     {
                         objectTag = string.Empty;
                     }
-                    return objectTag.ToLower();
+                    return objectTag;
                 }
                 return string.Empty;
             }
@@ -115,7 +116,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             string[] allOptions = allOptionNames.Split(',');
             foreach (string optionName in allOptions)
             {
-                HtmlTableRow optionRow = ((HtmlTableRow)(pnlMultiROprions.FindControl(("nlMultiROprions_TblRow" + optionName.Trim()))));
+                HtmlTableRow optionRow = ((HtmlTableRow)(pnlMultiROprions.FindControl(("rowMultiR" + optionName.Trim()))));
                 if ((optionRow != null))
                 {
                     optionRow.Visible = false;
@@ -128,7 +129,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 // Row IDs are built from the lower-cased, trimmed option name, so template entries
                 // must match the row suffix regardless of case or surrounding spaces.
-                HtmlTableRow templateOptionRow = ((HtmlTableRow)(pnlMultiROprions.FindControl(("nlMultiROprions_TblRow" + templateOption.ToLower().Trim()))));
+                HtmlTableRow templateOptionRow = ((HtmlTableRow)(pnlMultiROprions.FindControl(("rowMultiR" + templateOption.ToLower().Trim()))));
                 if ((templateOptionRow != null))
                 {
                     templateOptionRow.Visible = true;
@@ -139,8 +140,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 if (File.Exists(templatePath))
                 {
                     // The same <objects>/<object ...> extraction as in ReadTemplateOptionNames is
-                    // repeated here because this step needs the raw attribute text, not the
-                    // lower-cased option list.
+                    // repeated here because this step needs the attribute text, not the option
+                    // list.
                     string templateContent = File.ReadAllText(templatePath, Encoding.UTF8);
                     string objectsStartTag = "<objects>";
                     string objectsEndTag = StringResources.LocalizedStrings.Get(4248);

@@ -1647,18 +1647,18 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                         if (cbFilterByEvents.Checked)
                         {
-                            // "1" sets all events, "2" sets past events only, and "3" keeps a day
-                            // limit. At most one of these is set. Any other value, or events
-                            // unchecked, leaves all three at false or 0.
-                            if (rblLimitBackEvents.SelectedValue == "1")//Futuros
+                            // "0" sets all events, "1" sets past events only, and "2" keeps a day
+                            // limit (the values the load selects). At most one of these is set.
+                            // Any other value, or events unchecked, leaves all three at false or 0.
+                            if (rblLimitBackEvents.SelectedValue == "0")//Futuros
                             {
                                 AllEvents = true;
                             }
-                            else if (rblLimitBackEvents.SelectedValue == "2")//Pasados
+                            else if (rblLimitBackEvents.SelectedValue == "1")//Pasados
                             {
                                 PastEvents = true;
                             }
-                            else if (rblLimitBackEvents.SelectedValue == "3")//Limitados
+                            else if (rblLimitBackEvents.SelectedValue == "2")//Limitados
                             {
                                 int.TryParse(tbxPastEventLimit.Text, out LimitEventsByDays);
                             }

@@ -103,8 +103,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
                     this.tbxCarouselRSliderW.Text = rotatorModule.FullRotatorW.ToString();
                     this.tbxCarouselRSliderH.Text = rotatorModule.FullRotatorH.ToString();
 
-                    this.rblCarouselMainWidthType.SelectedValue = (this.isMainPanelVisible) ? "1" : "0";
-                    this.rblCarouselMainHeightType.SelectedValue = (this.isSocialButtonsVisible) ? "1" : "0";
+                    // The list values are the "true"/"false" the save reads with Convert.ToBoolean.
+                    this.rblCarouselMainWidthType.SelectedValue = (this.isMainPanelVisible) ? "true" : "false";
+                    this.rblCarouselMainHeightType.SelectedValue = (this.isSocialButtonsVisible) ? "true" : "false";
                     this.tbxCarouselItemW.Text = rotatorModule.PictureW.ToString();
                     this.tbxCarouselItemH.Text = rotatorModule.PictureH.ToString();
                     this.tbxCarouselThumbW.Text = rotatorModule.ThumbW.ToString();
@@ -395,12 +396,12 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
                     this.cbMPEffSlideLeft.Checked = settings.MPEffSlideLeft;
                     this.cbMPEffSlideRight.Checked = settings.MPEffSlideRight;
                     if (this.cbMPEffSlideDown.Checked || this.cbMPEffSlideUp.Checked || this.cbMPEffSlideLeft.Checked || this.cbMPEffSlideRight.Checked) {
-                        this.rblMPEffSlideType.SelectedValue = "0";
+                        this.rblMPEffSlideType.SelectedValue = "None";
                     } else if (settings.SlideForceH) {
-                        this.rblMPEffSlideType.SelectedValue = "1";
+                        this.rblMPEffSlideType.SelectedValue = "Horizontal";
                         this.rblMPEffSlideSelectDirections.Style.Add("display", "none");
                     } else if (settings.SlideForceV) {
-                        this.rblMPEffSlideType.SelectedValue = "2";
+                        this.rblMPEffSlideType.SelectedValue = "Vertical";
                         this.rblMPEffSlideSelectDirections.Style.Add("display", "none");
                     } else {
                         this.cbMPEffSlide.Checked = false;
@@ -521,6 +522,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
                 this.tbTBH.Text = settings2.TextBoxH.ToString();
                 this.tbPosTop.Text = settings2.TBPosTop.ToString();
                 this.tbPosLeft.Text = settings2.TBPosLeft.ToString();
+                // The save stores TBTitleLenght too; without this line the box came back empty.
+                this.tbxTBTitleLenght.Text = settings2.TBTitleLenght.ToString();
             }
 
             break;
@@ -588,7 +591,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
                 this.tbxCarouselSlideDuration.Text = settings4.SlideDuration.ToString();
                 this.ddlCarouselStep.SelectedValue = settings4.SlideStep;
                     this.ddlCarouselStep_SelectedIndexChanged(null, null);
-                if (this.ddlCarouselStep.SelectedValue == "2")
+                if (this.ddlCarouselStep.SelectedValue == "page")
                     {
                         if (this.ddlCarouselPageEffect.Items.FindByValue(settings4.StepPageEffect) != null)
                         {
@@ -612,11 +615,11 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
 
                 if (settings4.ArrPrevVAsRatio)
                     {
-                        this.ddlArrPrevVAsRatio.SelectedValue = "1";
+                        this.ddlArrPrevVAsRatio.SelectedValue = "true";
                     }
                     else
                     {
-                        this.ddlArrPrevVAsRatio.SelectedValue = "0";
+                        this.ddlArrPrevVAsRatio.SelectedValue = "false";
                     }
 
                 this.ddlCarouselArrPrevPosH.SelectedValue = settings4.ArrPrevPosH.ToString();
@@ -624,11 +627,11 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
 
                     if (settings4.ArrPrevHAsRatio)
                     {
-                        this.ddlArrPrevHAsRatio.SelectedValue = "1";
+                        this.ddlArrPrevHAsRatio.SelectedValue = "true";
                     }
                     else
                     {
-                        this.ddlArrPrevHAsRatio.SelectedValue = "0";
+                        this.ddlArrPrevHAsRatio.SelectedValue = "false";
                     }
 
                 this.ddlCarouselArrNextPosV.SelectedValue = settings4.ArrNextPosV.ToString();
@@ -636,11 +639,11 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
 
                     if (settings4.ArrNextVAsRatio)
                     {
-                        this.ddlArrNextVAsRatio.SelectedValue = "1";
+                        this.ddlArrNextVAsRatio.SelectedValue = "true";
                     }
                     else
                     {
-                        this.ddlArrNextVAsRatio.SelectedValue = "0";
+                        this.ddlArrNextVAsRatio.SelectedValue = "false";
                     }
 
                 this.ddlCarouselArrNextPosH.SelectedValue = settings4.ArrNextPosH.ToString();
@@ -648,11 +651,11 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
 
                     if (settings4.ArrNextHAsRatio)
                     {
-                        this.ddlArrNextHAsRatio.SelectedValue = "1";
+                        this.ddlArrNextHAsRatio.SelectedValue = "true";
                     }
                     else
                     {
-                        this.ddlArrNextHAsRatio.SelectedValue = "0";
+                        this.ddlArrNextHAsRatio.SelectedValue = "false";
                     }
 
                 this.tbxItemTopPadding.Text = settings4.ItemTopPadding.ToString();
@@ -682,20 +685,20 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
 
                     if (settings4.PagiHAsRatio)
                     {
-                        this.ddlCarouselPagiPosHRatio.SelectedValue = "1";
+                        this.ddlCarouselPagiPosHRatio.SelectedValue = "true";
                     }
                     else
                     {
-                        this.ddlCarouselPagiPosHRatio.SelectedValue = "0";
+                        this.ddlCarouselPagiPosHRatio.SelectedValue = "false";
                     }
 
                     if (settings4.PagiVAsRatio)
                     {
-                        this.ddlCarouselPagiPosVRatio.SelectedValue = "1";
+                        this.ddlCarouselPagiPosVRatio.SelectedValue = "true";
                     }
                     else
                     {
-                        this.ddlCarouselPagiPosVRatio.SelectedValue = "0";
+                        this.ddlCarouselPagiPosVRatio.SelectedValue = "false";
                     }
 
                 if (this.ddlCarouselEasing.Items.FindByValue(settings4.Easing) != null)
@@ -824,7 +827,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
                 if (this.ddlSScontentPosition.Items.FindByValue(settings7.contentPosition) != null){
                         this.ddlSScontentPosition.SelectedValue = settings7.contentPosition;
                     }
-                if (this.ddlSScontentPosition.SelectedValue == "left" || this.ddlSScontentPosition.SelectedValue == "right")
+                // The positions without a caption width, as ddlSScontentPosition_SelectedIndexChanged has them.
+                if (this.ddlSScontentPosition.SelectedValue == "bl" || this.ddlSScontentPosition.SelectedValue == "tl")
                     {
                         this.rowSScaptionWidth.Visible = false;
                     }
@@ -983,7 +987,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
 
                     //General Settings
                     if (settings19.AutoSlidesPerView) {
-                        this.rblCsrSlidesPerView.SelectedValue = "1";
+                        this.rblCsrSlidesPerView.SelectedValue = "0";
                     } else {
                         this.rblCsrSlidesPerView.SelectedValue = "-1";
                     }

@@ -19,13 +19,13 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         #region RotatorMain
 
         /// <summary>
-        /// Sets the carousel slider height. In "Auto" mode the height is computed from the form
-        /// fields and the box is read-only. In any other mode the caller's itemHeight is shown and
-        /// the user may edit it.
+        /// Sets the carousel slider height. In automatic mode ("false", the height type the save
+        /// computes from the item grid) the height is computed from the form fields and the box
+        /// is read-only. In any other mode the caller's itemHeight is shown and the user may edit it.
         /// </summary>
         private void UpdateCarouselSliderHeight(int itemHeight)
         {
-            if (rblCarouselMainHeightType.SelectedValue == "Auto")
+            if (rblCarouselMainHeightType.SelectedValue == "false")
             {
                 tbxCarouselRSliderH.ReadOnly = true;
                 lblCarouselRSliderHType.Text = "Calculated";
@@ -70,7 +70,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 lblCarouselnumOfRows.Visible = false;
                 tbxCarouselnumOfRows.Visible = false;
                 // Manual mode resets both compensation margins to "0". If the user switches back
-                // to Auto, the computed height then starts without margins.
+                // to automatic, the computed height then starts without margins.
                 tbxCarCompensationTopMargin.Text = "0";
                 tbxCarCompensationBottomMargin.Text = "0";
                 lblCarouselRSliderHPXInfo.Text = "(please do not use XXXpx)";
@@ -101,14 +101,15 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         }
 
         /// <summary>
-        /// Fills every field of one preset ("Carousel", "Auto Rotator" or "FancyFlash") with its
-        /// default values. Any other rotType changes nothing.
+        /// Fills every field of one preset with its default values: the view type values "1"
+        /// (Carousel, the tbxCR* boxes), "2" (Auto Rotator, tbxAR*) and "3" (FancyFlash, tbxFC*),
+        /// which is what the caller passes. Any other rotType changes nothing.
         /// </summary>
         private void ApplyPresetDefaults(string rotType)
         {
             switch (rotType)
             {
-                case "Carousel":
+                case "1":
                     tbxCRMainPictureW.Text = "700";
                     tbxCRMainPictureH.Text = "200";
                     tbxCRThumbW.Text = "140";
@@ -235,7 +236,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     cbRediOnClick.Checked = false;
                     ddlRediOnClickTarget.SelectedValue = "_self";
                     break;
-                    case "Auto Rotator":
+                    case "2":
                     tbxARMainPictureW.Text = "560";
                     tbxARMainPictureH.Text = "200";
                     // tbxRotatorNumToRotate is shared by all three presets, so whichever preset
@@ -288,9 +289,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     }
                     catch { }
                     break;
-                // This case label is "FancyFlash" but the theme it selects is "Fancy Flash" with a
-                // space. The two strings are matched independently.
-                case "FancyFlash":
+                case "3":
                     tbxFCMainPictureW.Text = "700";
                     tbxFCMainPictureH.Text = "250";
                     tbxRotatorNumToRotate.Text = "12";
@@ -371,11 +370,16 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 }
             }
             // A null NewControl hides the panels without showing anything, and it also leaves
-            // pnlBottomButtons as it was.
+            // pnlBottomButtons as it was. The type's own panel inside NewControl starts hidden
+            // (the saved-type load shows only that one), so it is shown with it.
             if (NewControl != null)
             {
                 pnlBottomButtons.Visible = true;
                 NewControl.Visible = true;
+                foreach (Control innerPanel in NewControl.Controls)
+                {
+                    innerPanel.Visible = true;
+                }
             }
         }
 

@@ -1,5 +1,6 @@
 -- Stand-in for the rotator list manager's tables that the rotator reads: list categories, lists
--- (IncludeImage 0 = a list without images), their items and localized names.
+-- (IncludeImage 0 = a list without images), their items (ContentType: the media kind, 'file' for
+-- an image, as the rotator's XML export reads it) and localized names.
 CREATE TABLE IF NOT EXISTS LanraVexList_Categories (
     CategoryID INTEGER PRIMARY KEY,
     PortalID INTEGER NOT NULL,
@@ -37,6 +38,6 @@ INSERT OR REPLACE INTO LanraVexList_Lists (ListID, CategoryID, ListName, Include
 INSERT OR REPLACE INTO LanraVexList_Lists (ListID, CategoryID, ListName, IncludeImage) VALUES (2, 1, 'Quotes', 0);
 INSERT INTO LanraVexList_Localization (ItemType, ItemID, LocaleCode, Name) VALUES ('Category', 1, 'de-DE', 'Startseite');
 INSERT OR REPLACE INTO LanraVexList_Items (ItemID, ListID, Title, Description, ContentType, DetailTypeData, FileLocation, FileName, FileExtension, ImageOrder, LocaleCode)
-    VALUES (1, 1, 'Banner one', 'First banner', 'page', '55', '/Portals/0/Lists/1/', 'banner1.jpg', '.jpg', 1, 'en-US');
+    VALUES (1, 1, 'Banner one', 'First banner', 'file', '55', '/Portals/0/Lists/1/', 'banner1.jpg', '.jpg', 1, 'en-US');
 INSERT OR REPLACE INTO LanraVexList_Items (ItemID, ListID, Title, Description, ContentType, DetailTypeData, FileLocation, FileName, FileExtension, ImageOrder, LocaleCode)
-    VALUES (2, 1, 'Banner two', 'Second banner', 'link', 'https://example.com/', '/Portals/0/Lists/1/', 'banner2.jpg', '.jpg', 2, 'en-US');
+    VALUES (2, 1, 'Banner two', 'Second banner', 'file', 'https://example.com/', '/Portals/0/Lists/1/', 'banner2.jpg', '.jpg', 2, 'en-US');

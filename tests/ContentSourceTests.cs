@@ -1,0 +1,254 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
+using Xunit;
+
+namespace EvriRen.Modules.LanraVexRotator.Tests
+{
+    /// <summary>
+    /// The content sources (issue 7): rotator lists, gallery, gravity gallery, news and its portal
+    /// sharing, each chosen on the running site, saved and shown again on a fresh open.
+    /// </summary>
+    [Collection("site")]
+    public class ContentSourceTests
+    {
+        private const string Tree = "EditLanraVexRotator$phDinamicTreeView_";
+        private const string Authors = "EditLanraVexRotator_tvAuthorAndGroupSelection_cs_";
+        private static readonly string[] Panels = { "upRotatorListContentSource", "upNewsContentSource", "upGalleryContentSource", "upGravityGalleryContentSource" };
+        private readonly Site site;
+
+        public ContentSourceTests(Site site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void EachSourceShowsItsOwnPanel()
+        {
+            var sources = new[] { "0", "1", "3", "5" };
+            for (int i = 1; i < 4; i++)
+            {
+                var page = Choose(site.Open(400 + i), "rblContentSourceSelection", sources[i]);
+                Assert.Equal(sources[i], page.Value("rblContentSourceSelection"));
+                Assert.Equal(new[] { Panels[i] }, Panels.Where(page.Shows).ToArray());
+            }
+            var back = Choose(Choose(site.Open(404), "rblContentSourceSelection", "1"), "rblContentSourceSelection", "0");
+            Assert.Equal(new[] { Panels[0] }, Panels.Where(back.Shows).ToArray());
+        }
+
+        [Fact]
+        public void ListsCategoryThenListNoImagesNoticeAndSelectEntryHidesSettings()
+        {
+            var page = Choose(site.Open(410), "ddlSelectCategoryRS", "1");
+            Assert.Equal(new[] { "1", "2" }, page.Options("ddlSelectListRS"));
+            Assert.True(page.Shows("pnlRotatorSettings"));
+            Assert.Contains("without images", Info(page, "lblCategoryListSelectInfo"));
+
+            Choose(page, "ddlSelectCategoryRS", "0");
+            Assert.Equal(new[] { "-1" }, page.Options("ddlSelectListRS"));
+            Assert.False(page.Shows("pnlRotatorSettings"));
+            Assert.Contains("Select a category first", Info(page, "lblCategoryListSelectInfo"));
+
+            Choose(page, "ddlSelectCategoryRS", "1");
+            Save(page, new Dictionary<string, string> { { page.Name("ddlSelectListRS"), "2" } });
+            var fresh = site.Open(410);
+            Assert.Equal("0", fresh.Value("rblContentSourceSelection"));
+            Assert.Equal("1", fresh.Value("ddlSelectCategoryRS"));
+            Assert.Equal("2", fresh.Value("ddlSelectListRS"));
+        }
+
+        [Fact]
+        public void GalleryCategoryThenGallery()
+        {
+            var page = Choose(site.Open(420), "rblContentSourceSelection", "3");
+            Assert.Equal(new[] { "0", "1", "2" }, page.Options("ddlGalleryCategorySelect"));
+            Assert.Equal(new[] { "0" }, page.Options("ddlGalleryGalleriesSelect"));
+            Choose(page, "ddlGalleryCategorySelect", "1");
+            Assert.Equal(new[] { "1" }, page.Options("ddlGalleryGalleriesSelect"));
+            Save(page);
+            var fresh = site.Open(420);
+            Assert.Equal("3", fresh.Value("rblContentSourceSelection"));
+            Assert.Equal("1", fresh.Value("ddlGalleryCategorySelect"));
+            Assert.Equal("1", fresh.Value("ddlGalleryGalleriesSelect"));
+        }
+
+        [Fact]
+        public void GravityMovesCategoriesAndTheirGalleries()
+        {
+            var page = Choose(site.Open(430), "rblContentSourceSelection", "5");
+            Assert.Equal(new[] { "57;420" }, page.Options("ddlGravityWhereToOpen"));
+            Assert.Equal(new[] { "0", "1" }, page.Options("ddlGalleryPortalSharing"));
+            Assert.False(page.Shows("pnlGravitySelectCategories"));
+            Choose(page, "cbGravityAllCategories", null);
+            Assert.Equal(new[] { "1", "2" }, page.Options("lboxNotSelectedCategories"));
+
+            page.PostBack("", page.Name("btnAddCategory"), new Dictionary<string, string> { { page.Name("lboxNotSelectedCategories"), "1" } });
+            Assert.Equal(new[] { "2" }, page.Options("lboxNotSelectedCategories"));
+            Assert.Equal(new[] { "1" }, page.Options("lboxSelectedCategories"));
+            Assert.Equal(new[] { "1" }, page.Options("lboxNotSelectedGalleries"));
+            page.PostBack("", page.Name("btnAddGallery"), new Dictionary<string, string> { { page.Name("lboxNotSelectedGalleries"), "1" } });
+            Assert.Empty(page.Options("lboxNotSelectedGalleries"));
+            Assert.Equal(new[] { "1" }, page.Options("lboxSelectedGalleries"));
+            page.PostBack("", page.Name("btnRemoveCategory"), new Dictionary<string, string> { { page.Name("lboxSelectedCategories"), "1" } });
+            Assert.Empty(page.Options("lboxSelectedGalleries"));
+            page.PostBack("", page.Name("btnAddCategory"), new Dictionary<string, string> { { page.Name("lboxNotSelectedCategories"), "2" } });
+
+            Save(page, new Dictionary<string, string> { { page.Name("ddlGravityOrderBy"), "Title" }, { page.Name("ddlGravityOrderByType"), "DESC" } });
+            var fresh = site.Open(430);
+            Assert.Equal("5", fresh.Value("rblContentSourceSelection"));
+            Assert.Equal("57;420", fresh.Value("ddlGravityWhereToOpen"));
+            Assert.Equal("Title", fresh.Value("ddlGravityOrderBy"));
+            Assert.Equal("DESC", fresh.Value("ddlGravityOrderByType"));
+            Assert.Null(fresh.Value("cbGravityAllCategories"));
+            Assert.Equal(new[] { "2" }, fresh.Options("lboxSelectedCategories"));
+        }
+
+        [Fact]
+        public void NewsCategoriesOpenInAuthorsAndGroupsAreStored()
+        {
+            var page = Choose(site.Open(440), "rblContentSourceSelection", "1");
+            Assert.Equal(new[] { "502|413", "501|412" }, page.Options("ddlSelectNewsLinkOpen"));
+            Assert.Equal(new[] { "0", "56:413", "56:412" }, page.Options("phDinamicTreeView_ddlSelectNewsLinkOpen440_2"));
+            Save(page, new Dictionary<string, string>
+            {
+                { page.Name("ddlSelectNewsLinkOpen"), "501|412" },
+                { Tree + "categoryList_440_1", "on" },
+                { Tree + "categoryList_440_2", "on" },
+                { Tree + "ddlSelectNewsLinkOpen440_2", "56:413" },
+                { Authors + "0", "on" },
+                { Authors + "0_0", "on" },
+                { page.Name("rblPermissionSource"), "1" },
+            });
+            var fresh = site.Open(440);
+            Assert.Equal("1", fresh.Value("rblContentSourceSelection"));
+            Assert.Equal("501|412", fresh.Value("ddlSelectNewsLinkOpen"));
+            Assert.Equal("on", fresh.Fields[Tree + "categoryList_440_1"]);
+            Assert.Equal("0", fresh.Fields[Tree + "ddlSelectNewsLinkOpen440_1"]);
+            Assert.Equal("56:413", fresh.Fields[Tree + "ddlSelectNewsLinkOpen440_2"]);
+            Assert.Equal("on", fresh.Fields[Authors + "0"]);
+            Assert.Equal("on", fresh.Fields[Authors + "0_0"]);
+            Assert.False(fresh.Fields.ContainsKey(Authors + "1"));
+            Assert.Equal("1", fresh.Value("rblPermissionSource"));
+
+            Choose(fresh, "cbDisplayAllCategories", "on");
+            Assert.False(fresh.Shows("rowNewsCategoriesSelect"));
+            Choose(fresh, "cbIsSocialInstance", "on");
+            Assert.Equal("on", fresh.Value("cbShowAllAuthors"));
+            Assert.False(fresh.Shows("rowNewsAuthorsSelect"));
+            Save(fresh);
+            var again = site.Open(440);
+            Assert.Equal("on", again.Value("cbDisplayAllCategories"));
+            Assert.Equal("on", again.Value("cbShowAllAuthors"));
+            Assert.Equal("on", again.Value("cbIsSocialInstance"));
+        }
+
+        [Fact]
+        public void NewsFiltersAndOrderingUseNoKeyTwice()
+        {
+            var page = Choose(site.Open(450), "rblContentSourceSelection", "1");
+            Choose(page, "cbFilterByEvents", "on");
+            Choose(page, "rblLimitBackEvents", "2");
+            Assert.True(page.Fields.ContainsKey(page.Name("tbxPastEventLimit")));
+            Choose(page, "ddlOrderRotationBy1", "Views");
+            Assert.DoesNotContain("Views", page.Options("ddlOrderRotationBy2"));
+            Assert.Contains("Random", page.Options("ddlOrderRotationBy2"));
+            Choose(page, "ddlOrderRotationBy2", "NewsOrder");
+            Assert.DoesNotContain("Views", page.Options("ddlOrderRotationBy3"));
+            Assert.DoesNotContain("NewsOrder", page.Options("ddlOrderRotationBy3"));
+            Choose(page, "rblNewsSelectMethod", "1");
+            Assert.True(page.Shows("rowNewsNumOfNewsPerCat"));
+
+            var set = new Dictionary<string, string>
+            {
+                { "tbxPastEventLimit", "5" }, { "ddlOrderRotationBy3", "1" }, { "ddlAscOrder2", "DESC" }, { "tbxNumOfNewsPerCat", "4" },
+                { "rblRestrictionByDateRange", "1" }, { "tbxRestrictionByDateRange", "30" }, { "cbDisplayfeaturedArticles", "on" },
+                { "cbFilterByArticleTags", "on" }, { "cbDynamicallyFilterByCategory", "on" }, { "cbDisplayAllCategories", "on" },
+            };
+            Save(page, set.ToDictionary(kv => page.Name(kv.Key), kv => kv.Value));
+            var fresh = site.Open(450);
+            Assert.Equal("on", fresh.Value("cbFilterByEvents"));
+            Assert.Equal("2", fresh.Value("rblLimitBackEvents"));
+            Assert.Equal("Views", fresh.Value("ddlOrderRotationBy1"));
+            Assert.Equal("NewsOrder", fresh.Value("ddlOrderRotationBy2"));
+            foreach (var kv in set)
+            {
+                Assert.Equal(kv.Value, fresh.Value(kv.Key));
+            }
+        }
+
+        [Fact]
+        public void PortalSharingIsKeptAcrossPostbacksAndStored()
+        {
+            var page = Choose(site.Open(460), "rblContentSourceSelection", "1");
+            Assert.Equal(new[] { "0", "1" }, page.Options("lbSharingPortalID"));
+            Assert.DoesNotContain("Partner Stories", page.Html);
+            page.PostBack("", page.Name("btnSharingPortal"), new Dictionary<string, string> { { page.Name("lbSharingPortalID"), "1" } });
+            Assert.Contains("Partner Stories", page.Html);
+            Choose(page, "cbDisplayfeaturedArticles", "on");
+            Assert.Contains("Partner Stories", page.Html);
+            Assert.Equal("1", page.Value("hfSelectedSharingPortalID"));
+            Save(page, new Dictionary<string, string> { { Tree + "categoryList_460_3", "on" } });
+            var fresh = site.Open(460);
+            Assert.Equal("1", fresh.Value("lbSharingPortalID"));
+            Assert.Equal("on", fresh.Fields[Tree + "categoryList_460_3"]);
+        }
+
+        [Fact]
+        public void SavedSourceOfAMissingModuleIsLocked()
+        {
+            var page = Choose(site.Open(470), "rblContentSourceSelection", "3");
+            Choose(page, "ddlGalleryCategorySelect", "1");
+            Save(page);
+            SetGalleryVersion("0.9.0");
+            try
+            {
+                var locked = site.Open(470);
+                Assert.Equal("0", locked.Value("rblContentSourceSelection"));
+                Assert.False(locked.Shows("upGalleryContentSource"));
+                Assert.False(locked.Shows("pnlRotatorSettings"));
+            }
+            finally
+            {
+                SetGalleryVersion("9.0.0");
+            }
+            Assert.Equal("3", site.Open(470).Value("rblContentSourceSelection"));
+        }
+
+        private static PageClient Choose(PageClient page, string id, string value)
+        {
+            return page.PostBack(page.Name(id), null, new Dictionary<string, string> { { page.Name(id), value } });
+        }
+
+        /// <summary>Clicks Save with the boxes a new module leaves blank filled, then checks the saved message.</summary>
+        private static void Save(PageClient page, IDictionary<string, string> set = null)
+        {
+            var form = page.Fields.Where(f => f.Value == "" && f.Key.Contains("$tbx")).ToDictionary(f => f.Key, f => "10");
+            foreach (var kv in set ?? new Dictionary<string, string>())
+            {
+                form[kv.Key] = kv.Value;
+            }
+            page.PostBack(page.Name("rblSelectViewType").Replace("rblSelectViewType", "lbSaveSettings"), null, form);
+            Assert.Equal(200, (int)page.Status);
+            Assert.Contains("were saved", Info(page, "lblSaveSettingsErr"));
+        }
+
+        private static string Info(PageClient page, string id)
+        {
+            return Regex.Match(page.Html, "id=\"[^\"]*_" + id + "\"[^>]*>([^<]*)").Groups[1].Value;
+        }
+
+        private void SetGalleryVersion(string version)
+        {
+            using (var connection = new SqliteConnection("Data Source=" + site.Folder + "/App_Data/LanraVexRotator.db"))
+            {
+                connection.Open();
+                using (var command = new SqliteCommand("UPDATE DesktopModules SET Version = @Version WHERE FriendlyName = 'Gallery'", connection))
+                {
+                    command.Parameters.AddWithValue("@Version", version);
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+    }
+}
