@@ -207,6 +207,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
                 Assert.Equal("0", locked.Value("rblContentSourceSelection"));
                 Assert.False(locked.Shows("upGalleryContentSource"));
                 Assert.False(locked.Shows("pnlRotatorSettings"));
+                Assert.Contains("disabled=\"disabled\" id=\"EditLanraVexRotator_rblContentSourceSelection_2\"", locked.Html);
             }
             finally
             {

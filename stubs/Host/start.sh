@@ -38,7 +38,7 @@ rm -rf "$SITE_DIR/bin" "$MODULE_DIR"
 mkdir -p "$SITE_DIR/bin" "$MODULE_DIR" "$SITE_DIR/Portals/0" "$SITE_DIR/App_Data" "$SITE_DIR/logs" "$SITE_DIR/tmp"
 cp "$BIN/EvriRen.Modules.LanraVexRotator.dll" "$BIN/DotNetNuke.dll" "$SITE_DIR/bin/"
 tar -C "$REPO/src" --exclude=./bin --exclude=./obj --exclude='*.csproj' -cf - . | tar -C "$MODULE_DIR" -xf -
-cp "$HOST_DIR/Default.aspx" "$HOST_DIR/web.config" "$SITE_DIR/"
+cp -r "$HOST_DIR/Default.aspx" "$HOST_DIR/web.config" "$HOST_DIR/App_Code" "$SITE_DIR/"
 
 # The database, anew: the module's tables, then the other products' tables and rows.
 rm -f "$DB"
