@@ -351,7 +351,7 @@
                                 <tr id="trWebpImageQuality" runat="server">
                                     <td>
                                         <dnn:LabelControl ID="lblWebpImageQuality" runat="server" ResourceKey="lblWebpImageQuality" />
-                                        <asp:TextBox ID="tbxWebpImageQuality" runat="server" />
+                                        <asp:TextBox ID="tbxWebpImageQuality" runat="server" Text="95" />
                                         <asp:RequiredFieldValidator ID="rfvtbxWebpImageQuality" runat="server" ControlToValidate="tbxWebpImageQuality" />
                                         <asp:RangeValidator ID="rvtbxWebpImageQuality" runat="server" ControlToValidate="tbxWebpImageQuality" Type="Integer" MinimumValue="0" MaximumValue="100000" />
                                     </td>

@@ -30,7 +30,16 @@ namespace EvriRen.Modules.LanraVexRotator
             public bool? Loop { get; set; }
             public int ModuleID { get; set; }
             public bool? mouseSwipe { get; set; }
-            public MultiRotatorVideoParameters MultiRotatorVideoParameters { get; set; }
+            /// <summary>
+            /// The video options; when not set, read from VideoParametersJson (the save sets only
+            /// the JSON and then fills the form from the same object).
+            /// </summary>
+            public MultiRotatorVideoParameters MultiRotatorVideoParameters
+            {
+                get { return multiRotatorVideoParameters ?? DataProvider.Deserialize<MultiRotatorVideoParameters>(VideoParametersJson); }
+                set { multiRotatorVideoParameters = value; }
+            }
+            private MultiRotatorVideoParameters multiRotatorVideoParameters;
             public bool? OverPause { get; set; }
             public int? Preload { get; set; }
             public string SettingsViewState { get; set; }

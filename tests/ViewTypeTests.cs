@@ -1,0 +1,196 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace EvriRen.Modules.LanraVexRotator.Tests
+{
+    /// <summary>
+    /// Choosing the view type, picking templates, the options that depend on other options,
+    /// closing, and a stored module opened anew (issue 6; module ids 300-399).
+    /// </summary>
+    [Collection("site")]
+    public class ViewTypeTests
+    {
+        private const string N = "EditLanraVexRotator$";
+
+        /// <summary>The type panel each view type shows inside its Panel1 child.</summary>
+        private static readonly Dictionary<string, string> TypePanels = new Dictionary<string, string>
+        {
+            { "1", "pnlChameleonRotator" }, { "2", "pnlAdvancedRSettings" }, { "3", "pnlFCRotator" },
+            { "10", "pnlCarouselRotator" }, { "11", "pnlPokerCarouselRotator" }, { "12", "pnlNewsTickerRotator" },
+            { "13", "pnlSizeShifter" }, { "14", "pnlMultiROprions" }, { "15", "pnlMultiROprions" },
+            { "16", "pnlMultiROprions" }, { "17", "pnlMultiROprions" }, { "18", "pnlMultiROprions" },
+            { "19", "pnlMultiROprions" }, { "20", "pnlMultiROprions" }, { "21", "pnlCarouselSwiperRotatorSettings" }
+        };
+
+        private readonly Site site;
+
+        public ViewTypeTests(Site site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void EachViewTypeShowsItsPanelAndFillsItsLists()
+        {
+            var page = site.Open(301);
+            var types = Regex.Matches(page.Html, "name=\"[^\"]*rblSelectViewType\" value=\"([0-9]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+            Assert.Equal(TypePanels.Keys.OrderBy(k => k), types.OrderBy(k => k));
+            // "1" is selected on a new module, so it is chosen after another type.
+            foreach (var type in types.Skip(1).Concat(types.Take(1)))
+            {
+                Choose(page, "rblSelectViewType", type);
+                Assert.DoesNotContain("dnnFormValidationSummary", page.Html);
+                Assert.Equal(new[] { TypePanels[type] }, TypePanels.Values.Distinct().Where(page.Shows));
+                Assert.NotEmpty(page.Options("ddlRotatorTheme"));
+                Assert.Contains("-1", page.Options("ddlRotatorLoadSettings"));
+                Assert.Contains("<td>default.pst</td>", page.Html);
+                Assert.NotEmpty(page.Shows("trAscxControlSelect") ? page.Options("ddlRotatorTemplate") : page.Options("ddlHtmTemplate"));
+            }
+            Choose(page, "rblSelectViewType", "10");
+            Assert.Equal(new[] { "Default/" }, page.Options("ddlThemeArrows"));
+            Assert.Contains("lvr-arrows", page.Options("ddlThemeArrowsClass"));
+        }
+
+        [Fact]
+        public void TemplatePickShowsOnlyTheRowsItDeclares()
+        {
+            var page = site.Open(310);
+            Choose(page, "rblSelectViewType", "15");
+            Assert.Equal("minimal.htm", page.Value("ddlHtmTemplate"));
+            Assert.Equal(new[] { "Dimensions", "autoplay", "limitdescription", "limittitle" }, OptionRows(page));
+            Choose(page, "ddlHtmTemplate", "default.htm");
+            Assert.Equal(new[] { "Dimensions", "autoplay", "fullscreen", "limitdescription", "limittitle", "loop", "speed" }, OptionRows(page));
+
+            // The easy-carousel type takes its size from the template, so its size row is hidden.
+            page = site.Open(311);
+            Choose(page, "rblSelectViewType", "17");
+            Assert.DoesNotContain("Dimensions", OptionRows(page));
+        }
+
+        [Fact]
+        public void DependentOptionsFollowTheirControls()
+        {
+            var page = site.Open(320);
+            Choose(page, "rblSelectViewType", "10");
+            Assert.False(page.Shows("ddlCarouselPageEffect"));
+            Choose(page, "ddlCarouselStep", "page");
+            Assert.True(page.Shows("ddlCarouselPageEffect"));
+            Choose(page, "ddlCarouselStep", "slide");
+            Assert.False(page.Shows("ddlCarouselPageEffect"));
+
+            Choose(page, "rblSelectViewType", "14");
+            Choose(page, "ddlHtmTemplate", "default.htm");
+            Assert.False(page.Shows("rowMultiRfullscreenMargin"));
+            Choose(page, "cbMultiRfullscreen", "on");
+            Assert.True(page.Shows("rowMultiRfullscreenMargin"));
+
+            Choose(page, "rblSelectViewType", "1");
+            Assert.True(page.Shows("divCRStripes"));
+            Choose(page, "ddlCRmainPanelImageAlign", "1");
+            Assert.False(page.Shows("divCRStripes"));
+
+            Choose(page, "rblSelectViewType", "13");
+            Choose(page, "ddlSScontentPosition", "tl");
+            Assert.False(page.Shows("rowSScaptionWidth"));
+            Choose(page, "ddlSScontentPosition", "left");
+            Assert.True(page.Shows("rowSScaptionWidth"));
+            Assert.DoesNotContain("dnnFormValidationSummary", page.Html);
+        }
+
+        [Fact]
+        public void CloseLinksLeadBackToTheTab()
+        {
+            var page = site.Open(330);
+            Choose(page, "rblSelectViewType", "12");
+            foreach (var link in new[] { "btnTopclose", "lbBottomClose" })
+            {
+                var href = Regex.Match(page.Html, "<a[^>]*id=\"[^\"]*_" + link + "\"[^>]*href=\"([^\"]*)\"").Groups[1].Value;
+                Assert.Equal("/Default.aspx?tabid=1", href);
+            }
+        }
+
+        [Fact]
+        public void StoredTemplateTypeShowsOnAFreshOpen()
+        {
+            var page = NewModule(340, "15");
+            Choose(page, "ddlHtmTemplate", "default.htm");
+            Save(page, new Dictionary<string, string>
+            {
+                { N + "tbxMultiRSpeed", "900" }, { N + "cbMultiRfullscreen", "on" }, { N + "tbxRotatorNumToRotate", "5" },
+                { N + "tbxJpegQuality", "80" }, { N + "cbCacheContent", "on" }
+            });
+
+            page = site.Open(340);
+            Assert.Equal(new[] { "pnlMultiROprions" }, TypePanels.Values.Distinct().Where(page.Shows));
+            Assert.Equal("15", page.Value("rblSelectViewType"));
+            Assert.Equal("0", page.Value("rblContentSourceSelection"));
+            Assert.Equal("1", page.Value("ddlSelectCategoryRS"));
+            Assert.Equal("default.htm", page.Value("ddlHtmTemplate"));
+            Assert.Contains("fullscreenMargin", OptionRows(page));
+            Assert.Equal("900", page.Value("tbxMultiRSpeed"));
+            Assert.Equal("5", page.Value("tbxRotatorNumToRotate"));
+            Assert.Equal("80", page.Value("tbxJpegQuality"));
+            Assert.Equal("on", page.Value("cbCacheContent"));
+            // A module of another type lists this one among the saved configurations of type 15.
+            Assert.Contains("340", Choose(site.Open(341), "rblSelectViewType", "15").Options("ddlRotatorLoadSettings"));
+        }
+
+        [Fact]
+        public void StoredCarouselShowsItsListsAndComputesTheAutomaticHeight()
+        {
+            var page = NewModule(350, "10");
+            Choose(page, "ddlCarouselStep", "page");
+            Save(page, new Dictionary<string, string>
+            {
+                { N + "rblCarouselMainHeightType", "false" }, { N + "tbxCarouselItemH", "100" }, { N + "tbxItemTopPadding", "10" },
+                { N + "ddlCarouselPageEffect", "fade" }, { N + "ddlArrPrevVAsRatio", "true" }
+            });
+
+            page = site.Open(350);
+            Assert.Equal(new[] { "pnlCarouselRotator" }, TypePanels.Values.Distinct().Where(page.Shows));
+            Assert.Equal("false", page.Value("rblCarouselMainHeightType"));
+            Assert.Equal("fade", page.Value("ddlCarouselPageEffect"));
+            Assert.Equal("true", page.Value("ddlArrPrevVAsRatio"));
+            Assert.True(page.Shows("tbxCarouselnumOfRows"));
+            Save(page, new Dictionary<string, string> { { N + "tbxCarouselnumOfRows", "3" } });
+
+            page = site.Open(350);
+            Assert.Equal("320", page.Value("tbxCarouselRSliderH"));
+            Assert.Matches("tbxCarouselRSliderH\"[^>]*readonly|readonly[^>]*tbxCarouselRSliderH\"", page.Html);
+        }
+
+        /// <summary>A new module with a rotator list chosen (what a save needs) and the view type set.</summary>
+        private PageClient NewModule(int moduleId, string type)
+        {
+            var page = site.Open(moduleId);
+            Choose(page, "ddlSelectCategoryRS", "1");
+            return Choose(page, "rblSelectViewType", type);
+        }
+
+        private static PageClient Choose(PageClient page, string id, string value)
+        {
+            return page.PostBack(page.Name(id), null, new Dictionary<string, string> { { page.Name(id), value } });
+        }
+
+        /// <summary>Clicks Save with the boxes left blank filled, then checks the saved message.</summary>
+        private static void Save(PageClient page, IDictionary<string, string> set)
+        {
+            var form = page.Fields.Where(f => f.Value == "" && f.Key.Contains("$tbx")).ToDictionary(f => f.Key, f => "7");
+            foreach (var kv in set)
+            {
+                form[kv.Key] = kv.Value;
+            }
+            page.PostBack(page.Name("rblSelectViewType").Replace("rblSelectViewType", "lbSaveSettings"), null, form);
+            Assert.Contains("were saved", Regex.Match(page.Html, "_lblSaveSettingsErr\"[^>]*>([^<]*)").Groups[1].Value);
+        }
+
+        /// <summary>The template option rows shown (the rowMultiR* suffixes), sorted.</summary>
+        private static List<string> OptionRows(PageClient page)
+        {
+            return Regex.Matches(page.Html, "id=\"[^\"]*_rowMultiR([A-Za-z]+)\"").Cast<Match>().Select(m => m.Groups[1].Value)
+                .Where(r => r != "VideoParameters").Distinct().OrderBy(r => r, System.StringComparer.Ordinal).ToList();
+        }
+    }
+}
