@@ -1,0 +1,260 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
+using Xunit;
+
+namespace EvriRen.Modules.LanraVexRotator.Tests
+{
+    /// <summary>
+    /// Save and Save &amp; Close, the clean-up scheduler, loading settings, named configurations,
+    /// the module export and the items file (issue 8; module ids 500-599).
+    /// </summary>
+    [Collection("site")]
+    public class SaveTests
+    {
+        private readonly Site site;
+
+        public SaveTests(Site site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void SaveAndCloseStoresTheGeneralOptionsAndReturnsToTheTab()
+        {
+            var page = NewListModule(500);
+            Save(page, new Dictionary<string, string>
+            {
+                { page.Name("tbxJpegQuality"), "82" }, { page.Name("tbxRotatorNumToRotate"), "2" },
+                { page.Name("cbCacheContent"), "on" }, { page.Name("cbRandomizeContent"), "on" },
+                { page.Name("cbjsFallback"), "on" }, { page.Name("rblCropMethod"), "1" },
+                { page.Name("rblModuleVisibility"), "2" }, { page.Name("cbHideUnlocalizedItems"), "on" }
+            }, "lbSaveAndClose");
+            Assert.Equal(302, (int)page.Status);
+            Assert.Equal("/Default.aspx?tabid=1", page.Location);
+
+            var fresh = site.Open(500);
+            var expected = new[] { "82", "2", "on", "on", "on", "1", "2", "on", "0", "1", "1", "1" };
+            var ids = new[] { "tbxJpegQuality", "tbxRotatorNumToRotate", "cbCacheContent", "cbRandomizeContent", "cbjsFallback", "rblCropMethod",
+                "rblModuleVisibility", "cbHideUnlocalizedItems", "rblContentSourceSelection", "ddlSelectCategoryRS", "ddlSelectListRS", "rblSelectViewType" };
+            Assert.Equal(expected, ids.Select(fresh.Value));
+            // The WebP box is usable exactly when the image handler answers a WebP request with WebP.
+            var probe = new WebClient();
+            probe.Headers[HttpRequestHeader.Accept] = "image/webp";
+            probe.DownloadData("http://127.0.0.1:" + site.Port + "/DesktopModules/LanraVexRotator/ImageResizer.ashx");
+            var webp = probe.ResponseHeaders[HttpResponseHeader.ContentType].StartsWith("image/webp");
+            Assert.Equal(!webp, Regex.IsMatch(fresh.Html, "<input[^>]*\\$cbEnableWebpImages\"[^>]*disabled="));
+        }
+
+        [Fact]
+        public void EachViewTypesSettingsReadBackOnAFreshOpen()
+        {
+            var types = Regex.Matches(site.Open(520).Html, "\\$rblSelectViewType\" value=\"([0-9]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+            Assert.Equal(15, types.Count);
+            foreach (var type in types)
+            {
+                var moduleId = 520 + int.Parse(type);
+                var page = NewListModule(moduleId);
+                Choose(page, "rblSelectViewType", type);
+                // Every blank box gets a value of its own and every box left unchecked is checked.
+                var set = new Dictionary<string, string>();
+                foreach (Match input in Regex.Matches(page.Html, "<input([^>]*)>"))
+                {
+                    var name = Regex.Match(input.Groups[1].Value, "name=\"([^\"]*)\"").Groups[1].Value;
+                    var attributes = input.Groups[1].Value;
+                    if (attributes.Contains("disabled=") || name.Contains("ExportSettings")) continue;
+                    if (attributes.Contains("type=\"text\"") && page.Fields[name] == "") set[name] = (11 + set.Count).ToString();
+                    if (attributes.Contains("type=\"checkbox\"") && !attributes.Contains("checked=") && !attributes.Contains("__doPostBack")) set[name] = "on";
+                }
+                Save(page, set);
+                Assert.True(Info(page, "lblSaveSettingsErr").Contains("were saved"), "type " + type + ": " + Info(page, "lblSaveSettingsErr"));
+                var fresh = site.Open(moduleId);
+                Assert.Equal(type, fresh.Value("rblSelectViewType"));
+                var shown = set.Keys.Where(fresh.Fields.ContainsKey).ToList();
+                Assert.True(shown.Count > 5, "type " + type);
+                Assert.Equal(shown.Select(k => k + "=" + set[k]), shown.Select(k => k + "=" + fresh.Fields[k]));
+            }
+        }
+
+        [Fact]
+        public void SaveWithoutTheSourcesChoiceIsRefusedAndStoresNothing()
+        {
+            var page = site.Open(502);
+            Choose(page, "rblContentSourceSelection", "3");
+            Assert.Equal("0", page.Value("ddlGalleryCategorySelect"));
+            Save(page, null);
+            Assert.Equal("The settings could not be saved.", Info(page, "lblSaveSettingsErr"));
+            Assert.Equal(0L, Sql("SELECT COUNT(*) FROM LanraVexRotator_Module WHERE ModuleID = 502"));
+            Assert.Equal(0L, Sql("SELECT COUNT(*) FROM LanraVexRotator_Settings WHERE ModuleID = 502"));
+
+            // In a browser the required boxes carry client validators, which stop the post.
+            Save(NewListModule(503), null);
+            var browser = new WebClient();
+            browser.Headers[HttpRequestHeader.UserAgent] = "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36";
+            var html = browser.DownloadString(site.Url(503));
+            Assert.Contains("Page_Validators", html);
+            Assert.Contains(".controltovalidate = \"EditLanraVexRotator_tbxCRMainPictureW\"", html);
+        }
+
+        [Fact]
+        public void SchedulerIsAddedOnceThenReplacedWhenItsItemIsGone()
+        {
+            SaveNewsWithScheduler(504, "45");
+            var scheduleId = Sql("SELECT ScheduleID FROM LanraVexRotator_Schedule WHERE ID = 1");
+            Assert.Equal(1L, Sql("SELECT COUNT(*) FROM Schedule WHERE ScheduleID = " + scheduleId + " AND TypeFullName LIKE '%LanraVexRotatorScheduler%' AND TimeLapse = 12"));
+            var count = Sql("SELECT COUNT(*) FROM Schedule");
+            SaveNewsWithScheduler(505, "50");
+            Assert.Equal(count, Sql("SELECT COUNT(*) FROM Schedule"));
+            Assert.Equal(scheduleId, Sql("SELECT ScheduleID FROM LanraVexRotator_Schedule WHERE ID = 1"));
+            var fresh = site.Open(504);
+            Assert.Equal("on", fresh.Value("cbUseScheduler"));
+            Assert.Equal("45", fresh.Value("tbxNewsCleanUpTime"));
+
+            // The host dropped the item: the next save adds a new one and stores its id.
+            Sql("DELETE FROM Schedule");
+            SaveNewsWithScheduler(506, "30");
+            var newId = Sql("SELECT ScheduleID FROM LanraVexRotator_Schedule WHERE ID = 1");
+            Assert.NotEqual(scheduleId, newId);
+            Assert.Equal(1L, Sql("SELECT COUNT(*) FROM Schedule WHERE ScheduleID = " + newId));
+        }
+
+        [Fact]
+        public void LoadTakesAnotherModulesSettingsOrTheDefaults()
+        {
+            Save(NewListModule(507), Boxes("tbxCRSliderW", "640", "tbxJpegQuality", "81", "tbxCRMainPictureW", "420"));
+            Save(NewListModule(508), Boxes("tbxCRSliderW", "500"));
+            var page = site.Open(508);
+            Assert.Contains("507", page.Options("ddlRotatorLoadSettings"));
+            Load(page, "507");
+            Assert.Equal(new[] { "640", "81", "420" }, new[] { "tbxCRSliderW", "tbxJpegQuality", "tbxCRMainPictureW" }.Select(page.Value));
+            Load(page, "-1");
+            Assert.Equal(new[] { "700", "700", "8" }, new[] { "tbxCRSliderW", "tbxCRMainPictureW", "tbxRotatorNumToRotate" }.Select(page.Value));
+            Assert.Equal("500", site.Open(508).Value("tbxCRSliderW"));
+        }
+
+        [Fact]
+        public void NamedConfigurationRefusesBadNamesAndLoadsBack()
+        {
+            Save(NewListModule(509), Boxes("tbxCRSliderW", "640"));
+            var page = site.Open(509);
+            ExportName(page, "btnExportSettingsSave", "  ");
+            Assert.Equal("Enter a name; the settings were not saved.", Info(page, "lblImportExportInfo"));
+            ExportName(page, "btnExportSettingsSave", "a/b");
+            Assert.Contains("not allowed", Info(page, "lblImportExportInfo"));
+            page.PostBack(Target(page, "btnExportSettingsSave"), null, new Dictionary<string, string> { { page.Name("tbxExportSettingsName"), "wide" }, { page.Name("tbxCRSliderW"), "999" } });
+            Assert.Equal("The settings were saved to a file.", Info(page, "lblImportExportInfo"));
+            Assert.True(File.Exists(site.ModulePath("t189160t10380509t10380widet10400")));
+            Assert.Contains("wide.xml", page.Options("ddlRotatorLoadSettings"));
+
+            var fresh = site.Open(509);
+            Assert.Equal("640", fresh.Value("tbxCRSliderW"));
+            Load(fresh, "wide.xml");
+            Assert.Equal("999", fresh.Value("tbxCRSliderW"));
+            Assert.Equal("The settings were loaded. Save to keep them.", Info(fresh, "lblLoadSettingsInfo"));
+            File.Delete(site.ModulePath("t189160t10380509t10380widet10400"));
+            Load(fresh, "wide.xml");
+            Assert.Equal("The settings file could not be loaded.", Info(fresh, "lblLoadSettingsInfo"));
+        }
+
+        [Fact]
+        public void ExportWritesTheStoredSettingsToADatedFile()
+        {
+            Save(NewListModule(510), Boxes("tbxJpegQuality", "83"));
+            var page = site.Open(510);
+            page.PostBack("", page.Name("btnExportSettings"), new Dictionary<string, string> { { page.Name("tbxExportSettingsName"), "" } });
+            Assert.Equal("Enter a name for the export file.", Info(page, "lblImportExportInfo"));
+            page.PostBack("", page.Name("btnExportSettings"), new Dictionary<string, string> { { page.Name("tbxExportSettingsName"), "backup510" } });
+            var file = site.ModulePath("t189160t10380" + DateTime.Now.ToString("yyyy-MM-dd") + "t10380/backup510.xml");
+            var xml = File.ReadAllText(file);
+            Assert.Contains("ModuleID=\"510\"", xml);
+            Assert.Contains("<GlobalJpegQuality>83</GlobalJpegQuality>", xml);
+        }
+
+        [Fact]
+        public void SavingViewTypeOneWritesTheListsItemsFile()
+        {
+            Save(NewListModule(511), null);
+            var items = Regex.Matches(File.ReadAllText(site.ModulePath("Settings/511t10400")), "<file [^>]*imgTitle=\"([^\"]*)\"").Cast<Match>().Select(m => m.Groups[1].Value);
+            Assert.Equal(new[] { "Banner one", "Banner two" }, items);
+        }
+
+        private PageClient NewListModule(int moduleId)
+        {
+            return Choose(site.Open(moduleId), "ddlSelectCategoryRS", "1");
+        }
+
+        private void SaveNewsWithScheduler(int moduleId, string cleanUpTime)
+        {
+            var page = site.Open(moduleId);
+            Choose(page, "rblContentSourceSelection", "1");
+            page.PostBack(page.Name("cbDisplayAllCategories"), null, new Dictionary<string, string> { { page.Name("cbDisplayAllCategories"), "on" } });
+            page.PostBack(page.Name("cbUseScheduler"), null, new Dictionary<string, string> { { page.Name("cbUseScheduler"), "on" } });
+            Save(page, new Dictionary<string, string> { { page.Name("tbxNewsCleanUpTime"), cleanUpTime } });
+            Assert.Contains("were saved", Info(page, "lblSaveSettingsErr"));
+        }
+
+        private static PageClient Choose(PageClient page, string id, string value)
+        {
+            return page.PostBack(page.Name(id), null, new Dictionary<string, string> { { page.Name(id), value } });
+        }
+
+        /// <summary>Clicks a save link with the blank text boxes filled with 7, as a user must.</summary>
+        private static void Save(PageClient page, IDictionary<string, string> set, string link = "lbSaveSettings")
+        {
+            var form = Regex.Matches(page.Html, "<input([^>]*type=\"text\"[^>]*)>").Cast<Match>()
+                .Select(m => Regex.Match(m.Groups[1].Value, "name=\"([^\"]*)\"").Groups[1].Value)
+                .Where(name => page.Fields.ContainsKey(name) && page.Fields[name] == "").ToDictionary(name => name, name => "7");
+            foreach (var kv in set ?? form.Take(0))
+            {
+                form[kv.Key] = kv.Value;
+            }
+            page.PostBack(Target(page, link), null, form);
+        }
+
+        private static void Load(PageClient page, string value)
+        {
+            page.PostBack(Target(page, "lbLoadSelectedSettings"), null, new Dictionary<string, string> { { page.Name("ddlRotatorLoadSettings"), value } });
+        }
+
+        private static void ExportName(PageClient page, string link, string name)
+        {
+            page.PostBack(Target(page, link), null, new Dictionary<string, string> { { page.Name("tbxExportSettingsName"), name } });
+        }
+
+        /// <summary>The postback target of a link button.</summary>
+        private static string Target(PageClient page, string id)
+        {
+            return Regex.Match(page.Html, "__doPostBack\\(&#39;([^&]*\\$" + id + ")&#39;").Groups[1].Value;
+        }
+
+        private static IDictionary<string, string> Boxes(params string[] idsAndValues)
+        {
+            var set = new Dictionary<string, string>();
+            for (var i = 0; i < idsAndValues.Length; i += 2)
+            {
+                set["EditLanraVexRotator$" + idsAndValues[i]] = idsAndValues[i + 1];
+            }
+            return set;
+        }
+
+        private static string Info(PageClient page, string id)
+        {
+            return WebUtility.HtmlDecode(Regex.Match(page.Html, "_" + id + "\"[^>]*>([^<]*)<").Groups[1].Value);
+        }
+
+        private object Sql(string sql)
+        {
+            using (var connection = new SqliteConnection("Data Source=" + site.Folder + "/App_Data/LanraVexRotator.db"))
+            using (var command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = sql;
+                return command.ExecuteScalar();
+            }
+        }
+    }
+}
