@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace EvriRen.Modules.LanraVexRotator.Tests
@@ -29,28 +28,28 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             var sources = new[] { "0", "1", "3", "5" };
             for (int i = 1; i < 4; i++)
             {
-                var page = Choose(site.Open(400 + i), "rblContentSourceSelection", sources[i]);
+                var page = site.Open(400 + i).Choose("rblContentSourceSelection", sources[i]);
                 Assert.Equal(sources[i], page.Value("rblContentSourceSelection"));
                 Assert.Equal(new[] { Panels[i] }, Panels.Where(page.Shows).ToArray());
             }
-            var back = Choose(Choose(site.Open(404), "rblContentSourceSelection", "1"), "rblContentSourceSelection", "0");
+            var back = site.Open(404).Choose("rblContentSourceSelection", "1").Choose("rblContentSourceSelection", "0");
             Assert.Equal(new[] { Panels[0] }, Panels.Where(back.Shows).ToArray());
         }
 
         [Fact]
         public void ListsCategoryThenListNoImagesNoticeAndSelectEntryHidesSettings()
         {
-            var page = Choose(site.Open(410), "ddlSelectCategoryRS", "1");
+            var page = site.Open(410).Choose("ddlSelectCategoryRS", "1");
             Assert.Equal(new[] { "1", "2" }, page.Options("ddlSelectListRS"));
             Assert.True(page.Shows("pnlRotatorSettings"));
-            Assert.Contains("without images", Info(page, "lblCategoryListSelectInfo"));
+            Assert.Contains("without images", page.Text("lblCategoryListSelectInfo"));
 
-            Choose(page, "ddlSelectCategoryRS", "0");
+            page.Choose("ddlSelectCategoryRS", "0");
             Assert.Equal(new[] { "-1" }, page.Options("ddlSelectListRS"));
             Assert.False(page.Shows("pnlRotatorSettings"));
-            Assert.Contains("Select a category first", Info(page, "lblCategoryListSelectInfo"));
+            Assert.Contains("Select a category first", page.Text("lblCategoryListSelectInfo"));
 
-            Choose(page, "ddlSelectCategoryRS", "1");
+            page.Choose("ddlSelectCategoryRS", "1");
             Save(page, new Dictionary<string, string> { { page.Name("ddlSelectListRS"), "2" } });
             var fresh = site.Open(410);
             Assert.Equal("0", fresh.Value("rblContentSourceSelection"));
@@ -61,10 +60,10 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         [Fact]
         public void GalleryCategoryThenGallery()
         {
-            var page = Choose(site.Open(420), "rblContentSourceSelection", "3");
+            var page = site.Open(420).Choose("rblContentSourceSelection", "3");
             Assert.Equal(new[] { "0", "1", "2" }, page.Options("ddlGalleryCategorySelect"));
             Assert.Equal(new[] { "0" }, page.Options("ddlGalleryGalleriesSelect"));
-            Choose(page, "ddlGalleryCategorySelect", "1");
+            page.Choose("ddlGalleryCategorySelect", "1");
             Assert.Equal(new[] { "1" }, page.Options("ddlGalleryGalleriesSelect"));
             Save(page);
             var fresh = site.Open(420);
@@ -76,11 +75,11 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         [Fact]
         public void GravityMovesCategoriesAndTheirGalleries()
         {
-            var page = Choose(site.Open(430), "rblContentSourceSelection", "5");
+            var page = site.Open(430).Choose("rblContentSourceSelection", "5");
             Assert.Equal(new[] { "57;420" }, page.Options("ddlGravityWhereToOpen"));
             Assert.Equal(new[] { "0", "1" }, page.Options("ddlGalleryPortalSharing"));
             Assert.False(page.Shows("pnlGravitySelectCategories"));
-            Choose(page, "cbGravityAllCategories", null);
+            page.Choose("cbGravityAllCategories", null);
             Assert.Equal(new[] { "1", "2" }, page.Options("lboxNotSelectedCategories"));
 
             page.PostBack("", page.Name("btnAddCategory"), new Dictionary<string, string> { { page.Name("lboxNotSelectedCategories"), "1" } });
@@ -107,7 +106,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         [Fact]
         public void NewsCategoriesOpenInAuthorsAndGroupsAreStored()
         {
-            var page = Choose(site.Open(440), "rblContentSourceSelection", "1");
+            var page = site.Open(440).Choose("rblContentSourceSelection", "1");
             Assert.Equal(new[] { "502|413", "501|412" }, page.Options("ddlSelectNewsLinkOpen"));
             Assert.Equal(new[] { "0", "56:413", "56:412" }, page.Options("phDinamicTreeView_ddlSelectNewsLinkOpen440_2"));
             Save(page, new Dictionary<string, string>
@@ -131,9 +130,9 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             Assert.False(fresh.Fields.ContainsKey(Authors + "1"));
             Assert.Equal("1", fresh.Value("rblPermissionSource"));
 
-            Choose(fresh, "cbDisplayAllCategories", "on");
+            fresh.Choose("cbDisplayAllCategories", "on");
             Assert.False(fresh.Shows("rowNewsCategoriesSelect"));
-            Choose(fresh, "cbIsSocialInstance", "on");
+            fresh.Choose("cbIsSocialInstance", "on");
             Assert.Equal("on", fresh.Value("cbShowAllAuthors"));
             Assert.False(fresh.Shows("rowNewsAuthorsSelect"));
             Save(fresh);
@@ -146,17 +145,17 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         [Fact]
         public void NewsFiltersAndOrderingUseNoKeyTwice()
         {
-            var page = Choose(site.Open(450), "rblContentSourceSelection", "1");
-            Choose(page, "cbFilterByEvents", "on");
-            Choose(page, "rblLimitBackEvents", "2");
+            var page = site.Open(450).Choose("rblContentSourceSelection", "1");
+            page.Choose("cbFilterByEvents", "on");
+            page.Choose("rblLimitBackEvents", "2");
             Assert.True(page.Fields.ContainsKey(page.Name("tbxPastEventLimit")));
-            Choose(page, "ddlOrderRotationBy1", "Views");
+            page.Choose("ddlOrderRotationBy1", "Views");
             Assert.DoesNotContain("Views", page.Options("ddlOrderRotationBy2"));
             Assert.Contains("Random", page.Options("ddlOrderRotationBy2"));
-            Choose(page, "ddlOrderRotationBy2", "NewsOrder");
+            page.Choose("ddlOrderRotationBy2", "NewsOrder");
             Assert.DoesNotContain("Views", page.Options("ddlOrderRotationBy3"));
             Assert.DoesNotContain("NewsOrder", page.Options("ddlOrderRotationBy3"));
-            Choose(page, "rblNewsSelectMethod", "1");
+            page.Choose("rblNewsSelectMethod", "1");
             Assert.True(page.Shows("rowNewsNumOfNewsPerCat"));
 
             var set = new Dictionary<string, string>
@@ -180,12 +179,12 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         [Fact]
         public void PortalSharingIsKeptAcrossPostbacksAndStored()
         {
-            var page = Choose(site.Open(460), "rblContentSourceSelection", "1");
+            var page = site.Open(460).Choose("rblContentSourceSelection", "1");
             Assert.Equal(new[] { "0", "1" }, page.Options("lbSharingPortalID"));
             Assert.DoesNotContain("Partner Stories", page.Html);
             page.PostBack("", page.Name("btnSharingPortal"), new Dictionary<string, string> { { page.Name("lbSharingPortalID"), "1" } });
             Assert.Contains("Partner Stories", page.Html);
-            Choose(page, "cbDisplayfeaturedArticles", "on");
+            page.Choose("cbDisplayfeaturedArticles", "on");
             Assert.Contains("Partner Stories", page.Html);
             Assert.Equal("1", page.Value("hfSelectedSharingPortalID"));
             Save(page, new Dictionary<string, string> { { Tree + "categoryList_460_3", "on" } });
@@ -197,8 +196,8 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         [Fact]
         public void SavedSourceOfAMissingModuleIsLocked()
         {
-            var page = Choose(site.Open(470), "rblContentSourceSelection", "3");
-            Choose(page, "ddlGalleryCategorySelect", "1");
+            var page = site.Open(470).Choose("rblContentSourceSelection", "3");
+            page.Choose("ddlGalleryCategorySelect", "1");
             Save(page);
             SetGalleryVersion("0.9.0");
             try
@@ -216,40 +215,15 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             Assert.Equal("3", site.Open(470).Value("rblContentSourceSelection"));
         }
 
-        private static PageClient Choose(PageClient page, string id, string value)
-        {
-            return page.PostBack(page.Name(id), null, new Dictionary<string, string> { { page.Name(id), value } });
-        }
-
-        /// <summary>Clicks Save with the boxes a new module leaves blank filled, then checks the saved message.</summary>
         private static void Save(PageClient page, IDictionary<string, string> set = null)
         {
-            var form = page.Fields.Where(f => f.Value == "" && f.Key.Contains("$tbx")).ToDictionary(f => f.Key, f => "10");
-            foreach (var kv in set ?? new Dictionary<string, string>())
-            {
-                form[kv.Key] = kv.Value;
-            }
-            page.PostBack(page.Name("rblSelectViewType").Replace("rblSelectViewType", "lbSaveSettings"), null, form);
-            Assert.Equal(200, (int)page.Status);
-            Assert.Contains("were saved", Info(page, "lblSaveSettingsErr"));
-        }
-
-        private static string Info(PageClient page, string id)
-        {
-            return Regex.Match(page.Html, "id=\"[^\"]*_" + id + "\"[^>]*>([^<]*)").Groups[1].Value;
+            Assert.Equal(200, (int)page.Save(set).Status);
+            Assert.Contains("were saved", page.Text("lblSaveSettingsErr"));
         }
 
         private void SetGalleryVersion(string version)
         {
-            using (var connection = new SqliteConnection("Data Source=" + site.Folder + "/App_Data/LanraVexRotator.db"))
-            {
-                connection.Open();
-                using (var command = new SqliteCommand("UPDATE DesktopModules SET Version = @Version WHERE FriendlyName = 'Gallery'", connection))
-                {
-                    command.Parameters.AddWithValue("@Version", version);
-                    command.ExecuteNonQuery();
-                }
-            }
+            site.Sql("UPDATE DesktopModules SET Version = '" + version + "' WHERE FriendlyName = 'Gallery'");
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -51,12 +52,40 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             return this;
         }
 
-        /// <summary>The form name of the control whose ID ends with <paramref name="id"/>.</summary>
+        /// <summary>The form name (a link button's postback target) of the control whose ID ends with <paramref name="id"/>.</summary>
         public string Name(string id)
         {
-            var m = Regex.Match(Html, "name=\"([^\"]*\\$" + Regex.Escape(id) + ")\"");
+            var m = Regex.Match(Html, "(?:name=\"|__doPostBack\\(&#39;)([^\"&]*\\$" + Regex.Escape(id) + ")(?:\"|&#39;)");
             if (!m.Success) throw new ArgumentException("no field " + id);
             return m.Groups[1].Value;
+        }
+
+        /// <summary>Chooses <paramref name="value"/> in the auto-postback control <paramref name="id"/>.</summary>
+        public PageClient Choose(string id, string value)
+        {
+            return PostBack(Name(id), null, new Dictionary<string, string> { { Name(id), value } });
+        }
+
+        /// <summary>Clicks the link button <paramref name="link"/> with the blank text boxes filled with 7, as a user must.</summary>
+        public PageClient Save(IDictionary<string, string> set = null, string link = "lbSaveSettings")
+        {
+            var form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(Html, "<input([^>]*type=\"text\"[^>]*)>"))
+            {
+                var name = Attr(m.Groups[1].Value, "name");
+                if (name != null && Fields.ContainsKey(name) && Fields[name] == "") form[name] = "7";
+            }
+            foreach (var kv in set ?? form.Take(0))
+            {
+                form[kv.Key] = kv.Value;
+            }
+            return PostBack(Name(link), null, form);
+        }
+
+        /// <summary>The text of the element whose ID ends with <paramref name="id"/>.</summary>
+        public string Text(string id)
+        {
+            return WebUtility.HtmlDecode(Regex.Match(Html, "id=\"[^\"]*_" + Regex.Escape(id) + "\"[^>]*>([^<]*)<").Groups[1].Value);
         }
 
         public string Value(string id)

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace EvriRen.Modules.LanraVexRotator.Tests
@@ -27,7 +26,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         public void SaveAndCloseStoresTheGeneralOptionsAndReturnsToTheTab()
         {
             var page = NewListModule(500);
-            Save(page, new Dictionary<string, string>
+            page.Save(new Dictionary<string, string>
             {
                 { page.Name("tbxJpegQuality"), "82" }, { page.Name("tbxRotatorNumToRotate"), "2" },
                 { page.Name("cbCacheContent"), "on" }, { page.Name("cbRandomizeContent"), "on" },
@@ -59,7 +58,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             {
                 var moduleId = 520 + int.Parse(type);
                 var page = NewListModule(moduleId);
-                Choose(page, "rblSelectViewType", type);
+                page.Choose("rblSelectViewType", type);
                 // Every blank box gets a value of its own and every box left unchecked is checked.
                 var set = new Dictionary<string, string>();
                 foreach (Match input in Regex.Matches(page.Html, "<input([^>]*)>"))
@@ -70,8 +69,8 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
                     if (attributes.Contains("type=\"text\"") && page.Fields[name] == "") set[name] = (11 + set.Count).ToString();
                     if (attributes.Contains("type=\"checkbox\"") && !attributes.Contains("checked=") && !attributes.Contains("__doPostBack")) set[name] = "on";
                 }
-                Save(page, set);
-                Assert.True(Info(page, "lblSaveSettingsErr").Contains("were saved"), "type " + type + ": " + Info(page, "lblSaveSettingsErr"));
+                page.Save(set);
+                Assert.True(page.Text("lblSaveSettingsErr").Contains("were saved"), "type " + type + ": " + page.Text("lblSaveSettingsErr"));
                 var fresh = site.Open(moduleId);
                 Assert.Equal(type, fresh.Value("rblSelectViewType"));
                 var shown = set.Keys.Where(fresh.Fields.ContainsKey).ToList();
@@ -84,15 +83,15 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         public void SaveWithoutTheSourcesChoiceIsRefusedAndStoresNothing()
         {
             var page = site.Open(502);
-            Choose(page, "rblContentSourceSelection", "3");
+            page.Choose("rblContentSourceSelection", "3");
             Assert.Equal("0", page.Value("ddlGalleryCategorySelect"));
-            Save(page, null);
-            Assert.Equal("The settings could not be saved.", Info(page, "lblSaveSettingsErr"));
-            Assert.Equal(0L, Sql("SELECT COUNT(*) FROM LanraVexRotator_Module WHERE ModuleID = 502"));
-            Assert.Equal(0L, Sql("SELECT COUNT(*) FROM LanraVexRotator_Settings WHERE ModuleID = 502"));
+            page.Save(null);
+            Assert.Equal("The settings could not be saved.", page.Text("lblSaveSettingsErr"));
+            Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM LanraVexRotator_Module WHERE ModuleID = 502"));
+            Assert.Equal(0L, site.Sql("SELECT COUNT(*) FROM LanraVexRotator_Settings WHERE ModuleID = 502"));
 
             // In a browser the required boxes carry client validators, which stop the post.
-            Save(NewListModule(503), null);
+            NewListModule(503).Save(null);
             var browser = new WebClient();
             browser.Headers[HttpRequestHeader.UserAgent] = "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36";
             var html = browser.DownloadString(site.Url(503));
@@ -104,29 +103,29 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         public void SchedulerIsAddedOnceThenReplacedWhenItsItemIsGone()
         {
             SaveNewsWithScheduler(504, "45");
-            var scheduleId = Sql("SELECT ScheduleID FROM LanraVexRotator_Schedule WHERE ID = 1");
-            Assert.Equal(1L, Sql("SELECT COUNT(*) FROM Schedule WHERE ScheduleID = " + scheduleId + " AND TypeFullName LIKE '%LanraVexRotatorScheduler%' AND TimeLapse = 12"));
-            var count = Sql("SELECT COUNT(*) FROM Schedule");
+            var scheduleId = site.Sql("SELECT ScheduleID FROM LanraVexRotator_Schedule WHERE ID = 1");
+            Assert.Equal(1L, site.Sql("SELECT COUNT(*) FROM Schedule WHERE ScheduleID = " + scheduleId + " AND TypeFullName LIKE '%LanraVexRotatorScheduler%' AND TimeLapse = 12"));
+            var count = site.Sql("SELECT COUNT(*) FROM Schedule");
             SaveNewsWithScheduler(505, "50");
-            Assert.Equal(count, Sql("SELECT COUNT(*) FROM Schedule"));
-            Assert.Equal(scheduleId, Sql("SELECT ScheduleID FROM LanraVexRotator_Schedule WHERE ID = 1"));
+            Assert.Equal(count, site.Sql("SELECT COUNT(*) FROM Schedule"));
+            Assert.Equal(scheduleId, site.Sql("SELECT ScheduleID FROM LanraVexRotator_Schedule WHERE ID = 1"));
             var fresh = site.Open(504);
             Assert.Equal("on", fresh.Value("cbUseScheduler"));
             Assert.Equal("45", fresh.Value("tbxNewsCleanUpTime"));
 
             // The host dropped the item: the next save adds a new one and stores its id.
-            Sql("DELETE FROM Schedule");
+            site.Sql("DELETE FROM Schedule");
             SaveNewsWithScheduler(506, "30");
-            var newId = Sql("SELECT ScheduleID FROM LanraVexRotator_Schedule WHERE ID = 1");
+            var newId = site.Sql("SELECT ScheduleID FROM LanraVexRotator_Schedule WHERE ID = 1");
             Assert.NotEqual(scheduleId, newId);
-            Assert.Equal(1L, Sql("SELECT COUNT(*) FROM Schedule WHERE ScheduleID = " + newId));
+            Assert.Equal(1L, site.Sql("SELECT COUNT(*) FROM Schedule WHERE ScheduleID = " + newId));
         }
 
         [Fact]
         public void LoadTakesAnotherModulesSettingsOrTheDefaults()
         {
-            Save(NewListModule(507), Boxes("tbxCRSliderW", "640", "tbxJpegQuality", "81", "tbxCRMainPictureW", "420"));
-            Save(NewListModule(508), Boxes("tbxCRSliderW", "500"));
+            NewListModule(507).Save(Boxes("tbxCRSliderW", "640", "tbxJpegQuality", "81", "tbxCRMainPictureW", "420"));
+            NewListModule(508).Save(Boxes("tbxCRSliderW", "500"));
             var page = site.Open(508);
             Assert.Contains("507", page.Options("ddlRotatorLoadSettings"));
             Load(page, "507");
@@ -139,14 +138,14 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         [Fact]
         public void NamedConfigurationRefusesBadNamesAndLoadsBack()
         {
-            Save(NewListModule(509), Boxes("tbxCRSliderW", "640"));
+            NewListModule(509).Save(Boxes("tbxCRSliderW", "640"));
             var page = site.Open(509);
             ExportName(page, "btnExportSettingsSave", "  ");
-            Assert.Equal("Enter a name; the settings were not saved.", Info(page, "lblImportExportInfo"));
+            Assert.Equal("Enter a name; the settings were not saved.", page.Text("lblImportExportInfo"));
             ExportName(page, "btnExportSettingsSave", "a/b");
-            Assert.Contains("not allowed", Info(page, "lblImportExportInfo"));
-            page.PostBack(Target(page, "btnExportSettingsSave"), null, new Dictionary<string, string> { { page.Name("tbxExportSettingsName"), "wide" }, { page.Name("tbxCRSliderW"), "999" } });
-            Assert.Equal("The settings were saved to a file.", Info(page, "lblImportExportInfo"));
+            Assert.Contains("not allowed", page.Text("lblImportExportInfo"));
+            page.PostBack(page.Name("btnExportSettingsSave"), null, new Dictionary<string, string> { { page.Name("tbxExportSettingsName"), "wide" }, { page.Name("tbxCRSliderW"), "999" } });
+            Assert.Equal("The settings were saved to a file.", page.Text("lblImportExportInfo"));
             Assert.True(File.Exists(site.ModulePath("t189160t10380509t10380widet10400")));
             Assert.Contains("wide.xml", page.Options("ddlRotatorLoadSettings"));
 
@@ -154,19 +153,19 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             Assert.Equal("640", fresh.Value("tbxCRSliderW"));
             Load(fresh, "wide.xml");
             Assert.Equal("999", fresh.Value("tbxCRSliderW"));
-            Assert.Equal("The settings were loaded. Save to keep them.", Info(fresh, "lblLoadSettingsInfo"));
+            Assert.Equal("The settings were loaded. Save to keep them.", fresh.Text("lblLoadSettingsInfo"));
             File.Delete(site.ModulePath("t189160t10380509t10380widet10400"));
             Load(fresh, "wide.xml");
-            Assert.Equal("The settings file could not be loaded.", Info(fresh, "lblLoadSettingsInfo"));
+            Assert.Equal("The settings file could not be loaded.", fresh.Text("lblLoadSettingsInfo"));
         }
 
         [Fact]
         public void ExportWritesTheStoredSettingsToADatedFile()
         {
-            Save(NewListModule(510), Boxes("tbxJpegQuality", "83"));
+            NewListModule(510).Save(Boxes("tbxJpegQuality", "83"));
             var page = site.Open(510);
             page.PostBack("", page.Name("btnExportSettings"), new Dictionary<string, string> { { page.Name("tbxExportSettingsName"), "" } });
-            Assert.Equal("Enter a name for the export file.", Info(page, "lblImportExportInfo"));
+            Assert.Equal("Enter a name for the export file.", page.Text("lblImportExportInfo"));
             page.PostBack("", page.Name("btnExportSettings"), new Dictionary<string, string> { { page.Name("tbxExportSettingsName"), "backup510" } });
             var file = site.ModulePath("t189160t10380" + DateTime.Now.ToString("yyyy-MM-dd") + "t10380/backup510.xml");
             var xml = File.ReadAllText(file);
@@ -177,58 +176,34 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         [Fact]
         public void SavingViewTypeOneWritesTheListsItemsFile()
         {
-            Save(NewListModule(511), null);
+            NewListModule(511).Save(null);
             var items = Regex.Matches(File.ReadAllText(site.ModulePath("Settings/511t10400")), "<file [^>]*imgTitle=\"([^\"]*)\"").Cast<Match>().Select(m => m.Groups[1].Value);
             Assert.Equal(new[] { "Banner one", "Banner two" }, items);
         }
 
         private PageClient NewListModule(int moduleId)
         {
-            return Choose(site.Open(moduleId), "ddlSelectCategoryRS", "1");
+            return site.Open(moduleId).Choose("ddlSelectCategoryRS", "1");
         }
 
         private void SaveNewsWithScheduler(int moduleId, string cleanUpTime)
         {
             var page = site.Open(moduleId);
-            Choose(page, "rblContentSourceSelection", "1");
+            page.Choose("rblContentSourceSelection", "1");
             page.PostBack(page.Name("cbDisplayAllCategories"), null, new Dictionary<string, string> { { page.Name("cbDisplayAllCategories"), "on" } });
             page.PostBack(page.Name("cbUseScheduler"), null, new Dictionary<string, string> { { page.Name("cbUseScheduler"), "on" } });
-            Save(page, new Dictionary<string, string> { { page.Name("tbxNewsCleanUpTime"), cleanUpTime } });
-            Assert.Contains("were saved", Info(page, "lblSaveSettingsErr"));
-        }
-
-        private static PageClient Choose(PageClient page, string id, string value)
-        {
-            return page.PostBack(page.Name(id), null, new Dictionary<string, string> { { page.Name(id), value } });
-        }
-
-        /// <summary>Clicks a save link with the blank text boxes filled with 7, as a user must.</summary>
-        private static void Save(PageClient page, IDictionary<string, string> set, string link = "lbSaveSettings")
-        {
-            var form = Regex.Matches(page.Html, "<input([^>]*type=\"text\"[^>]*)>").Cast<Match>()
-                .Select(m => Regex.Match(m.Groups[1].Value, "name=\"([^\"]*)\"").Groups[1].Value)
-                .Where(name => page.Fields.ContainsKey(name) && page.Fields[name] == "").ToDictionary(name => name, name => "7");
-            foreach (var kv in set ?? form.Take(0))
-            {
-                form[kv.Key] = kv.Value;
-            }
-            page.PostBack(Target(page, link), null, form);
+            page.Save(new Dictionary<string, string> { { page.Name("tbxNewsCleanUpTime"), cleanUpTime } });
+            Assert.Contains("were saved", page.Text("lblSaveSettingsErr"));
         }
 
         private static void Load(PageClient page, string value)
         {
-            page.PostBack(Target(page, "lbLoadSelectedSettings"), null, new Dictionary<string, string> { { page.Name("ddlRotatorLoadSettings"), value } });
+            page.PostBack(page.Name("lbLoadSelectedSettings"), null, new Dictionary<string, string> { { page.Name("ddlRotatorLoadSettings"), value } });
         }
 
         private static void ExportName(PageClient page, string link, string name)
         {
-            page.PostBack(Target(page, link), null, new Dictionary<string, string> { { page.Name("tbxExportSettingsName"), name } });
-        }
-
-        /// <summary>The postback target of a link button.</summary>
-        private static string Target(PageClient page, string id)
-        {
-            return Regex.Match(page.Html, "__doPostBack\\(&#39;([^&]*\\$" + id + ")&#39;").Groups[1].Value;
+            page.PostBack(page.Name(link), null, new Dictionary<string, string> { { page.Name("tbxExportSettingsName"), name } });
         }
 
         private static IDictionary<string, string> Boxes(params string[] idsAndValues)
@@ -239,22 +214,6 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
                 set["EditLanraVexRotator$" + idsAndValues[i]] = idsAndValues[i + 1];
             }
             return set;
-        }
-
-        private static string Info(PageClient page, string id)
-        {
-            return WebUtility.HtmlDecode(Regex.Match(page.Html, "_" + id + "\"[^>]*>([^<]*)<").Groups[1].Value);
-        }
-
-        private object Sql(string sql)
-        {
-            using (var connection = new SqliteConnection("Data Source=" + site.Folder + "/App_Data/LanraVexRotator.db"))
-            using (var command = connection.CreateCommand())
-            {
-                connection.Open();
-                command.CommandText = sql;
-                return command.ExecuteScalar();
-            }
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace EvriRen.Modules.LanraVexRotator.Tests
@@ -42,6 +43,18 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         public string ModulePath(string relative)
         {
             return Path.Combine(Folder, "DesktopModules", "LanraVexRotator", relative);
+        }
+
+        /// <summary>Runs SQL on the site's database; gives the first column of the first row.</summary>
+        public object Sql(string sql)
+        {
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(Folder, "App_Data", "LanraVexRotator.db")))
+            using (var command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = sql;
+                return command.ExecuteScalar();
+            }
         }
 
         public void Dispose()

@@ -40,7 +40,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             // "1" is selected on a new module, so it is chosen after another type.
             foreach (var type in types.Skip(1).Concat(types.Take(1)))
             {
-                Choose(page, "rblSelectViewType", type);
+                page.Choose("rblSelectViewType", type);
                 Assert.DoesNotContain("dnnFormValidationSummary", page.Html);
                 Assert.Equal(new[] { TypePanels[type] }, TypePanels.Values.Distinct().Where(page.Shows));
                 Assert.NotEmpty(page.Options("ddlRotatorTheme"));
@@ -48,7 +48,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
                 Assert.Contains("<td>default.pst</td>", page.Html);
                 Assert.NotEmpty(page.Shows("trAscxControlSelect") ? page.Options("ddlRotatorTemplate") : page.Options("ddlHtmTemplate"));
             }
-            Choose(page, "rblSelectViewType", "10");
+            page.Choose("rblSelectViewType", "10");
             Assert.Equal(new[] { "Default/" }, page.Options("ddlThemeArrows"));
             Assert.Contains("lvr-arrows", page.Options("ddlThemeArrowsClass"));
         }
@@ -57,15 +57,15 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         public void TemplatePickShowsOnlyTheRowsItDeclares()
         {
             var page = site.Open(310);
-            Choose(page, "rblSelectViewType", "15");
+            page.Choose("rblSelectViewType", "15");
             Assert.Equal("minimal.htm", page.Value("ddlHtmTemplate"));
             Assert.Equal(new[] { "Dimensions", "autoplay", "limitdescription", "limittitle" }, OptionRows(page));
-            Choose(page, "ddlHtmTemplate", "default.htm");
+            page.Choose("ddlHtmTemplate", "default.htm");
             Assert.Equal(new[] { "Dimensions", "autoplay", "fullscreen", "limitdescription", "limittitle", "loop", "speed" }, OptionRows(page));
 
             // The easy-carousel type takes its size from the template, so its size row is hidden.
             page = site.Open(311);
-            Choose(page, "rblSelectViewType", "17");
+            page.Choose("rblSelectViewType", "17");
             Assert.DoesNotContain("Dimensions", OptionRows(page));
         }
 
@@ -73,28 +73,28 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         public void DependentOptionsFollowTheirControls()
         {
             var page = site.Open(320);
-            Choose(page, "rblSelectViewType", "10");
+            page.Choose("rblSelectViewType", "10");
             Assert.False(page.Shows("ddlCarouselPageEffect"));
-            Choose(page, "ddlCarouselStep", "page");
+            page.Choose("ddlCarouselStep", "page");
             Assert.True(page.Shows("ddlCarouselPageEffect"));
-            Choose(page, "ddlCarouselStep", "slide");
+            page.Choose("ddlCarouselStep", "slide");
             Assert.False(page.Shows("ddlCarouselPageEffect"));
 
-            Choose(page, "rblSelectViewType", "14");
-            Choose(page, "ddlHtmTemplate", "default.htm");
+            page.Choose("rblSelectViewType", "14");
+            page.Choose("ddlHtmTemplate", "default.htm");
             Assert.False(page.Shows("rowMultiRfullscreenMargin"));
-            Choose(page, "cbMultiRfullscreen", "on");
+            page.Choose("cbMultiRfullscreen", "on");
             Assert.True(page.Shows("rowMultiRfullscreenMargin"));
 
-            Choose(page, "rblSelectViewType", "1");
+            page.Choose("rblSelectViewType", "1");
             Assert.True(page.Shows("divCRStripes"));
-            Choose(page, "ddlCRmainPanelImageAlign", "1");
+            page.Choose("ddlCRmainPanelImageAlign", "1");
             Assert.False(page.Shows("divCRStripes"));
 
-            Choose(page, "rblSelectViewType", "13");
-            Choose(page, "ddlSScontentPosition", "tl");
+            page.Choose("rblSelectViewType", "13");
+            page.Choose("ddlSScontentPosition", "tl");
             Assert.False(page.Shows("rowSScaptionWidth"));
-            Choose(page, "ddlSScontentPosition", "left");
+            page.Choose("ddlSScontentPosition", "left");
             Assert.True(page.Shows("rowSScaptionWidth"));
             Assert.DoesNotContain("dnnFormValidationSummary", page.Html);
         }
@@ -103,7 +103,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         public void CloseLinksLeadBackToTheTab()
         {
             var page = site.Open(330);
-            Choose(page, "rblSelectViewType", "12");
+            page.Choose("rblSelectViewType", "12");
             foreach (var link in new[] { "btnTopclose", "lbBottomClose" })
             {
                 var href = Regex.Match(page.Html, "<a[^>]*id=\"[^\"]*_" + link + "\"[^>]*href=\"([^\"]*)\"").Groups[1].Value;
@@ -115,7 +115,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         public void StoredTemplateTypeShowsOnAFreshOpen()
         {
             var page = NewModule(340, "15");
-            Choose(page, "ddlHtmTemplate", "default.htm");
+            page.Choose("ddlHtmTemplate", "default.htm");
             Save(page, new Dictionary<string, string>
             {
                 { N + "tbxMultiRSpeed", "900" }, { N + "cbMultiRfullscreen", "on" }, { N + "tbxRotatorNumToRotate", "5" },
@@ -134,14 +134,14 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             Assert.Equal("80", page.Value("tbxJpegQuality"));
             Assert.Equal("on", page.Value("cbCacheContent"));
             // A module of another type lists this one among the saved configurations of type 15.
-            Assert.Contains("340", Choose(site.Open(341), "rblSelectViewType", "15").Options("ddlRotatorLoadSettings"));
+            Assert.Contains("340", site.Open(341).Choose("rblSelectViewType", "15").Options("ddlRotatorLoadSettings"));
         }
 
         [Fact]
         public void StoredCarouselShowsItsListsAndComputesTheAutomaticHeight()
         {
             var page = NewModule(350, "10");
-            Choose(page, "ddlCarouselStep", "page");
+            page.Choose("ddlCarouselStep", "page");
             Save(page, new Dictionary<string, string>
             {
                 { N + "rblCarouselMainHeightType", "false" }, { N + "tbxCarouselItemH", "100" }, { N + "tbxItemTopPadding", "10" },
@@ -165,25 +165,13 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         private PageClient NewModule(int moduleId, string type)
         {
             var page = site.Open(moduleId);
-            Choose(page, "ddlSelectCategoryRS", "1");
-            return Choose(page, "rblSelectViewType", type);
+            page.Choose("ddlSelectCategoryRS", "1");
+            return page.Choose("rblSelectViewType", type);
         }
 
-        private static PageClient Choose(PageClient page, string id, string value)
-        {
-            return page.PostBack(page.Name(id), null, new Dictionary<string, string> { { page.Name(id), value } });
-        }
-
-        /// <summary>Clicks Save with the boxes left blank filled, then checks the saved message.</summary>
         private static void Save(PageClient page, IDictionary<string, string> set)
         {
-            var form = page.Fields.Where(f => f.Value == "" && f.Key.Contains("$tbx")).ToDictionary(f => f.Key, f => "7");
-            foreach (var kv in set)
-            {
-                form[kv.Key] = kv.Value;
-            }
-            page.PostBack(page.Name("rblSelectViewType").Replace("rblSelectViewType", "lbSaveSettings"), null, form);
-            Assert.Contains("were saved", Regex.Match(page.Html, "_lblSaveSettingsErr\"[^>]*>([^<]*)").Groups[1].Value);
+            Assert.Contains("were saved", page.Save(set).Text("lblSaveSettingsErr"));
         }
 
         /// <summary>The template option rows shown (the rowMultiR* suffixes), sorted.</summary>
