@@ -412,7 +412,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             // Ordering by event start date is offered only while filtering by events is on.
             if (cbFilterByEvents.Checked)
             {
-                liOrderBy.Add(new ListItem(Localization.GetString("RotationOrderEventStartDate.Text", LocalResourceFile), "EventStartDate"));
+                liOrderBy.Add(new ListItem(Localization.GetString("RotationOrderEventStartDate.Text", LocalResourceFile), "EventStart"));
             }
 
             // The list is sorted by its localized display text, so "Random" is not guaranteed to

@@ -165,7 +165,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
         /// <summary>
         /// Binds the CSS classes and the HTM templates of the selected theme, from the theme
-        /// folder of the selected type.
+        /// folder of the selected type, and shows the option rows of the template now selected.
         /// </summary>
         protected void ddlRotatorTheme_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -173,6 +173,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             ThemeFolders.TryGetValue((RotatorType)Convert.ToInt16(rblSelectViewType.SelectedValue), out folder);
             BindCssClasses(folder, ddlRotatorTheme.SelectedValue, ddlCssClassSelect.SelectedValue);
             LoadTemplateList(folder, Path.GetFileNameWithoutExtension(ddlRotatorTheme.SelectedValue));
+            ddlHtmTemplate_SelectedIndexChanged(sender, e);
         }
 
         #endregion

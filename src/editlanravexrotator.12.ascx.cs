@@ -227,10 +227,10 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 int.TryParse(tbxCarouselAutoplay.Text, out autoplay);
             }
-            // The "effect" key appears only when the scroll type is "slide". For any other step
+            // The "effect" key appears only when the scroll type is "page". For any other step
             // type, the reader must cope without it.
             configuration.Append("\"duration\": " + tbxCarouselSlideDuration.Text + ",\"scroll_type\": \"" + ddlCarouselStep.SelectedValue + "\", " +
-                                (ddlCarouselStep.SelectedValue == "slide" ? "\"effect\": \"" + ddlCarouselPageEffect.SelectedValue + "\", " : "") +
+                                (ddlCarouselStep.SelectedValue == "page" ? "\"effect\": \"" + ddlCarouselPageEffect.SelectedValue + "\", " : "") +
                                 "\"circular\": " + cbCarouselInfinite.Checked.ToString().ToLower() + ",\"easing\": \"" + ddlCarouselEasing.SelectedValue + "\",\"autoplay\": " + autoplay.ToString() + "}");
             // An object holding the module id is appended directly after the settings object, with
             // nothing between them. Whatever reads the stored string must expect the two to be

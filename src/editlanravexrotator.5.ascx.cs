@@ -254,7 +254,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                 {
                                     // The order dropdowns are bound from the stored news settings.
                                     // When those settings are missing, they are bound with null
-                                    // instead, which gives defaults.
+                                    // instead, which gives defaults. The events box is set first,
+                                    // because the event start is offered only while it is checked.
+                                    cbFilterByEvents.Checked = rotatorNewsSettings.OnlyEvents;
                                     BindOrderRotationDropdowns(rotatorNewsSettings);
                                     cbnsOnlyWithImages.Checked = rotatorNewsSettings.OnlyWithImages;
                                     cbDynamicallyFilterByCategory.Checked =
@@ -369,7 +371,6 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                             rotatorNewsSettings.DescriptionSource.ToString();
 
                                     cbFilterByArticles.Checked = rotatorNewsSettings.ShowArticles;
-                                    cbFilterByEvents.Checked = rotatorNewsSettings.OnlyEvents;
 
                                     // The event handlers are called with null sender and args, so
                                     // they must not rely on either.
@@ -539,6 +540,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                     // This handler is called so the category rows match the loaded
                                     // "all categories" flag.
                                     cbGravityAllCategories_CheckedChanged(null, null);
+                                    cbGravityUseScheduler.Checked = rotatorSettingsFromDb.UseScheduler;
+                                    tbxGravityCleanUpTime.Text = rotatorSettingsFromDb.CleanUpTime.ToString();
                                 }
                                 else
                                 {

@@ -149,11 +149,11 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             page.Choose("cbFilterByEvents", "on");
             page.Choose("rblLimitBackEvents", "2");
             Assert.True(page.Fields.ContainsKey(page.Name("tbxPastEventLimit")));
-            page.Choose("ddlOrderRotationBy1", "Views");
-            Assert.DoesNotContain("Views", page.Options("ddlOrderRotationBy2"));
+            page.Choose("ddlOrderRotationBy1", "EventStart");
+            Assert.DoesNotContain("EventStart", page.Options("ddlOrderRotationBy2"));
             Assert.Contains("Random", page.Options("ddlOrderRotationBy2"));
             page.Choose("ddlOrderRotationBy2", "NewsOrder");
-            Assert.DoesNotContain("Views", page.Options("ddlOrderRotationBy3"));
+            Assert.DoesNotContain("EventStart", page.Options("ddlOrderRotationBy3"));
             Assert.DoesNotContain("NewsOrder", page.Options("ddlOrderRotationBy3"));
             page.Choose("rblNewsSelectMethod", "1");
             Assert.True(page.Shows("rowNewsNumOfNewsPerCat"));
@@ -168,7 +168,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             var fresh = site.Open(450);
             Assert.Equal("on", fresh.Value("cbFilterByEvents"));
             Assert.Equal("2", fresh.Value("rblLimitBackEvents"));
-            Assert.Equal("Views", fresh.Value("ddlOrderRotationBy1"));
+            Assert.Equal("EventStart", fresh.Value("ddlOrderRotationBy1"));
             Assert.Equal("NewsOrder", fresh.Value("ddlOrderRotationBy2"));
             foreach (var kv in set)
             {

@@ -119,6 +119,13 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             var newId = site.Sql("SELECT ScheduleID FROM LanraVexRotator_Schedule WHERE ID = 1");
             Assert.NotEqual(scheduleId, newId);
             Assert.Equal(1L, site.Sql("SELECT COUNT(*) FROM Schedule WHERE ScheduleID = " + newId));
+
+            // The gravity gallery source shows its own box and time again, so a save that changes nothing keeps them.
+            var gravity = site.Open(512).Choose("rblContentSourceSelection", "5");
+            gravity.Save(new Dictionary<string, string> { { gravity.Name("cbGravityUseScheduler"), "on" }, { gravity.Name("tbxGravityCleanUpTime"), "14" } });
+            site.Open(512).Save(null);
+            fresh = site.Open(512);
+            Assert.Equal(new[] { "on", "14" }, new[] { "cbGravityUseScheduler", "tbxGravityCleanUpTime" }.Select(fresh.Value));
         }
 
         [Fact]

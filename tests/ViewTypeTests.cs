@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -61,6 +62,21 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             Assert.Equal("minimal.htm", page.Value("ddlHtmTemplate"));
             Assert.Equal(new[] { "Dimensions", "autoplay", "limitdescription", "limittitle" }, OptionRows(page));
             page.Choose("ddlHtmTemplate", "default.htm");
+            Assert.Equal(new[] { "Dimensions", "autoplay", "fullscreen", "limitdescription", "limittitle", "loop", "speed" }, OptionRows(page));
+
+            // A theme that has only the fuller template: a theme change selects it and shows its rows.
+            page = NewModule(312, "15");
+            page.Choose("ddlHtmTemplate", "minimal.htm");
+            Save(page, new Dictionary<string, string>());
+            Directory.CreateDirectory(site.ModulePath("Themes/pulse/Wide"));
+            Directory.CreateDirectory(site.ModulePath("Configuration/Theme_griddislay/Wide"));
+            File.Copy(site.ModulePath("t1202Defaultt1176default.htm"), site.ModulePath("Configuration/Theme_griddislay/Wide/default.htm"));
+            File.Copy(site.ModulePath("t1202Defaultt1176default.htm"), site.ModulePath("t1202Widet1176default.htm"));
+            page = site.Open(312);
+            Assert.Equal(new[] { "Dimensions", "autoplay", "limitdescription", "limittitle" }, OptionRows(page));
+            page.Choose("ddlRotatorTheme", "Wide.gif");
+            Directory.Delete(site.ModulePath("Themes/pulse/Wide"));
+            Assert.Equal("default.htm", page.Value("ddlHtmTemplate"));
             Assert.Equal(new[] { "Dimensions", "autoplay", "fullscreen", "limitdescription", "limittitle", "loop", "speed" }, OptionRows(page));
 
             // The easy-carousel type takes its size from the template, so its size row is hidden.
@@ -152,6 +168,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             Assert.Equal(new[] { "pnlCarouselRotator" }, TypePanels.Values.Distinct().Where(page.Shows));
             Assert.Equal("false", page.Value("rblCarouselMainHeightType"));
             Assert.Equal("fade", page.Value("ddlCarouselPageEffect"));
+            Assert.Contains("\\\"effect\\\": \\\"fade\\\"", (string)site.Sql("SELECT group_concat(Value) FROM LanraVexRotator_Settings WHERE ModuleID = 350"));
             Assert.Equal("true", page.Value("ddlArrPrevVAsRatio"));
             Assert.True(page.Shows("tbxCarouselnumOfRows"));
             Save(page, new Dictionary<string, string> { { N + "tbxCarouselnumOfRows", "3" } });
