@@ -1725,9 +1725,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.Close();
                         }
                         break;
-                    // Parallax writes margins and edge positions straight from their boxes, with
-                    // no calculation.
-                    case RotatorType.Parallax:
+                    // The poker carousel writes margins and edge positions straight from their
+                    // boxes, with no calculation.
+                    case RotatorType.PokerCarousel:
                         try
                         {
 

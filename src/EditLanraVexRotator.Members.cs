@@ -163,6 +163,11 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             ddlPermFromModuleInstance.Visible = rblPermissionSource.SelectedValue == "2";
         }
 
+        protected void cbExportSettings_CheckedChanged(object sender, EventArgs e)
+        {
+            pnlExportSettings.Visible = cbExportSettings.Checked;
+        }
+
         /// <summary>
         /// Binds the CSS classes and the HTM templates of the selected theme, from the theme
         /// folder of the selected type, and shows the option rows of the template now selected.

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Web.Script.Serialization;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml;
@@ -121,7 +122,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 + "21220 ddlCarouselPagiPosV 21240 ddlCarouselPagiPosH 21286 tbxCarouselPagiPosVOff "
                 + "21260 tbxCarouselPagiPosHOff 26894 ddlCarouselPagiPosVRatio "
                 + "26922 ddlCarouselPagiPosHRatio" },
-            { RotatorType.Parallax,
+            { RotatorType.PokerCarousel,
                 "19064 tbxRotatorNumToRotate 19090 ddlRotatorTemplate 19116 ddlRotatorTheme "
                 + "19138 ddlCssClassSelect 19264 cbjsFallback 19408 cbRandomizeContent "
                 + "19430 tbxJpegQuality 19468 rblCropMethod 26950 ddlpkrhAlign 26966 ddlpkrvAlign "
@@ -186,20 +187,39 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
         /// <summary>
         /// Reads a configuration file written by SaveRotatorConfig for this type (fileName is its
-        /// load-list value) back into the controls it was written from. False when the type has no
-        /// field list or the file is missing.
+        /// load-list value) back into the controls it was written from; for the V2 types the file
+        /// is the module export, which fills the form as the stored module would. False when the
+        /// type has no field list, the export has no module row or the file is missing.
         /// </summary>
         private bool LoadSettingsFromFile(string fileName, string folderPath, RotatorType type)
         {
             string fields;
             string filePath = Server.MapPath(ControlPath + StringResources.LocalizedStrings.GetString(18916) + PortalId + StringResources.LocalizedStrings.GetString(10380) + folderPath + StringResources.LocalizedStrings.GetString(10380) + Path.GetFileNameWithoutExtension(fileName) + StringResources.LocalizedStrings.GetString(10400));
-            if (!SettingsFileFields.TryGetValue(type, out fields) || !File.Exists(filePath))
+            if (!File.Exists(filePath))
             {
                 return false;
             }
             XmlDocument document = new XmlDocument();
             document.XmlResolver = null;
             document.Load(filePath);
+            if (type >= RotatorType.BasicSliderV2 && type <= RotatorType.SpotlightV2)
+            {
+                LoadSettingsArgs args = new LoadSettingsArgs
+                {
+                    Module = ReadExportedSettings<RotatorModuleController.LanraVexRotatorModule>(document, "LanraVexRotatorModule"),
+                    CurrentSettings = ReadExportedSettings<MultiRotatorController.MultiRotatorSettings>(document, nameof(MultiRotatorController))
+                };
+                if (args.Module == null)
+                {
+                    return false;
+                }
+                LoadRotatorSettings(type, ModuleId, args);
+                return true;
+            }
+            if (!SettingsFileFields.TryGetValue(type, out fields))
+            {
+                return false;
+            }
             string[] parts = fields.Split(' ');
             for (int i = 0; i < parts.Length; i += 2)
             {
@@ -223,6 +243,30 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// One kind of settings from a module export (LanraVexRotatorController.ExportModule): the
+        /// element named after the kind, whose children are the setting names and values; null
+        /// when the export has no such element.
+        /// </summary>
+        private static T ReadExportedSettings<T>(XmlDocument document, string kind) where T : class
+        {
+            XmlElement element = document.DocumentElement == null ? null : document.DocumentElement[kind];
+            if (element == null)
+            {
+                return null;
+            }
+            Dictionary<string, object> values = new Dictionary<string, object>();
+            foreach (XmlNode setting in element.ChildNodes)
+            {
+                // An empty element is a setting that was not set, and stays so.
+                if (setting.InnerText.Length > 0)
+                {
+                    values[setting.Name] = setting.InnerText;
+                }
+            }
+            return new JavaScriptSerializer().ConvertToType<T>(values);
         }
     }
 }

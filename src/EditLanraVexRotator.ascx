@@ -1998,7 +1998,7 @@
                         </asp:Panel>
                         <asp:Panel ID="pnlExportXMLFuter" runat="server">
                             <dnn:LabelControl ID="lblExport" runat="server" ResourceKey="lblExport" />
-                            <asp:CheckBox ID="cbExportSettings" runat="server" />
+                            <asp:CheckBox ID="cbExportSettings" runat="server" AutoPostBack="true" OnCheckedChanged="cbExportSettings_CheckedChanged" />
                             <asp:Panel ID="pnlExportSettings" runat="server">
                                 <dnn:LabelControl ID="lblExportSettingsName" runat="server" ResourceKey="lblExportSettingsName" />
                                 <asp:TextBox ID="tbxExportSettingsName" runat="server" />

@@ -167,6 +167,32 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         }
 
         [Fact]
+        public void PokerCarouselAndTemplateTypeConfigurationsLoadBack()
+        {
+            // After a view-type change the name box comes back with its checkbox.
+            NewListModule(513).Save(null);
+            var page = site.Open(513).Choose("rblSelectViewType", "11");
+            Assert.False(page.Shows("tbxExportSettingsName"));
+            page.Choose("cbExportSettings", "on");
+            page.Save(Boxes("tbxExportSettingsName", "poker", "tbxpkrbackZoom", "321"), "btnExportSettingsSave");
+            Assert.Equal("The settings were saved to a file.", page.Text("lblImportExportInfo"));
+            Assert.Contains("poker.xml", page.Options("ddlRotatorLoadSettings"));
+            page.PostBack(page.Name("lbLoadSelectedSettings"), null, Boxes("ddlRotatorLoadSettings", "poker.xml", "tbxpkrbackZoom", "5"));
+            Assert.Equal("321", page.Value("tbxpkrbackZoom"));
+            page.Choose("cbExportSettings", null);
+            Assert.False(page.Shows("tbxExportSettingsName"));
+
+            // A template type's configuration is the module's export: it brings back what was stored when it was written.
+            NewListModule(514).Choose("rblSelectViewType", "16").Save(Boxes("tbxMultiRSpeed", "900"));
+            ExportName(site.Open(514), "btnExportSettingsSave", "multi");
+            site.Open(514).Save(Boxes("tbxMultiRSpeed", "950"));
+            page = site.Open(514);
+            Load(page, "multi.xml");
+            Assert.Equal("The settings were loaded. Save to keep them.", page.Text("lblLoadSettingsInfo"));
+            Assert.Equal("900", page.Value("tbxMultiRSpeed"));
+        }
+
+        [Fact]
         public void ExportWritesTheStoredSettingsToADatedFile()
         {
             NewListModule(510).Save(Boxes("tbxJpegQuality", "83"));
