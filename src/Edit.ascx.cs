@@ -74,13 +74,10 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     if (rgFiles.Length > 0)
                     {
                         string allowedExtension = ".ascx,.html,.htm";
-                        // The extension list is a comma-joined string, so Contains does a
-                        // substring test, not a match against each entry. ".htm" matches inside
-                        // ".html", and so would any fragment such as ".as" or ".ht". A file with
-                        // no extension yields an empty string, which Contains always matches, so
-                        // such files are listed too.
+                        // The extension must equal one entry of the comma-joined list, so a
+                        // file with no extension or a fragment such as ".ht" is not listed.
                         foreach (FileInfo file in from file in rgFiles
-                                                  where allowedExtension.Contains(Path.GetExtension(file.Name).ToLower())
+                                                  where allowedExtension.Split(',').Contains(Path.GetExtension(file.Name).ToLower())
                                                   select file)
                         {
                             currentItems.Add(new ListItem(file.Name, file.Name));

@@ -40,9 +40,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
         /// <summary>
         /// Collects the slides for the selected content source and writes them, with the display
-        /// settings, to this module's XML settings file. Returns false only when writing the XML
+        /// settings, to this module's XML settings file. Returns false when writing the XML
         /// throws. A non-numeric count or list id throws before the file is opened and leaves this
-        /// method. A failure while building links or items is swallowed, and the file is still
+        /// method. A failure while building links or items also returns false; the file is still
         /// written with whatever items got through.
         /// </summary>
         private bool ExportRotatorXml()
@@ -136,9 +136,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                         rotatorItem.Link = rotatorItem.DetailTypeData;
                                         break;
                                     case "javascript":
-                                        // The server name is placed between the "javascript:"
-                                        // prefix and the stored data.
-                                        rotatorItem.Link = "javascript:" + HttpContext.Current.Request.ServerVariables["SERVER_NAME"].ToString() + rotatorItem.DetailTypeData;
+                                        // The stored data is the script, run from a
+                                        // "javascript:" link.
+                                        rotatorItem.Link = "javascript:" + rotatorItem.DetailTypeData;
                                         break;
                                     case "page":
                                         // If the stored data is not a tab id, the item gets an
@@ -161,7 +161,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                 }
                             }
                         }
-                        catch { }
+                        catch { rtnValue = false; }
                     }
                     break;
 
@@ -211,8 +211,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				// flag decides the layout even when a different source is selected. Reordering
 				// these conditions changes which path format ends up in the file.
 				if (arrRotatorItems.Count > 0) {
-					// An exception on any item ends the item list at that point. The settings
-					// below are still written.
+					// An exception on any item ends the item list at that point and makes the
+					// result false. The settings below are still written.
 					try {
 						if (isTransitionEnabled || rblContentSourceSelection.SelectedValue == "1") {
 							// All items in this branch share one folder under the portal home
@@ -607,7 +607,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 							}
 						}
 					}
-					catch { }
+					catch { rtnValue = false; }
 				}
                 
                 
@@ -901,8 +901,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             
             #endregion
 
-            // True means the XML was written without an exception. It does not mean any items were
-            // found.
+            // True means the items and the XML were written without an exception. It does not mean
+            // any items were found.
             return rtnValue;
 
         }

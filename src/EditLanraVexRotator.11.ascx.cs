@@ -483,8 +483,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
             if (cbPagiDisplay.Checked)
             {
-                // PagiDisplay:false is written even in the enabled branch.
-                settingsValue.AppendFormat(",\"PagiPage\":\"{0}\",\"PagiDirection\":\"{1}\",\"PagiPosV\":\"{2}\",\"PagiPosH\":\"{3}\",\"PagiPosHOff\":\"{4}\",\"PagiPosVOff\":\"{5}\",\"PagiPosVAsRatio\":\"{6}\",\"PagiPosHAsRatio\":\"{7}\",\"PagiDisplay\":false", tbxPagiPageAtOnce.Text, ddlPagiDirection.SelectedValue, ddlPagiPosV.SelectedValue, ddlPagiPosH.SelectedValue, pagiPosHValue, pagiPosVValue, ddlPagiPosVAsRatio.SelectedValue.ToLower(), ddlPagiPosHAsRatio.SelectedValue.ToLower());
+                // As with the thumbnails, PagiDisplay is written only when pagination is off.
+                settingsValue.AppendFormat(",\"PagiPage\":\"{0}\",\"PagiDirection\":\"{1}\",\"PagiPosV\":\"{2}\",\"PagiPosH\":\"{3}\",\"PagiPosHOff\":\"{4}\",\"PagiPosVOff\":\"{5}\",\"PagiPosVAsRatio\":\"{6}\",\"PagiPosHAsRatio\":\"{7}\"", tbxPagiPageAtOnce.Text, ddlPagiDirection.SelectedValue, ddlPagiPosV.SelectedValue, ddlPagiPosH.SelectedValue, pagiPosHValue, pagiPosVValue, ddlPagiPosVAsRatio.SelectedValue.ToLower(), ddlPagiPosHAsRatio.SelectedValue.ToLower());
             }
             else
             {
@@ -582,9 +582,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 }
                 else
                 {
-                    // With no direction boxes checked, a slide entry is still written when the
-                    // radio list chose Up or Left. If it chose Down or Right, both flags are false
-                    // and no slide entry is written at all.
+                    // With no direction boxes checked, a slide entry is written when the radio
+                    // list chose Vertical (ToUp) or Horizontal (ToLeft); "None" writes none.
                     if (effSlideToUp || effSlideToLeft)
                     {
                         elEffectsSlide = "\"slide\":{\"ToUp\":" + effSlideToUp.ToString().ToLower() + ",\"ToLeft\":" + effSlideToLeft.ToString().ToLower() + "},";

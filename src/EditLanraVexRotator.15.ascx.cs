@@ -207,8 +207,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                 try
                 {
-                    // DirectoryInfo caches its state, so Exists may still report the deleted
-                    // folder as present until it is refreshed.
+                    // DirectoryInfo caches its state, so it is refreshed before Exists is read.
+                    gDir.Refresh();
                     if (!gDir.Exists)
                         gDir.Create(); //recreate it for recreating content
                 }

@@ -241,10 +241,11 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     selectedCategories = selectedCategories.Remove((selectedCategories.Length - 1), 1);
 
                     // Galleries of newly added categories always go into the not-selected list.
-                    // The user still has to pick them.
+                    // The user still has to pick them, so the gallery panel is shown again.
                     foreach (ListItem li2 in GalleryContentDB.GetGalleriesBySelectedCategories(selectedCategories))
                     {
                         lboxNotSelectedGalleries.Items.Add(li2);
+                        pnlGravitySelectGalleries.Visible = true;
                     }
                 }
             }

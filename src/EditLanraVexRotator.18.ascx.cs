@@ -470,7 +470,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 // links are not found.
                 chkbx.ID = Prefix + "_categoryList_" + instanceId + "_" + cat.CategoryID;
                 phTreeView.Controls.Add(chkbx);
-                phTreeView.Controls.Add(new LiteralControl("<label for='" + chkbx.ClientID + "'>" + cat.CategoryName + "</label>"));
+                phTreeView.Controls.Add(new LiteralControl("<label for='" + chkbx.ClientID + "'>" + HttpUtility.HtmlEncode(cat.CategoryName) + "</label>"));
             }
         }
         #endregion

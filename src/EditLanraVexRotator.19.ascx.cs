@@ -33,7 +33,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 // label per category. Two categories with the same CategoryID would give two
                 // controls the same ID.
                 lb.ID = this.Prefix + "lb_" + this.instanceId + "_" + category.CategoryID;
-                lb.Text = category.CategoryName;
+                lb.Text = HttpUtility.HtmlEncode(category.CategoryName);
                 phTreeView.Controls.Add(lb);
             }
 

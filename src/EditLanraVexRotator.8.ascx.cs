@@ -203,7 +203,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                 }
             }
-            else if (list.Count > 1)
+            else if (list.Count > 0)
             {
                 ddlShadowStyle.Enabled = true;
             }

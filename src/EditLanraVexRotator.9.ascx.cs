@@ -1064,10 +1064,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteString(tbPosLeft.Text);
                             xmlWriter.WriteEndElement();
 
-                            // This element is written from tbPosLeft, the same box as the element
-                            // just before it.
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(24770));
-                            xmlWriter.WriteString(tbPosLeft.Text);
+                            xmlWriter.WriteString(tbxTBTitleLenght.Text);
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteEndElement(); //Content
@@ -1231,10 +1229,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteString(tbxFCRControlsX.Text);
                             xmlWriter.WriteEndElement();
 
-                            // This element is written from tbxFCRMenuColor3, which was already
-                            // written three elements earlier, and not from a box of its own.
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(25406));
-                            xmlWriter.WriteString(tbxFCRMenuColor3.Text);
+                            xmlWriter.WriteString(tbxFCRControlsY.Text);
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(25428));
@@ -1494,12 +1490,12 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             topOffset = topPadding;
 
 
-                            // In the fixed-height case the element is filled from the item width
-                            // box, tbxCarouselItemW, and not from a height box.
+                            // In the fixed-height case the element is filled from the height box,
+                            // as the fixed width is from the width box.
                             if (System.Convert.ToBoolean(rblCarouselMainHeightType.SelectedValue))
                             {
                                 xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(26172));
-                                xmlWriter.WriteString(tbxCarouselItemW.Text);
+                                xmlWriter.WriteString(tbxCarouselRSliderH.Text);
                                 xmlWriter.WriteEndElement();
                             }
                             else

@@ -48,7 +48,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             { RotatorType.ImageGalleryMasonry, "mwb" },
             { RotatorType.ImageGallery, "mbl5" },
             { RotatorType.ImageGalleryFlow, "mbl6" },
-            { RotatorType.CarouselSwiper, "LanraVexSG_Presets.xml" }
+            { RotatorType.CarouselSwiper, "CarouselSwiper" }
         };
 
         /// <summary>

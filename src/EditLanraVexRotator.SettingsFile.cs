@@ -80,7 +80,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 + "24364 cbDisplaySel 24398 cbDisplayThumb 24426 cbScrollVis 24456 cbRotationPause "
                 + "24486 cbCPappears 24508 cbTBappears 24530 ddlTBtrans 24558 cbTISync 24574 ddlCPAlign "
                 + "24598 ddlTimerAlign 24628 cbAutoAdjust 24650 cbShuffle 24668 cbPlayOnlyOnce "
-                + "24688 tbTBW 24708 tbTBH 24728 tbPosTop 24748 tbPosLeft 24770 tbPosLeft" },
+                + "24688 tbTBW 24708 tbTBH 24728 tbPosTop 24748 tbPosLeft 24770 tbxTBTitleLenght" },
             { RotatorType.FlipCardsLegacy,
                 "19064 tbxRotatorNumToRotate 19090 ddlRotatorTemplate 19116 ddlRotatorTheme "
                 + "19408 cbRandomizeContent 19430 tbxJpegQuality 19468 rblCropMethod "
@@ -91,7 +91,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 + "25152 tbxFCRMenuColor2 25176 tbxFCRMenuColor3 25200 tbxFCRControlSize "
                 + "25226 tbxFCRControlDistance 25260 tbxFCRControlColor1 25290 tbxFCRControlColor2 "
                 + "25320 tbxFCRControlAlpha 25348 tbxFCRControlAlphaOver 25384 tbxFCRControlsX "
-                + "25406 tbxFCRMenuColor3 25428 ddlFCRControlsAlign 25458 tbxFCRTooltipHeight "
+                + "25406 tbxFCRControlsY 25428 ddlFCRControlsAlign 25458 tbxFCRTooltipHeight "
                 + "25488 tbxFCRTooltipColor 25516 tbxFCRTooltipTextY 25544 tbxFCRTooltipTextStyle "
                 + "25580 tbxFCRTooltipTextColor 25616 tbxFCRTooltipMarginLeft "
                 + "25654 tbxFCRTooltipMarginRight 25694 tbxFCRTooltipTextSharpness "
@@ -106,7 +106,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 + "19116 ddlRotatorTheme 19138 ddlCssClassSelect 19284 rblCarouselMainWidthType "
                 + "19314 rblCarouselMainHeightType 26118 ddlHtmTemplate 19408 cbRandomizeContent "
                 + "19430 tbxJpegQuality 19468 rblCropMethod 26144 tbxCarouselRSliderW "
-                + "26172 tbxCarouselItemW 26308 ddlCarouselOrientation 26334 tbxCarouselSlideDuration "
+                + "26172 tbxCarouselRSliderH 26308 ddlCarouselOrientation 26334 tbxCarouselSlideDuration "
                 + "26364 ddlCarouselStep 26386 ddlCarouselPageEffect 26418 ddlCarouselEasing "
                 + "26434 cbCarouselInfinite 26454 cbIsDraggable 26480 tbxCarouselAutoplay "
                 + "22314 ddlCarouselLinkOpen 26516 ddlThemeArrows 26566 tbxCarouselnumOfRows "

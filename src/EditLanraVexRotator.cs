@@ -58,9 +58,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 if ((((startIndex != -1)
                             && (endIndex != -1)) && (startIndex < endIndex)))
                 {
-                    // Starting one character past '<' drops the bracket but keeps the word
-                    // "object" at the front of the returned text.
-                    objectTag = objectTag.Substring((startIndex + 1), (endIndex - (startIndex + 1)));
+                    // Starting past "<object " drops the tag word, so the text is the option
+                    // names alone.
+                    objectTag = objectTag.Substring((startIndex + "<object ".Length), (endIndex - (startIndex + "<object ".Length)));
                     if (string.IsNullOrEmpty(objectTag.Replace(" ", "")))
                     {
                         objectTag = string.Empty;
@@ -325,7 +325,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 this.ddlSelectListRS.Items.Insert(0, new ListItem(StringResources.LocalizedStrings.Get(4608), "0"));
                 this.ddlSelectListRS.DataBind();
                 this.ddlSelectListRS.Enabled = false;
-                portalCategories.Dispose();
+                if ((portalCategories != null))
+                    portalCategories.Dispose();
             }
         }
 
@@ -349,9 +350,12 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     this.ddlGalleryCategorySelect.DataValueField = "Category_ID";
                     this.ddlGalleryCategorySelect.DataBind();
                     this.ddlGalleryCategorySelect.Items.Insert(0, new ListItem(Localization.GetString("Select_Category.Text", this.LocalResourceFile), "0"));
-                    // Unlike the list picker, this assignment is not checked against the bound
-                    // items first.
-                    this.ddlGalleryCategorySelect.SelectedValue = categoryId.ToString();
+                    // As in the list picker, the stored category is selected only if it is still
+                    // among the portal's categories; otherwise the placeholder "0" stays selected.
+                    if ((this.ddlGalleryCategorySelect.Items.FindByValue(categoryId.ToString()) != null))
+                    {
+                        this.ddlGalleryCategorySelect.SelectedValue = categoryId.ToString();
+                    }
                     if ((this.ddlGalleryCategorySelect.SelectedValue != "0"))
                     {
                         DataSet galleries = HTMLRotatorData.GetAllGalleriesByCategory(categoryId);
@@ -417,7 +421,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     this.ddlGalleryGalleriesSelect.DataBind();
                     this.ddlGalleryGalleriesSelect.Enabled = false;
                 }
-                portalCategories.Dispose();
+                if ((portalCategories != null))
+                    portalCategories.Dispose();
             }
         }
         /// <summary>
@@ -530,9 +535,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 int numberOfColumns = 1;
                 int itemWidth = 0;
                 int.TryParse(this.tbxCarouselItemW.Text, out itemWidth);
-                // A blank or non-numeric column count makes TryParse set numberOfColumns to 0, not
-                // keep the 1 above, so the formula then subtracts one item step from the width.
-                int.TryParse(this.tbxCarouselnumOfColumns.Text, out numberOfColumns);
+                // A blank or non-numeric column count counts as the one column above.
+                if (!int.TryParse(this.tbxCarouselnumOfColumns.Text, out numberOfColumns))
+                    numberOfColumns = 1;
                 int leftPadding = 0;
                 int.TryParse(this.tbxItemLeftPadding.Text, out leftPadding);
                 // Slider width is the first column's full width plus the inter-column step for

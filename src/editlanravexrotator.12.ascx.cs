@@ -310,7 +310,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
             configuration.Append(", \"pkrbackOpacity\":" + tbxpkrbackOpacity.Text);
             // The display flag is always written as false, whatever the form holds.
-            configuration.Append(",\"display\":false}");
+            configuration.Append(",\"display\":false");
 
 
 

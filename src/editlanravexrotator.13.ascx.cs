@@ -42,7 +42,6 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             // bool.ToString gives "True" or "False", so it is lowercased to give the literals true
             // and false.
             content.Append("showControls: " + (cbntshowControls.Checked.ToString().ToLower()));
-            content.Append("}");
             content.Append(",");
             content.Append("autoPlay: " + (cbntautoStart.Checked.ToString().ToLower()) + ",");
             content.Append("pauseOnMouseHover: " + (cbntpauseOnHover.Checked.ToString().ToLower()));

@@ -426,14 +426,14 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel10246") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexSG.Header", LocalResourceFile);
 					LoadRotatorSettings(srotator);
-					BindTemplateFiles("LanraVexSG_Presets.xml");
-					BindRotatorThemes("LanraVexSG_Presets.xml");
-					LoadThemeArrows("LanraVexSG_Presets.xml");
+					BindTemplateFiles("CarouselSwiper");
+					BindRotatorThemes("CarouselSwiper");
+					LoadThemeArrows("CarouselSwiper");
 					presetsDispList = LoadPreSets("LanraVexSG_Presets.xml");
 					ddlRotatorTheme_SelectedIndexChanged(sender, e);
 					tbxRotatorBorderSize.Enabled = true;
 					tbxRotatorBorderColor.Enabled = true;
-                    LoadTemplateList("LanraVexSG_Presets.xml", Path.GetFileNameWithoutExtension(ddlRotatorTheme.SelectedValue));
+                    LoadTemplateList("CarouselSwiper", Path.GetFileNameWithoutExtension(ddlRotatorTheme.SelectedValue));
 					rowThemeArrows.Visible = false;
 					rowShadowSelect.Visible = false;
 					rowShadowStyle.Visible = false;

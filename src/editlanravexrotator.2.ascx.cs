@@ -118,7 +118,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                         break;
                     case "Fullwidth":
                         CurrentSettings.Fullwidth = this.cbMultiRFullwidth.Checked;
-                        CurrentSettings.SettingsViewState = CurrentSettings.SettingsViewState + "|preload#" + CurrentSettings.Fullwidth.ToString().ToLower();
+                        CurrentSettings.SettingsViewState = CurrentSettings.SettingsViewState + "|fullwidth#" + CurrentSettings.Fullwidth.ToString().ToLower();
                         break;
                     case "Fullheight":
                         CurrentSettings.Fullheight = this.cbMultiRFullheight.Checked;

@@ -42,15 +42,14 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 // TryParse leaves 0 on empty or non-numeric text, so a blank item height or margin
                 // counts as zero rather than raising.
                 int.TryParse(tbxCarouselItemH.Text, out itemHeightInt);
-                // A failed parse sets thisNum to 0, not the initial 1. An empty or non-numeric row
-                // count then gives itemHeight-(itemHeight+padding) = -padding before the margins
-                // are added.
-                int.TryParse(tbxCarouselnumOfRows.Text, out thisNum);
+                // An empty or non-numeric row count counts as the one row above.
+                if (!int.TryParse(tbxCarouselnumOfRows.Text, out thisNum))
+                    thisNum = 1;
                 int.TryParse(tbxCarCompensationTopMargin.Text, out tbxCarCompensationTopMarginInt);
                 int.TryParse(tbxCarCompensationBottomMargin.Text, out tbxCarCompensationBottomMarginInt);
-                // Unlike the fields above, this uses Convert.ToInt32. Empty or non-numeric padding
-                // text throws FormatException, and null text gives 0.
-                int ItemTopPadding = System.Convert.ToInt32(tbxItemTopPadding.Text);
+                // Like the fields above, empty or non-numeric padding counts as zero.
+                int ItemTopPadding = 0;
+                int.TryParse(tbxItemTopPadding.Text, out ItemTopPadding);
                 // The gaps count only between rows, so there are rows-1 of them. For example,
                 // items 200 high, padding 10 and 3 rows give (200+10)*2+200 = 620.
                 calculatedHeight = (itemHeightInt + ItemTopPadding) * (thisNum - 1) + itemHeightInt;

@@ -63,7 +63,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             
                     "var options = sharingList.find('option');"+
                     "for (var i=0; i<options.length; i++){"+
-                        "options[i].onmousedown = function(e){ if(!$(this).attr('Selected')) this.Selected = true; else this.Selected = false; return false; }"+
+                        "options[i].onmousedown = function(e){ this.selected = !this.selected; return false; }"+
                     "}"+
                 "}); }(jQuery));";
             }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -55,6 +56,33 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             Assert.Equal("0", fresh.Value("rblContentSourceSelection"));
             Assert.Equal("1", fresh.Value("ddlSelectCategoryRS"));
             Assert.Equal("2", fresh.Value("ddlSelectListRS"));
+
+            // Another list deletes the module's stored content and makes its folder anew, empty.
+            var folder = Path.Combine(site.Folder, "Portals", "0", "LanraVexRotatorData", "410");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "list9.jpg"), "");
+            Save(fresh, new Dictionary<string, string> { { fresh.Name("ddlSelectListRS"), "1" } });
+            Assert.True(Directory.Exists(folder));
+            Assert.False(File.Exists(Path.Combine(folder, "list9.jpg")));
+        }
+
+        [Fact]
+        public void CategoryPickersOpenOnAPortalWithoutCategories()
+        {
+            site.Sql("UPDATE Gallery_Categories SET PortalID = 1");
+            site.Sql("UPDATE LanraVexList_Categories SET PortalID = 1");
+            try
+            {
+                var page = site.Open(421);
+                Assert.Equal(new[] { "0" }, page.Options("ddlSelectCategoryRS"));
+                page.Choose("rblContentSourceSelection", "3");
+                Assert.Equal(new[] { "0" }, page.Options("ddlGalleryCategorySelect"));
+            }
+            finally
+            {
+                site.Sql("UPDATE Gallery_Categories SET PortalID = 0 WHERE CategoryID < 3");
+                site.Sql("UPDATE LanraVexList_Categories SET PortalID = 0");
+            }
         }
 
         [Fact]
@@ -91,7 +119,9 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             Assert.Equal(new[] { "1" }, page.Options("lboxSelectedGalleries"));
             page.PostBack("", page.Name("btnRemoveCategory"), new Dictionary<string, string> { { page.Name("lboxSelectedCategories"), "1" } });
             Assert.Empty(page.Options("lboxSelectedGalleries"));
+            Assert.False(page.Shows("pnlGravitySelectGalleries"));
             page.PostBack("", page.Name("btnAddCategory"), new Dictionary<string, string> { { page.Name("lboxNotSelectedCategories"), "2" } });
+            Assert.Equal(new[] { "2" }, page.Options("lboxNotSelectedGalleries"));
 
             Save(page, new Dictionary<string, string> { { page.Name("ddlGravityOrderBy"), "Title" }, { page.Name("ddlGravityOrderByType"), "DESC" } });
             var fresh = site.Open(430);
@@ -106,7 +136,10 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         [Fact]
         public void NewsCategoriesOpenInAuthorsAndGroupsAreStored()
         {
+            site.Sql("UPDATE News_Categories SET CategoryName = 'R&D <Labs>' WHERE CategoryID = 1");
             var page = site.Open(440).Choose("rblContentSourceSelection", "1");
+            site.Sql("UPDATE News_Categories SET CategoryName = 'Company' WHERE CategoryID = 1");
+            Assert.Contains(">R&amp;D &lt;Labs&gt;</label>", page.Html);
             Assert.Equal(new[] { "502|413", "501|412" }, page.Options("ddlSelectNewsLinkOpen"));
             Assert.Equal(new[] { "0", "56:413", "56:412" }, page.Options("phDinamicTreeView_ddlSelectNewsLinkOpen440_2"));
             Save(page, new Dictionary<string, string>

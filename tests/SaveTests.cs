@@ -167,7 +167,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         }
 
         [Fact]
-        public void PokerCarouselAndTemplateTypeConfigurationsLoadBack()
+        public void PokerCarouselFixedHeightCarouselAndTemplateTypeConfigurationsLoadBack()
         {
             // After a view-type change the name box comes back with its checkbox.
             NewListModule(513).Save(null);
@@ -190,6 +190,14 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             Load(page, "multi.xml");
             Assert.Equal("The settings were loaded. Save to keep them.", page.Text("lblLoadSettingsInfo"));
             Assert.Equal("900", page.Value("tbxMultiRSpeed"));
+
+            // A carousel of fixed height keeps its height in its configuration.
+            NewListModule(515).Choose("rblSelectViewType", "10").Save(Boxes("rblCarouselMainHeightType", "true", "tbxCarouselRSliderH", "333", "tbxCarouselItemW", "120"));
+            ExportName(site.Open(515), "btnExportSettingsSave", "tall");
+            site.Open(515).Save(Boxes("tbxCarouselRSliderH", "444"));
+            page = site.Open(515);
+            Load(page, "tall.xml");
+            Assert.Equal(new[] { "333", "120" }, new[] { "tbxCarouselRSliderH", "tbxCarouselItemW" }.Select(page.Value));
         }
 
         [Fact]
@@ -212,6 +220,18 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             NewListModule(511).Save(null);
             var items = Regex.Matches(File.ReadAllText(site.ModulePath("Settings/511t10400")), "<file [^>]*imgTitle=\"([^\"]*)\"").Cast<Match>().Select(m => m.Groups[1].Value);
             Assert.Equal(new[] { "Banner one", "Banner two" }, items);
+
+            // An item that cannot be written is reported, not left out in silence.
+            site.Sql("INSERT INTO LanraVexList_Items (ItemID, ListID, Title, ContentType, ImageOrder) VALUES (9, 1, 'No file yet', 'file', 0)");
+            try
+            {
+                var page = NewListModule(516).Save(null);
+                Assert.Contains("export file could not be written", page.Text("lblSaveSettingsErr"));
+            }
+            finally
+            {
+                site.Sql("DELETE FROM LanraVexList_Items WHERE ItemID = 9");
+            }
         }
 
         private PageClient NewListModule(int moduleId)

@@ -95,6 +95,13 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             Assert.True(page.Shows("ddlCarouselPageEffect"));
             page.Choose("ddlCarouselStep", "slide");
             Assert.False(page.Shows("ddlCarouselPageEffect"));
+            // The computed height counts a blank item padding as none.
+            page.PostBack(page.Name("rblSelectViewType"), null, new Dictionary<string, string>
+            {
+                { N + "rblSelectViewType", "3" }, { N + "rblCarouselMainHeightType", "false" }, { N + "tbxItemTopPadding", "" }, { N + "tbxCarouselItemH", "100" }
+            });
+            page.Choose("rblSelectViewType", "10");
+            Assert.Equal("100", page.Value("tbxCarouselRSliderH"));
 
             page.Choose("rblSelectViewType", "14");
             page.Choose("ddlHtmTemplate", "default.htm");
@@ -176,6 +183,54 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             page = site.Open(350);
             Assert.Equal("320", page.Value("tbxCarouselRSliderH"));
             Assert.Matches("tbxCarouselRSliderH\"[^>]*readonly|readonly[^>]*tbxCarouselRSliderH\"", page.Html);
+        }
+
+        [Fact]
+        public void StoredSettingsStringsHoldWhatTheFormShows()
+        {
+            // Pagination shown is not stored as hidden.
+            Save(NewModule(360, "1"), new Dictionary<string, string> { { N + "cbPagiDisplay", "on" } });
+            Assert.Contains("PagiPage", Stored(360));
+            Assert.DoesNotContain("\\\"PagiDisplay\\\":false", Stored(360));
+
+            // The poker carousel and news ticker strings are each one object.
+            foreach (var type in new[] { "11", "12" })
+            {
+                var moduleId = 350 + int.Parse(type);
+                Save(NewModule(moduleId, type), new Dictionary<string, string>());
+                var settings = Regex.Match(Stored(moduleId), "SettingsViewState\\\":\\\"((?:[^\\\\\"]|\\\\.)*)\\\"").Groups[1].Value;
+                Assert.StartsWith("{", settings);
+                Assert.Equal(settings.Count(c => c == '{'), settings.Count(c => c == '}'));
+            }
+
+            // A template that offers full width stores it under its own key.
+            var files = new[] { "Parallax/Default/full.htm", "Configuration/Theme_griddislay/Default/full.htm", "t1202Defaultt1176full.htm" };
+            foreach (var file in files)
+            {
+                File.WriteAllText(site.ModulePath(file), "<objects><object limittitle,Fullwidth></objects>");
+            }
+            try
+            {
+                var page = NewModule(363, "15");
+                page.Choose("ddlHtmTemplate", "full.htm");
+                Assert.Contains("fullwidth", OptionRows(page));
+                Save(page, new Dictionary<string, string> { { N + "cbMultiRFullwidth", "on" } });
+                Assert.Contains("|fullwidth#true", Stored(363));
+                Assert.DoesNotContain("|preload#", Stored(363));
+            }
+            finally
+            {
+                foreach (var file in files)
+                {
+                    File.Delete(site.ModulePath(file));
+                }
+            }
+        }
+
+        /// <summary>The module's stored settings, all kinds.</summary>
+        private string Stored(int moduleId)
+        {
+            return (string)site.Sql("SELECT group_concat(Value) FROM LanraVexRotator_Settings WHERE ModuleID = " + moduleId);
         }
 
         /// <summary>A new module with a rotator list chosen (what a save needs) and the view type set.</summary>
