@@ -139,9 +139,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (File.Exists(templatePath))
                 {
-                    // The same <objects>/<object ...> extraction as in ReadTemplateOptionNames is
-                    // repeated here because this step needs the attribute text, not the option
-                    // list.
+                    // The <objects>/<object ...> extraction of ReadTemplateOptionNames is repeated
+                    // here, keeping the tag word, because this step needs the attribute text, not
+                    // the option list.
                     string templateContent = File.ReadAllText(templatePath, Encoding.UTF8);
                     string objectsStartTag = "<objects>";
                     string objectsEndTag = StringResources.LocalizedStrings.Get(4248);

@@ -136,9 +136,17 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         [Fact]
         public void NewsCategoriesOpenInAuthorsAndGroupsAreStored()
         {
+            // A category name is shown as text.
             site.Sql("UPDATE News_Categories SET CategoryName = 'R&D <Labs>' WHERE CategoryID = 1");
-            var page = site.Open(440).Choose("rblContentSourceSelection", "1");
-            site.Sql("UPDATE News_Categories SET CategoryName = 'Company' WHERE CategoryID = 1");
+            PageClient page;
+            try
+            {
+                page = site.Open(440).Choose("rblContentSourceSelection", "1");
+            }
+            finally
+            {
+                site.Sql("UPDATE News_Categories SET CategoryName = 'Company' WHERE CategoryID = 1");
+            }
             Assert.Contains(">R&amp;D &lt;Labs&gt;</label>", page.Html);
             Assert.Equal(new[] { "502|413", "501|412" }, page.Options("ddlSelectNewsLinkOpen"));
             Assert.Equal(new[] { "0", "56:413", "56:412" }, page.Options("phDinamicTreeView_ddlSelectNewsLinkOpen440_2"));
