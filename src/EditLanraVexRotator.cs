@@ -47,20 +47,21 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             string content = File.ReadAllText(file, Encoding.UTF8);
             string startTag = "<objects>";
             string endTag = "</objects>";
+            string objectStartTag = "<object ";
             int startIndex = content.IndexOf(startTag);
             int endIndex = content.IndexOf(endTag);
             if ((((startIndex != -1)
                         && (endIndex != -1)) && (startIndex < endIndex)))
             {
                 string objectTag = content.Substring((startIndex + startTag.Length), (endIndex - (startIndex + startTag.Length)));
-                startIndex = objectTag.IndexOf("<object ");
+                startIndex = objectTag.IndexOf(objectStartTag);
                 endIndex = objectTag.IndexOf(">");
                 if ((((startIndex != -1)
                             && (endIndex != -1)) && (startIndex < endIndex)))
                 {
                     // Starting past "<object " drops the tag word, so the text is the option
                     // names alone.
-                    objectTag = objectTag.Substring((startIndex + "<object ".Length), (endIndex - (startIndex + "<object ".Length)));
+                    objectTag = objectTag.Substring((startIndex + objectStartTag.Length), (endIndex - (startIndex + objectStartTag.Length)));
                     if (string.IsNullOrEmpty(objectTag.Replace(" ", "")))
                     {
                         objectTag = string.Empty;
