@@ -87,7 +87,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             Assert.Equal(3, RotatorModuleController.GetRotatorModuleSettings(901).NumToRotate);
             Assert.Null(RotatorModuleController.GetRotatorModuleSettings(999999));
 
-            // Edit.ascx.cs:168 offers the stored configurations of the type, the module's own as -1.
+            // LoadRotatorSettings(RotatorType) offers the stored configurations of the type, the module's own as -1.
             var columns = new[] { "Name", "ConfigurationSetting", "ConfigurationIDX" };
             Assert.Contains("Front|901|901", Rows(HTMLRotatorData.GetAllSettingsByRotatorType(0, 902, (int)RotatorType.Chameleon), columns));
             Assert.Contains("Front|-1|901", Rows(HTMLRotatorData.GetAllSettingsByRotatorType(0, 901, (int)RotatorType.Chameleon), columns));
@@ -117,7 +117,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             RoundTrip(new CarouselSwiperRotatorController.CarouselSwiperRotatorSettings { ModuleID = id, SlidesPerView = 4, PaginationType = CarouselSwiperRotatorController.CarouselPaginationType.Fraction },
                 CarouselSwiperRotatorController.InsertUpdateSettings, () => CarouselSwiperRotatorController.GetSettings(id));
 
-            // The save path writes the video options only as JSON (14.ascx.cs:1492); loaders read the object.
+            // The save path writes the video options only as JSON (SaveRotatorSettings); loaders read the object.
             var video = new MultiRotatorController.MultiRotatorVideoParameters { Mute = true, FillMode = "cover" };
             var multi = new MultiRotatorController.MultiRotatorSettings { ModuleID = id, Height = 400, Loop = false, VideoParametersJson = JsonHelper.Serialize(video) };
             Assert.True(MultiRotatorController.InsertUpdateSettings(multi));
@@ -232,7 +232,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
                 RotatorNewsDB.GetNewsInstances(0).Select(i => i.TabID + "|" + i.TabName + "|" + i.ModuleID + "|" + i.ModuleTitle));
             Assert.Equal(new[] { "1|Company|0|0|0", "2|Press Releases|1|1|0" },
                 RotatorNewsDB.GetCategoriesByPortal(0).Select(c => c.CategoryID + "|" + c.CategoryName + "|" + c.Level + "|" + c.ParentCategoryID + "|" + c.PortalId));
-            // Author rows, each followed by its groups (4.ascx.cs:246-285).
+            // Author rows, each followed by its groups (InitGroupAndAuthors).
             Assert.Equal(new[] { "2|Anna|Berg||", "|||Editors|7", "3|Carl|Dahl||" },
                 Rows(RotatorNewsDB.GetAuthorMenuScheme(0, 920, false, true, -1, new List<int> { 0 }), "AuthorID", "FirstName", "LastName", "GroupName", "GroupID"));
             Assert.Equal(new[] { 1 }, RotatorNewsDB.GetPortalSharingIDs(0));

@@ -28,7 +28,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         [Fact]
         public void SaveAndLoadNamesOfOneKindShareOneValue()
         {
-            // Rotator types: the save switch (14.ascx.cs) names the first, the load switch (designer.cs) the second.
+            // Rotator types: the save switch (SaveRotatorSettings) names the first, the load switch (LoadRotatorSettings) the second.
             Assert.Equal(RotatorType.Chameleon, RotatorType.Modern);
             Assert.Equal(RotatorType.MultiRotator, RotatorType.MultiRowCarousel);
             Assert.Equal(RotatorType.TabbedRotator, RotatorType.Parallax);
@@ -40,8 +40,8 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
             Assert.Equal(RotatorType.CarouselSwiper, RotatorType.ImageGalleryCoverflow);
             Assert.NotEqual(RotatorType.Content, RotatorType.StandardResponsive);
 
-            // Sources: stored by the save code (13.ascx.cs), compared by Page_Init (4.ascx.cs:347-376),
-            // switched on by the source picker (17.ascx.cs) and the clean-up (15.ascx.cs).
+            // Sources: stored by the save code (SaveSettings), compared by Page_Init,
+            // switched on by the source picker (rblContentSourceSelection_SelectedIndexChanged) and the clean-up (DeleteSourceContent).
             var groups = new[]
             {
                 new[] { RotatorSourceType.DNNPages, RotatorSourceType.DynamicCategories, RotatorSourceType.RotatorList, RotatorSourceType.List },
@@ -60,7 +60,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
         [Fact]
         public void PortalIdListsRoundTripThroughTheirText()
         {
-            // The hidden field holds StringHelpers.ToString (5.ascx.cs:44); posts are read by ToList (4.ascx.cs:127-140).
+            // The hidden field holds StringHelpers.ToString (Page_Load); posts are read by ToList (InitPortalSharing).
             var ids = StringHelpers.ToList("0, 3,,x,12", ',');
             Assert.Equal(new List<int> { 0, 3, 12 }, ids);
             Assert.Equal(ids, StringHelpers.ToList(StringHelpers.ToString(ids, ','), ','));
