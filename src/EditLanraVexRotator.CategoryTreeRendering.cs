@@ -69,7 +69,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 if (allCategories.Where(a => a.ParentCategoryID == category.CategoryID).Any())
                 {//classic tree view :)
                     phTreeView.Controls.Add(new LiteralControl("<ul class=\"level_" + category.Level + "\">"));
-                    phTreeView.Controls.Add(new LiteralControl(StringResources.LocalizedStrings.tweiPmX1Ip(45084)));
+                    phTreeView.Controls.Add(new LiteralControl(StringResources.LocalizedStrings.GetString(45084)));
                     phTreeView.Controls.Add(new LiteralControl("<li>"));
 
 
@@ -83,7 +83,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     // The drop-down goes in its own list item, right after the item with the
                     // category's name or link.
                     RenderCategoryDropDown(category, categoriesList);
-                    phTreeView.Controls.Add(new LiteralControl(StringResources.LocalizedStrings.tweiPmX1Ip(45328)));
+                    phTreeView.Controls.Add(new LiteralControl(StringResources.LocalizedStrings.GetString(45328)));
                     // This inner list holds the children and is closed after the loop, before the
                     // outer close.
                     phTreeView.Controls.Add(new LiteralControl("<ul>"));
@@ -107,7 +107,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                             phTreeView.Controls.Add(new LiteralControl("</li>"));
                             RenderCategoryDropDown(childeCategory, categoriesList);
-                            phTreeView.Controls.Add(new LiteralControl(StringResources.LocalizedStrings.tweiPmX1Ip(45328)));
+                            phTreeView.Controls.Add(new LiteralControl(StringResources.LocalizedStrings.GetString(45328)));
                             phTreeView.Controls.Add(new LiteralControl("</ul>"));
                         }
 
@@ -128,7 +128,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     
                     phTreeView.Controls.Add(new LiteralControl("</li>"));
                     RenderCategoryDropDown(category, categoriesList);
-                    phTreeView.Controls.Add(new LiteralControl(StringResources.LocalizedStrings.tweiPmX1Ip(45328)));
+                    phTreeView.Controls.Add(new LiteralControl(StringResources.LocalizedStrings.GetString(45328)));
                 }
                 phTreeView.Controls.Add(new LiteralControl("</ul>"));
             }

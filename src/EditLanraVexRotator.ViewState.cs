@@ -23,17 +23,17 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         int GetCurrentIndex()
         {
             int result = 0;
-            if (ViewState[StringResources.LocalizedStrings.tweiPmX1Ip(0)] != null)
+            if (ViewState[StringResources.LocalizedStrings.GetString(0)] != null)
             {
                 // The unboxing cast needs an int stored under this key; any other type throws
                 // here.
-                result = (int)ViewState[StringResources.LocalizedStrings.tweiPmX1Ip(0)];
+                result = (int)ViewState[StringResources.LocalizedStrings.GetString(0)];
             }
             return result;
         }
         void SetSelectedItemId(int value)
         {
-            ViewState[StringResources.LocalizedStrings.tweiPmX1Ip(0)] = value;
+            ViewState[StringResources.LocalizedStrings.GetString(0)] = value;
         }
         bool GetShowNavigation()
         {

@@ -13,16 +13,11 @@ namespace StringResources
         {
             return "t" + index;
         }
-
-        public static string tweiPmX1Ip(int index)
-        {
-            return "t" + index;
-        }
     }
 
     public static class StringTable
     {
-        public static string tweiPmX1Ip(int index)
+        public static string GetString(int index)
         {
             return "t" + index;
         }
