@@ -425,10 +425,10 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
             if (cbThumbsDisplay.Checked)
             {
-                // ThumbW and ThumbH come from sliderWidth and sliderHeight, which are defined on
+                // ThumbW and ThumbH come from thumbWidth and thumbHeight, which are defined on
                 // the class and not in this method. They are written unquoted, so they must
                 // already format as valid JSON values.
-                settingsValue.AppendFormat(",\"ThumbsAutoHide\":{0},\"ThumbsHideSpeed\":\"{1}\",\"ThumbW\":{2},\"ThumbH\":{3},\"ThumbCaptions\":{4},\"ThumbPagiDirection\":\"{5}\",\"ThumbPagiDuetion\":\"{6}\",\"ThumbPagiEasing\":\"{7}\"", cbThumbsAutoHide.Checked.ToString().ToLower(), tbxThumbsHideSpeed.Text, sliderWidth, sliderHeight, cbThumbCaptions.Checked.ToString().ToLower(), ddlThumbPagiDirection.SelectedValue, tbxThumbPagiDuration.Text, ddlThumbPagiEasing.SelectedValue);
+                settingsValue.AppendFormat(",\"ThumbsAutoHide\":{0},\"ThumbsHideSpeed\":\"{1}\",\"ThumbW\":{2},\"ThumbH\":{3},\"ThumbCaptions\":{4},\"ThumbPagiDirection\":\"{5}\",\"ThumbPagiDuetion\":\"{6}\",\"ThumbPagiEasing\":\"{7}\"", cbThumbsAutoHide.Checked.ToString().ToLower(), tbxThumbsHideSpeed.Text, thumbWidth, thumbHeight, cbThumbCaptions.Checked.ToString().ToLower(), ddlThumbPagiDirection.SelectedValue, tbxThumbPagiDuration.Text, ddlThumbPagiEasing.SelectedValue);
 
 
                 // Tooltips are written only when they are enabled and at least one of title or

@@ -74,7 +74,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     // currentPortalId is set here because LoadNewsItems below and the order-by
                     // custom fields read it.
                     currentPortalId = PortalId;
-                    InitPortalSharingSelection(PortalId, LocalResourceFile, excludedAuthorIds, trPortalSharing, lbSharingPortalID);
+                    InitPortalSharingSelection(PortalId, LocalResourceFile, sharingPortalIds, trPortalSharing, lbSharingPortalID);
 
                     if (cbDisplayAllCategories.Checked)
                     {
@@ -94,7 +94,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     pnlGlobalRotatorSettings.Visible = true;
                     pnlRotatorParametersContainer.Visible = true;
 
-                    InitGroupAndAuthors(PortalId, ModuleId, selectedGalleryIds, tvAuthorAndGroupSelection);
+                    InitGroupAndAuthors(PortalId, ModuleId, selectedSharingPortalIds, tvAuthorAndGroupSelection);
                     // Called with null arguments to restore the past-event limit controls that
                     // were disabled at the top of this handler.
                     rblLimitBackEvents_SelectedIndexChanged(null, null);

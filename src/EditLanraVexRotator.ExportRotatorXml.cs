@@ -88,7 +88,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 					RotatorNewsController cont = new RotatorNewsController(PortalSettings, UserInfo, DefaultLocaleCode);
 					// The row just saved (currentModule), not the one read before the save, which a
 					// first save does not have.
-					arrRotatorItems = cont.GetNewsItemsByRotatorSettings(currentModule, settings, rotationInterval, maxItemsPerPage, 0, 0);
+					arrRotatorItems = cont.GetNewsItemsByRotatorSettings(currentModule, settings, queryAuthorId, queryGroupId, 0, 0);
                     // Get the news articles to add to the rotator
                     if (arrRotatorItems.Count > 0)
                     {
@@ -214,7 +214,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 					// An exception on any item ends the item list at that point and makes the
 					// result false. The settings below are still written.
 					try {
-						if (isTransitionEnabled || rblContentSourceSelection.SelectedValue == "1") {
+						if (isNewsSource || rblContentSourceSelection.SelectedValue == "1") {
 							// All items in this branch share one folder under the portal home
 							// directory, keyed by module id. Only the file system name varies per
 							// item.
@@ -263,7 +263,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 								writer.WriteEndElement();
 							}
 						}
-						else if (areAuthorsExpanded || (string)this.rblContentSourceSelection.SelectedValue == "0")
+						else if (isListSource || (string)this.rblContentSourceSelection.SelectedValue == "0")
 						{
 							foreach (RotatorItem ri in arrRotatorItems) {
 								// FileLocation is the starting point. Only file items rewrite it;
@@ -337,7 +337,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
 										//'Write height attribute
 										writer.WriteStartAttribute(RotatorXMLConstants.XML_IMG_HEIGHT);
-										writer.WriteString(thumbnailHeight.ToString());
+										writer.WriteString(mainPictureHeight.ToString());
 										writer.WriteEndAttribute();
 
 										//'Write autoplay attribute
@@ -379,7 +379,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
 										//'Write height attribute
 										writer.WriteStartAttribute(RotatorXMLConstants.XML_IMG_HEIGHT);
-										writer.WriteString(thumbnailHeight.ToString());
+										writer.WriteString(mainPictureHeight.ToString());
 										writer.WriteEndAttribute();
 
 										//'Write autoplay attribute
@@ -422,7 +422,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
 										//'Write height attribute
 										writer.WriteStartAttribute(RotatorXMLConstants.XML_IMG_HEIGHT);
-										writer.WriteString(thumbnailHeight.ToString());
+										writer.WriteString(mainPictureHeight.ToString());
 										writer.WriteEndAttribute();
 
 										//'Write autoplay attribute
@@ -460,7 +460,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
 										//'Write height attribute
 										writer.WriteStartAttribute(RotatorXMLConstants.XML_IMG_HEIGHT);
-										writer.WriteString(thumbnailHeight.ToString());
+										writer.WriteString(mainPictureHeight.ToString());
 										writer.WriteEndAttribute();
 
 										//'Write autoplay attribute
@@ -482,7 +482,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 								}
 							}
 						}
-						else if (isNewsSourceChanged || rblContentSourceSelection.SelectedValue == "3") {
+						else if (isGallerySource || rblContentSourceSelection.SelectedValue == "3") {
 							string fileExtension = string.Empty;
 							foreach (RotatorItem ri in arrRotatorItems) {
 								if (ri.ContentType == RotatorXMLConstants.XML_FILE) {
@@ -546,7 +546,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
 										//'Write height attribute
 										writer.WriteStartAttribute(RotatorXMLConstants.XML_IMG_HEIGHT);
-										writer.WriteString(thumbnailHeight.ToString());
+										writer.WriteString(mainPictureHeight.ToString());
 										writer.WriteEndAttribute();
 
 										//'Write autoplay attribute
@@ -584,7 +584,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
 										//'Write height attribute
 										writer.WriteStartAttribute(RotatorXMLConstants.XML_IMG_HEIGHT);
-										writer.WriteString(thumbnailHeight.ToString());
+										writer.WriteString(mainPictureHeight.ToString());
 										writer.WriteEndAttribute();
 
 										//'Write autoplay attribute
@@ -627,7 +627,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                 //'Write height attribute
                 writer.WriteStartAttribute(RotatorXMLConstants.XML_IMG_HEIGHT);
-                writer.WriteString(thumbnailHeight.ToString());
+                writer.WriteString(mainPictureHeight.ToString());
                 writer.WriteEndAttribute();
 
                 //'Write loader color attribute

@@ -84,11 +84,11 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
                     this.tbxFCMainPictureW.Text = rotatorModule.PictureW.ToString();
                     this.tbxFCMainPictureH.Text = rotatorModule.PictureH.ToString();
                     if (this.hasModuleSettings) {
-                        this.sliderWidth = this.pictureAndThumbSizes[2];
-                        this.sliderHeight = this.pictureAndThumbSizes[3];
+                        this.thumbWidth = this.pictureAndThumbSizes[2];
+                        this.thumbHeight = this.pictureAndThumbSizes[3];
                     } else {
-                        this.sliderWidth = 64;
-                        this.sliderHeight = 64;
+                        this.thumbWidth = 64;
+                        this.thumbHeight = 64;
                     }
                     this.BindCssClasses("FlashCube", rotatorModule.ThemeName, rotatorModule.CssClass);
                     this.BindShadowFolders("FlashCube");
@@ -104,8 +104,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
                     this.tbxCarouselRSliderH.Text = rotatorModule.FullRotatorH.ToString();
 
                     // The list values are the "true"/"false" the save reads with Convert.ToBoolean.
-                    this.rblCarouselMainWidthType.SelectedValue = (this.isMainPanelVisible) ? "true" : "false";
-                    this.rblCarouselMainHeightType.SelectedValue = (this.isSocialButtonsVisible) ? "true" : "false";
+                    this.rblCarouselMainWidthType.SelectedValue = (this.isMainWidthRelative) ? "true" : "false";
+                    this.rblCarouselMainHeightType.SelectedValue = (this.isMainHeightRelative) ? "true" : "false";
                     this.tbxCarouselItemW.Text = rotatorModule.PictureW.ToString();
                     this.tbxCarouselItemH.Text = rotatorModule.PictureH.ToString();
                     this.tbxCarouselThumbW.Text = rotatorModule.ThumbW.ToString();

@@ -70,39 +70,39 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         private bool HasPortalSharing;
         private bool isGallerySharingEnabled;
         private bool isSharingEnabled;
-        private bool isSettingsDirty;
-        private bool isTransitionEnabled;
-        private bool isNewsSourceChanged;
-        private bool isAutoCleanupEnabled;
-        private bool areAuthorsExpanded;
+        private bool hasLocales;
+        private bool isNewsSource;
+        private bool isGallerySource;
+        private bool isGravitySource;
+        private bool isListSource;
         private bool isCategoryTreeBuilt;
         private bool isPermissionChanged;
-        private bool isMainPanelVisible;
-        private bool isSocialButtonsVisible;
+        private bool isMainWidthRelative;
+        private bool isMainHeightRelative;
 
         private int currentPortalId;
         /// <summary>
         /// The portal whose galleries the gravity source shows (the stored gallery sharing portal).
         /// </summary>
         private int currentPortalSharingID;
-        private int? defaultPortalId;
+        private int? storedListId;
         private int galleryId;
         private int PortalIDforNewsPhotos;
         private int numToRotate;
-        private int rotationInterval;
-        private int maxItemsPerPage;
-        private List<int> selectedGalleryIds;
-        private List<int> excludedAuthorIds;
+        private int queryAuthorId;
+        private int queryGroupId;
+        private List<int> selectedSharingPortalIds;
+        private List<int> sharingPortalIds;
 
         /// <summary>
         /// The sizes LoadSizeFields reads from the selected type's boxes (fields, as they are
         /// passed as out arguments), and the stored sizes PictureW, PictureH, ThumbW, ThumbH.
         /// </summary>
         private int mainPictureWidth;
-        private int thumbnailHeight;
-        private int sliderWidth;
-        private int sliderHeight;
-        private int autoplayDelay;
+        private int mainPictureHeight;
+        private int thumbWidth;
+        private int thumbHeight;
+        private int jpegQuality;
         private int[] pictureAndThumbSizes;
 
         private string socialInstanceKey;

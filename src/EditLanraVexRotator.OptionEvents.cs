@@ -255,13 +255,13 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             statusText = string.Empty;
             // Holds four size values, filled by LoadSizeFields.
             pictureAndThumbSizes = new int[4];
-            defaultPortalId = 0;
+            storedListId = 0;
             exportFileName = string.Empty;
             importFileContent = string.Empty;
-            autoplayDelay = 97;
+            jpegQuality = 97;
             Off = string.Empty;
-            selectedGalleryIds = new List<int>();
-            excludedAuthorIds = new List<int>();
+            selectedSharingPortalIds = new List<int>();
+            sharingPortalIds = new List<int>();
         }
 
         private bool MatchesSelectedTemplate(ListItem item)

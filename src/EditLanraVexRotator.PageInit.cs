@@ -346,13 +346,13 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 // then treated as locked rather than applied.
                 if (rotatorModuleSettings.ListNewsGallery == (byte)RotatorSourceType.DynamicCategories)
                 {
-                    areAuthorsExpanded = true;
+                    isListSource = true;
                 }
                 else if (rotatorModuleSettings.ListNewsGallery == (byte)RotatorSourceType.LatestArticles)
                 {
                     if (HasNewsModule)
                     {
-                        isTransitionEnabled = true;
+                        isNewsSource = true;
                     }
                     else
                     {
@@ -364,7 +364,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 {
                     if (HasGalleryModule)
                     {
-                        isNewsSourceChanged = true;
+                        isGallerySource = true;
                         galleryId = GalleryContentDB.GetRotatorGalleryID(base.ModuleId);
                     }
                     else
@@ -377,7 +377,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 {
                     if (HasGalleryModule)
                     {
-                        isAutoCleanupEnabled = true;
+                        isGravitySource = true;
                     }
                     else
                     {
@@ -388,7 +388,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 #region Populate values
 
                 //set default values
-                defaultPortalId = rotatorModuleSettings.ListID;
+                storedListId = rotatorModuleSettings.ListID;
                 // Slots 0 and 1 hold the picture width and height. Slots 2 and 3 hold the
                 // thumbnail width and height.
                 pictureAndThumbSizes[0] = rotatorModuleSettings.PictureW;
@@ -397,8 +397,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 pictureAndThumbSizes[2] = rotatorModuleSettings.ThumbW;
                 pictureAndThumbSizes[3] = rotatorModuleSettings.ThumbH;
 
-                isMainPanelVisible = rotatorModuleSettings.MainWidthType;
-                isSocialButtonsVisible = rotatorModuleSettings.MainHeightType;
+                isMainWidthRelative = rotatorModuleSettings.MainWidthType;
+                isMainHeightRelative = rotatorModuleSettings.MainHeightType;
 
                 numToRotate = rotatorModuleSettings.NumToRotate;
 
@@ -417,24 +417,24 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 // data comes from that add-on.
                 categoryTree = new CategoryTreeView(base.PortalId, base.ModuleId, phDinamicTreeView);
 
-                excludedAuthorIds = RotatorNewsDB.GetPortalSharingIDs(base.PortalId);
+                sharingPortalIds = RotatorNewsDB.GetPortalSharingIDs(base.PortalId);
 
-                if (excludedAuthorIds.Count > 0)
+                if (sharingPortalIds.Count > 0)
                 {
                     HasPortalSharing = true;
                 }
 
-                if (excludedAuthorIds.Count > 0)
+                if (sharingPortalIds.Count > 0)
                 {
                     HasPortalSharing = true;
                     // The selection is resolved only when sharing portals exist. Otherwise
-                    // selectedGalleryIds keeps its current value when the tree is created.
-                    selectedGalleryIds = InitPortalSharing(base.PortalId, base.ModuleId,
+                    // selectedSharingPortalIds keeps its current value when the tree is created.
+                    selectedSharingPortalIds = InitPortalSharing(base.PortalId, base.ModuleId,
                                                                     this.IsPostBack, this.Page, this.Request, btnSharingPortal,
                                                                     lbSharingPortalID, hfSelectedSharingPortalID,
-                                                                    excludedAuthorIds);
+                                                                    sharingPortalIds);
                 }
-                categoryTree.Create(selectedGalleryIds, true);
+                categoryTree.Create(selectedSharingPortalIds, true);
 
 
                 #endregion

@@ -39,9 +39,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 return;
             }
-            // The hidden field gets the selected gallery ids as one comma-separated string, so
+            // The hidden field gets the selected sharing portal ids as one comma-separated string, so
             // client script can read them. It is filled on every request, postbacks included.
-            hfSelectedSharingPortalID.Value = StringHelpers.ToString(selectedGalleryIds, ',');
+            hfSelectedSharingPortalID.Value = StringHelpers.ToString(selectedSharingPortalIds, ',');
             // Any exception from here on goes to the module load exception handler, so a failure
             // in one step leaves the rest of the page unfilled rather than crashing the whole
             // page.
@@ -55,16 +55,16 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 //Check if locales exist
                 if (new LocaleController().GetLocales(PortalId).Any())
                 {
-                    // Having any locale for the portal also marks the settings as dirty, not only
-                    // shows the localization panel.
-                    isSettingsDirty = true;
+                    // Having any locale for the portal is recorded in hasLocales, not only shown
+                    // by the localization panel.
+                    hasLocales = true;
 
                     pnlLocalization.Visible = true;
                 }
                 else
                 {
-                    // With no locales the localization panel stays hidden, and the settings are
-                    // not marked dirty here.
+                    // With no locales the localization panel stays hidden, and hasLocales is not
+                    // set here.
                     pnlLocalization.Visible = false;
                 }
 
@@ -241,7 +241,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             {
                                 rblModuleVisibility.SelectedValue = rotatorModuleSettings.Visibility.ToString();
                             }
-                            if (isTransitionEnabled)
+                            if (isNewsSource)
                             {
                                 upRotatorListContentSource.Visible = false;
                                 upNewsContentSource.Visible = true;
@@ -266,7 +266,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                     // The author and group tree is built before the show-all
                                     // checkbox's handler runs, because that handler and the tree
                                     // bind below act on it.
-                                    InitGroupAndAuthors(PortalId, ModuleId, selectedGalleryIds,
+                                    InitGroupAndAuthors(PortalId, ModuleId, selectedSharingPortalIds,
                                         tvAuthorAndGroupSelection);
 
                                     cbShowAllAuthors.Checked = rotatorNewsSettings.ShowAllAuthors;
@@ -316,9 +316,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                     DoNothing();
                                     // Portal sharing selection is set up before the permission
                                     // source is selected below.
-                                    InitPortalSharingSelection(PortalId, LocalResourceFile, excludedAuthorIds,
+                                    InitPortalSharingSelection(PortalId, LocalResourceFile, sharingPortalIds,
                                         trPortalSharing, lbSharingPortalID);
-                                    SetPortalSharingSettings(selectedGalleryIds, lbSharingPortalID,
+                                    SetPortalSharingSettings(selectedSharingPortalIds, lbSharingPortalID,
                                         rblPermissionSource);
 
                                     // The news tab list must be bound before a stored tab can be
@@ -454,7 +454,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             }
                             else
                             {
-                                // When the news transition is not enabled, the content source
+                                // When the saved source is not news, the content source
                                 // falls back to "0". Order dropdowns are still bound with
                                 // defaults.
                                 BindOrderRotationDropdowns(null);
@@ -464,7 +464,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                         if (HasGalleryModule)
                         {
-                            if (isNewsSourceChanged)
+                            if (isGallerySource)
                             {
                                 upGalleryContentSource.Visible = true;
                                 upRotatorListContentSource.Visible = false;
@@ -479,7 +479,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                 upGalleryContentSource.Visible = false;
                             }
 
-                            if (isAutoCleanupEnabled)
+                            if (isGravitySource)
                             {
                                 // Value "5" selects the other gallery source. The stored sharing
                                 // portal must be selected before the content source handler runs,
@@ -556,7 +556,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
 
                         // The category lists are bound only when this flag is set.
-                        if (areAuthorsExpanded)
+                        if (isListSource)
                         {
                             BindRotatorCategoryLists();
                         }

@@ -34,8 +34,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         private bool SaveRotatorConfig(string v, string ID, RotatorType type)
         {
             bool result = false;
-            // This must run before any branch reads mainPictureWidth, thumbnailHeight, sliderWidth
-            // or sliderHeight, because those fields are written straight into the file.
+            // This must run before any branch reads mainPictureWidth, mainPictureHeight, thumbWidth
+            // or thumbHeight, because those fields are written straight into the file.
             LoadSizeFields();
 
             // The path joins ControlPath, a fixed folder segment, the portal id, a separator, the
@@ -146,15 +146,15 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19012));
-                            xmlWriter.WriteString(thumbnailHeight.ToString());
+                            xmlWriter.WriteString(mainPictureHeight.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19032));
-                            xmlWriter.WriteString(sliderWidth.ToString());
+                            xmlWriter.WriteString(thumbWidth.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19048));
-                            xmlWriter.WriteString(sliderHeight.ToString());
+                            xmlWriter.WriteString(thumbHeight.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19064));
@@ -238,8 +238,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             //Content
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19492));
                             // The slider width and height in the content group are the raw text
-                            // box values. They can differ from the computed sliderWidth and
-                            // sliderHeight written above.
+                            // box values. They can differ from the computed thumbWidth and
+                            // thumbHeight written above.
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19526));
                             xmlWriter.WriteString(tbxCRSliderW.Text);
                             xmlWriter.WriteEndElement();
@@ -844,15 +844,15 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19012));
-                            xmlWriter.WriteString(thumbnailHeight.ToString());
+                            xmlWriter.WriteString(mainPictureHeight.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19032));
-                            xmlWriter.WriteString(sliderWidth.ToString());
+                            xmlWriter.WriteString(thumbWidth.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19048));
-                            xmlWriter.WriteString(sliderHeight.ToString());
+                            xmlWriter.WriteString(thumbHeight.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19064));
@@ -1106,15 +1106,15 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19012));
-                            xmlWriter.WriteString(thumbnailHeight.ToString());
+                            xmlWriter.WriteString(mainPictureHeight.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19032));
-                            xmlWriter.WriteString(sliderWidth.ToString());
+                            xmlWriter.WriteString(thumbWidth.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19048));
-                            xmlWriter.WriteString(sliderHeight.ToString());
+                            xmlWriter.WriteString(thumbHeight.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19064));
@@ -1742,15 +1742,15 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19012));
-                            xmlWriter.WriteString(thumbnailHeight.ToString());
+                            xmlWriter.WriteString(mainPictureHeight.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19032));
-                            xmlWriter.WriteString(sliderWidth.ToString());
+                            xmlWriter.WriteString(thumbWidth.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19048));
-                            xmlWriter.WriteString(sliderHeight.ToString());
+                            xmlWriter.WriteString(thumbHeight.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19064));
@@ -1957,15 +1957,15 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19012));
-                            xmlWriter.WriteString(thumbnailHeight.ToString());
+                            xmlWriter.WriteString(mainPictureHeight.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19032));
-                            xmlWriter.WriteString(sliderWidth.ToString());
+                            xmlWriter.WriteString(thumbWidth.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19048));
-                            xmlWriter.WriteString(sliderHeight.ToString());
+                            xmlWriter.WriteString(thumbHeight.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19064));
@@ -2075,15 +2075,15 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19012));
-                            xmlWriter.WriteString(thumbnailHeight.ToString());
+                            xmlWriter.WriteString(mainPictureHeight.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19032));
-                            xmlWriter.WriteString(sliderWidth.ToString());
+                            xmlWriter.WriteString(thumbWidth.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19048));
-                            xmlWriter.WriteString(sliderHeight.ToString());
+                            xmlWriter.WriteString(thumbHeight.ToString());
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(19064));
@@ -2194,8 +2194,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                         break;
 
 
-                    // The swiper stores its own rotator width and height under the thumbnail width
-                    // and height element names. Its general group has no crop method.
+                    // The swiper stores its own rotator width and height under the main picture
+                    // width and height element names. Its general group has no crop method.
                     case RotatorType.CarouselSwiper:
                         try
                         {

@@ -59,11 +59,11 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     currentModule.UserID = this.UserId;
                     currentModule.ListNewsGallery = Convert.ToInt16(a_RotatorSourceType);
                     currentModule.Randomize = cbRandomizeContent.Checked;
-                    currentModule.GlobalJpegQuality = autoplayDelay;
+                    currentModule.GlobalJpegQuality = jpegQuality;
                     currentModule.CropMethod = Convert.ToInt32(rblCropMethod.SelectedValue);
-                    // The checkbox value is kept only when isSettingsDirty is set. Otherwise false
+                    // The checkbox value is kept only when hasLocales is set. Otherwise false
                     // is stored whatever the checkbox shows.
-                    currentModule.HideUnlocalizedItems = isSettingsDirty ? cbHideUnlocalizedItems.Checked : false; 
+                    currentModule.HideUnlocalizedItems = hasLocales ? cbHideUnlocalizedItems.Checked : false; 
                     currentModule.Visibility = GetVisibilityMode();
                     currentModule.CacheContent = cbCacheContent.Checked;
                     currentModule.EnableWebpImages = cbEnableWebpImages.Checked;
@@ -142,9 +142,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             currentModule.RotatorTypeID = selectedRotatorType;
                             currentModule.SettingsName = "LanraVexRotatorSettView" + this.ModuleId;
                             currentModule.PictureW = mainPictureWidth; 
-                            currentModule.PictureH = thumbnailHeight; 
-                            currentModule.ThumbW = sliderWidth; 
-                            currentModule.ThumbH = sliderHeight; 
+                            currentModule.PictureH = mainPictureHeight; 
+                            currentModule.ThumbW = thumbWidth; 
+                            currentModule.ThumbH = thumbHeight; 
                             currentModule.NumToRotate = Convert.ToInt32(tbxRotatorNumToRotate.Text);                          
                             currentModule.ControlName = ddlRotatorTemplate.SelectedValue;
                             currentModule.ThemeName = ddlRotatorTheme.SelectedValue;
@@ -339,9 +339,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             currentModule.RotatorTypeID = selectedRotatorType;
                             currentModule.SettingsName = "LanraVexRotatorSettView" + this.ModuleId;
                             currentModule.PictureW = mainPictureWidth; 
-                            currentModule.PictureH = thumbnailHeight; 
-                            currentModule.ThumbW = sliderWidth; 
-                            currentModule.ThumbH = sliderHeight; 
+                            currentModule.PictureH = mainPictureHeight; 
+                            currentModule.ThumbW = thumbWidth; 
+                            currentModule.ThumbH = thumbHeight; 
                             currentModule.NumToRotate = Convert.ToInt32(tbxRotatorNumToRotate.Text); 
                             currentModule.ControlName = ddlRotatorTemplate.SelectedValue; 
                             currentModule.ThemeName = ddlRotatorTheme.SelectedValue; 
@@ -418,9 +418,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             currentModule.RotatorTypeID = selectedRotatorType;
                             currentModule.SettingsName = "LanraVexRotatorSettView" + this.ModuleId;
                             currentModule.PictureW = mainPictureWidth; 
-                            currentModule.PictureH = thumbnailHeight; 
-                            currentModule.ThumbW = sliderWidth; 
-                            currentModule.ThumbH = sliderHeight; 
+                            currentModule.PictureH = mainPictureHeight; 
+                            currentModule.ThumbW = thumbWidth; 
+                            currentModule.ThumbH = thumbHeight; 
                             currentModule.NumToRotate = Convert.ToInt32(tbxRotatorNumToRotate.Text); 
                             currentModule.ControlName = ddlRotatorTemplate.SelectedValue; 
                             currentModule.ThemeName = ddlRotatorTheme.SelectedValue; 
@@ -576,8 +576,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             // results above are used only for the size calculation.
                             currentModule.PictureW = Convert.ToInt32(tbxCarouselItemW.Text); 
                             currentModule.PictureH = Convert.ToInt32(tbxCarouselItemH.Text); 
-                            currentModule.ThumbW = sliderWidth; 
-                            currentModule.ThumbH = sliderHeight; 
+                            currentModule.ThumbW = thumbWidth; 
+                            currentModule.ThumbH = thumbHeight; 
                             currentModule.NumToRotate = Convert.ToInt32(tbxRotatorNumToRotate.Text);
                             currentModule.ControlName = ddlRotatorTemplate.SelectedValue;
                             currentModule.ThemeName = ddlRotatorTheme.SelectedValue;
@@ -664,8 +664,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             // from the carousel size boxes, not from GetRotatorSize.
                             currentModule.PictureW = Convert.ToInt32(tbxpkrfrontWidth.Text); 
                             currentModule.PictureH = Convert.ToInt32(tbxpkrfrontHeight.Text); 
-                            currentModule.ThumbW = sliderWidth; 
-                            currentModule.ThumbH = sliderHeight; 
+                            currentModule.ThumbW = thumbWidth; 
+                            currentModule.ThumbH = thumbHeight; 
                             currentModule.NumToRotate = Convert.ToInt32(tbxRotatorNumToRotate.Text); 
                             currentModule.ControlName = ddlRotatorTemplate.SelectedValue; 
                             currentModule.ThemeName = ddlRotatorTheme.SelectedValue;
@@ -780,8 +780,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             currentModule.SettingsName = "LanraVexRotatorSettView" + this.ModuleId;
                             currentModule.PictureW = Convert.ToInt32(tbxSizeShifterWidth.Text);
                             currentModule.PictureH = Convert.ToInt32(tbxSizeShifterHeight.Text);
-                            currentModule.ThumbW = sliderWidth; 
-                            currentModule.ThumbH = sliderHeight; 
+                            currentModule.ThumbW = thumbWidth; 
+                            currentModule.ThumbH = thumbHeight; 
                             currentModule.NumToRotate = Convert.ToInt32(tbxRotatorNumToRotate.Text);
                             currentModule.ControlName = ddlRotatorTemplate.SelectedValue;
                             currentModule.ThemeName = ddlRotatorTheme.SelectedValue;
@@ -846,8 +846,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             currentModule.SettingsName = "LanraVexRotatorSettView" + this.ModuleId;
                             currentModule.PictureW = Convert.ToInt32(tbxMultiRWidth.Text); 
                             currentModule.PictureH = Convert.ToInt32(tbxMultiRHeight.Text); 
-                            currentModule.ThumbW = sliderWidth;
-                            currentModule.ThumbH = sliderHeight;
+                            currentModule.ThumbW = thumbWidth;
+                            currentModule.ThumbH = thumbHeight;
                             currentModule.NumToRotate = Convert.ToInt32(tbxRotatorNumToRotate.Text); 
                             currentModule.ControlName = ddlRotatorTemplate.SelectedValue; 
                             currentModule.ThemeName = ddlRotatorTheme.SelectedValue; 
@@ -880,12 +880,12 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             currentModule.CreateThumbnail = false;
                             // These repeat the assignment above. The template scan below may
                             // replace both values and turn thumbnail creation on.
-                            currentModule.ThumbW = sliderWidth; 
-                            currentModule.ThumbH = sliderHeight;
+                            currentModule.ThumbW = thumbWidth; 
+                            currentModule.ThumbH = thumbHeight;
 
                             // Template path: <ControlPath>MultiRowCarousel/<theme name without
                             // extension>/<template file>. If the file is missing, the thumbnail
-                            // size stays at the current sliderWidth and sliderHeight with
+                            // size stays at the current thumbWidth and thumbHeight with
                             // CreateThumbnail false.
                             MultiRTHFilePath =
                                 this.Server.MapPath(this.ControlPath + @"MultiRowCarousel/" + Path.GetFileNameWithoutExtension(ddlRotatorTheme.SelectedValue) + "/" + ddlHtmTemplate.SelectedValue);
@@ -922,16 +922,16 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                             // failing.
                                             EditableSectionHTM = EditableSectionHTM.Substring(EditableSectionHTM.IndexOf("=") + 6);
                                             string ItemWidthStr = EditableSectionHTM.Substring(0, EditableSectionHTM.IndexOf("\""));
-                                            // sliderWidth and sliderHeight are page members, so
+                                            // thumbWidth and thumbHeight are page members, so
                                             // they are overwritten even when the later height
                                             // parse fails. A failed parse leaves 0 in them.
-                                            if (Int32.TryParse(ItemWidthStr.Trim(), out sliderWidth))
+                                            if (Int32.TryParse(ItemWidthStr.Trim(), out thumbWidth))
                                             {
                                                 EditableSectionHTM = EditableSectionHTM.Substring(EditableSectionHTM.IndexOf("=") + 7);
-                                                if (Int32.TryParse(EditableSectionHTM.Trim(), out sliderHeight))
+                                                if (Int32.TryParse(EditableSectionHTM.Trim(), out thumbHeight))
                                                 {
-                                                    currentModule.ThumbW = sliderWidth;
-                                                    currentModule.ThumbH = sliderHeight;
+                                                    currentModule.ThumbW = thumbWidth;
+                                                    currentModule.ThumbH = thumbHeight;
                                                     currentModule.CreateThumbnail = true;
                                                 }
                                             }
@@ -955,8 +955,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             currentModule.SettingsName = "LanraVexRotatorSettView" + this.ModuleId;
                             currentModule.PictureW = Convert.ToInt32(tbxMultiRWidth.Text); 
                             currentModule.PictureH = Convert.ToInt32(tbxMultiRHeight.Text); 
-                            currentModule.ThumbW = sliderWidth; 
-                            currentModule.ThumbH = sliderHeight;
+                            currentModule.ThumbW = thumbWidth; 
+                            currentModule.ThumbH = thumbHeight;
                             currentModule.NumToRotate = Convert.ToInt32(tbxRotatorNumToRotate.Text);
                             currentModule.ControlName = ddlRotatorTemplate.SelectedValue;
                             currentModule.ThemeName = ddlRotatorTheme.SelectedValue;
@@ -984,8 +984,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             currentModule.ItemHeightType = false;
                             currentModule.CreateMainPicture = true;
                             currentModule.CreateThumbnail = false;
-                            currentModule.ThumbW = sliderWidth;
-                            currentModule.ThumbH = sliderHeight;
+                            currentModule.ThumbW = thumbWidth;
+                            currentModule.ThumbH = thumbHeight;
 
                             // Same template scan as the MultiRowCarousel branch, with the Parallax
                             // folder.
@@ -1012,13 +1012,13 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                         {
                                             EditableSectionHTM = EditableSectionHTM.Substring(EditableSectionHTM.IndexOf("=") + 6);
                                             string ItemWidthStr = EditableSectionHTM.Substring(0, EditableSectionHTM.IndexOf("\""));
-                                            if (Int32.TryParse(ItemWidthStr.Trim(), out sliderWidth))
+                                            if (Int32.TryParse(ItemWidthStr.Trim(), out thumbWidth))
                                             {
                                                 EditableSectionHTM = EditableSectionHTM.Substring(EditableSectionHTM.IndexOf("=") + 7);
-                                                if (Int32.TryParse(EditableSectionHTM.Trim(), out sliderHeight))
+                                                if (Int32.TryParse(EditableSectionHTM.Trim(), out thumbHeight))
                                                 {
-                                                    currentModule.ThumbW = sliderWidth;
-                                                    currentModule.ThumbH = sliderHeight;
+                                                    currentModule.ThumbW = thumbWidth;
+                                                    currentModule.ThumbH = thumbHeight;
                                                     currentModule.CreateThumbnail = true;
                                                 }
                                             }
@@ -1042,8 +1042,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             currentModule.SettingsName = "LanraVexRotatorSettView" + this.ModuleId;
                             currentModule.PictureW = Convert.ToInt32(tbxMultiRWidth.Text);
                             currentModule.PictureH = Convert.ToInt32(tbxMultiRHeight.Text);
-                            currentModule.ThumbW = sliderWidth;
-                            currentModule.ThumbH = sliderHeight;
+                            currentModule.ThumbW = thumbWidth;
+                            currentModule.ThumbH = thumbHeight;
                             currentModule.NumToRotate = Convert.ToInt32(tbxRotatorNumToRotate.Text);
                             currentModule.ControlName = ddlRotatorTemplate.SelectedValue;
                             currentModule.ThemeName = ddlRotatorTheme.SelectedValue;
@@ -1073,8 +1073,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             currentModule.ItemHeightType = false;
                             currentModule.CreateMainPicture = true;
                             currentModule.CreateThumbnail = false;
-                            currentModule.ThumbW = sliderWidth;
-                            currentModule.ThumbH = sliderHeight;
+                            currentModule.ThumbW = thumbWidth;
+                            currentModule.ThumbH = thumbHeight;
 
                             ContentGridTHFilePath =
                                 this.Server.MapPath(this.ControlPath + @"ContentGrid/" + Path.GetFileNameWithoutExtension(ddlRotatorTheme.SelectedValue) + "/" + ddlHtmTemplate.SelectedValue);
@@ -1099,13 +1099,13 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                         {
                                             EditableSectionHTM = EditableSectionHTM.Substring(EditableSectionHTM.IndexOf("=") + 6);
                                             string ItemWidthStr = EditableSectionHTM.Substring(0, EditableSectionHTM.IndexOf("\""));
-                                            if (Int32.TryParse(ItemWidthStr.Trim(), out sliderWidth))
+                                            if (Int32.TryParse(ItemWidthStr.Trim(), out thumbWidth))
                                             {
                                                 EditableSectionHTM = EditableSectionHTM.Substring(EditableSectionHTM.IndexOf("=") + 7);
-                                                if (Int32.TryParse(EditableSectionHTM.Trim(), out sliderHeight))
+                                                if (Int32.TryParse(EditableSectionHTM.Trim(), out thumbHeight))
                                                 {
-                                                    currentModule.ThumbW = sliderWidth;
-                                                    currentModule.ThumbH = sliderHeight;
+                                                    currentModule.ThumbW = thumbWidth;
+                                                    currentModule.ThumbH = thumbHeight;
                                                     currentModule.CreateThumbnail = true;
                                                 }
                                             }
@@ -1128,8 +1128,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             currentModule.SettingsName = "LanraVexRotatorSettView" + this.ModuleId;
                             currentModule.PictureW = Convert.ToInt32(tbxMultiRWidth.Text);
                             currentModule.PictureH = Convert.ToInt32(tbxMultiRHeight.Text);
-                            currentModule.ThumbW = sliderWidth;
-                            currentModule.ThumbH = sliderHeight;
+                            currentModule.ThumbW = thumbWidth;
+                            currentModule.ThumbH = thumbHeight;
                             currentModule.NumToRotate = Convert.ToInt32(tbxRotatorNumToRotate.Text);
                             currentModule.ControlName = ddlRotatorTemplate.SelectedValue;
                             currentModule.ThemeName = ddlRotatorTheme.SelectedValue;
@@ -1157,8 +1157,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             currentModule.ItemHeightType = false;
                             currentModule.CreateMainPicture = true;
                             currentModule.CreateThumbnail = false;
-                            currentModule.ThumbW = sliderWidth;
-                            currentModule.ThumbH = sliderHeight;
+                            currentModule.ThumbW = thumbWidth;
+                            currentModule.ThumbH = thumbHeight;
 
                             ImageGalleryGridTHFilePath =
                                 this.Server.MapPath(this.ControlPath + @"ImageGalleryGrid/" + Path.GetFileNameWithoutExtension(ddlRotatorTheme.SelectedValue) + "/" + ddlHtmTemplate.SelectedValue);
@@ -1183,13 +1183,13 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                         {
                                             EditableSectionHTM = EditableSectionHTM.Substring(EditableSectionHTM.IndexOf("=") + 6);
                                             string ItemWidthStr = EditableSectionHTM.Substring(0, EditableSectionHTM.IndexOf("\""));
-                                            if (Int32.TryParse(ItemWidthStr.Trim(), out sliderWidth))
+                                            if (Int32.TryParse(ItemWidthStr.Trim(), out thumbWidth))
                                             {
                                                 EditableSectionHTM = EditableSectionHTM.Substring(EditableSectionHTM.IndexOf("=") + 7);
-                                                if (Int32.TryParse(EditableSectionHTM.Trim(), out sliderHeight))
+                                                if (Int32.TryParse(EditableSectionHTM.Trim(), out thumbHeight))
                                                 {
-                                                    currentModule.ThumbW = sliderWidth;
-                                                    currentModule.ThumbH = sliderHeight;
+                                                    currentModule.ThumbW = thumbWidth;
+                                                    currentModule.ThumbH = thumbHeight;
                                                     currentModule.CreateThumbnail = true;
                                                 }
                                             }
@@ -1223,8 +1223,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             currentModule.SettingsName = "LanraVexRotatorSettView" + this.ModuleId;
                             currentModule.PictureW = Convert.ToInt32(tbxMultiRWidth.Text);
                             currentModule.PictureH = Convert.ToInt32(tbxMultiRHeight.Text);
-                            currentModule.ThumbW = sliderWidth;
-                            currentModule.ThumbH = sliderHeight;
+                            currentModule.ThumbW = thumbWidth;
+                            currentModule.ThumbH = thumbHeight;
                             currentModule.NumToRotate = Convert.ToInt32(tbxRotatorNumToRotate.Text);
                             currentModule.ControlName = ddlRotatorTemplate.SelectedValue;
                             currentModule.ThemeName = ddlRotatorTheme.SelectedValue;
@@ -1252,8 +1252,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             currentModule.ItemHeightType = false;
                             currentModule.CreateMainPicture = true;
                             currentModule.CreateThumbnail = false;
-                            currentModule.ThumbW = sliderWidth;
-                            currentModule.ThumbH = sliderHeight;
+                            currentModule.ThumbW = thumbWidth;
+                            currentModule.ThumbH = thumbHeight;
 
                             ImageGalleryMasonryTHFilePath =
                                 this.Server.MapPath(this.ControlPath + @"ImageGalleryMasonry/" + Path.GetFileNameWithoutExtension(ddlRotatorTheme.SelectedValue) + "/" + ddlHtmTemplate.SelectedValue);
@@ -1278,13 +1278,13 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                         {
                                             EditableSectionHTM = EditableSectionHTM.Substring(EditableSectionHTM.IndexOf("=") + 6);
                                             string ItemWidthStr = EditableSectionHTM.Substring(0, EditableSectionHTM.IndexOf("\""));
-                                            if (Int32.TryParse(ItemWidthStr.Trim(), out sliderWidth))
+                                            if (Int32.TryParse(ItemWidthStr.Trim(), out thumbWidth))
                                             {
                                                 EditableSectionHTM = EditableSectionHTM.Substring(EditableSectionHTM.IndexOf("=") + 7);
-                                                if (Int32.TryParse(EditableSectionHTM.Trim(), out sliderHeight))
+                                                if (Int32.TryParse(EditableSectionHTM.Trim(), out thumbHeight))
                                                 {
-                                                    currentModule.ThumbW = sliderWidth;
-                                                    currentModule.ThumbH = sliderHeight;
+                                                    currentModule.ThumbW = thumbWidth;
+                                                    currentModule.ThumbH = thumbHeight;
                                                     currentModule.CreateThumbnail = true;
                                                 }
                                             }
@@ -1369,13 +1369,13 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                         {
                                             EditableSectionHTM = EditableSectionHTM.Substring(EditableSectionHTM.IndexOf("=") + 6);
                                             string ItemWidthStr = EditableSectionHTM.Substring(0, EditableSectionHTM.IndexOf("\""));
-                                            if (Int32.TryParse(ItemWidthStr.Trim(), out sliderWidth))
+                                            if (Int32.TryParse(ItemWidthStr.Trim(), out thumbWidth))
                                             {
                                                 EditableSectionHTM = EditableSectionHTM.Substring(EditableSectionHTM.IndexOf("=") + 7);
-                                                if (Int32.TryParse(EditableSectionHTM.Trim(), out sliderHeight))
+                                                if (Int32.TryParse(EditableSectionHTM.Trim(), out thumbHeight))
                                                 {
-                                                    currentModule.ThumbW = sliderWidth;
-                                                    currentModule.ThumbH = sliderHeight;
+                                                    currentModule.ThumbW = thumbWidth;
+                                                    currentModule.ThumbH = thumbHeight;
                                                     currentModule.CreateThumbnail = true;
                                                 }
                                             }
@@ -1459,13 +1459,13 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                         {
                                             EditableSectionHTM = EditableSectionHTM.Substring(EditableSectionHTM.IndexOf("=") + 6);
                                             string ItemWidthStr = EditableSectionHTM.Substring(0, EditableSectionHTM.IndexOf("\""));
-                                            if (Int32.TryParse(ItemWidthStr.Trim(), out sliderWidth))
+                                            if (Int32.TryParse(ItemWidthStr.Trim(), out thumbWidth))
                                             {
                                                 EditableSectionHTM = EditableSectionHTM.Substring(EditableSectionHTM.IndexOf("=") + 7);
-                                                if (Int32.TryParse(EditableSectionHTM.Trim(), out sliderHeight))
+                                                if (Int32.TryParse(EditableSectionHTM.Trim(), out thumbHeight))
                                                 {
-                                                    currentModule.ThumbW = sliderWidth;
-                                                    currentModule.ThumbH = sliderHeight;
+                                                    currentModule.ThumbW = thumbWidth;
+                                                    currentModule.ThumbH = thumbHeight;
                                                     currentModule.CreateThumbnail = true;
                                                 }
                                             }
@@ -1512,8 +1512,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             // object's default values.
                             currentModule.PictureW = Convert.ToInt32(tbxCarouselSwiperRotatorWidth.Text); 
                             currentModule.PictureH = Convert.ToInt32(tbxCarouselSwiperRotatorHeight.Text); 
-                            currentModule.ThumbW = sliderWidth; 
-                            currentModule.ThumbH = sliderHeight;
+                            currentModule.ThumbW = thumbWidth; 
+                            currentModule.ThumbH = thumbHeight;
                             currentModule.NumToRotate = Convert.ToInt32(tbxRotatorNumToRotate.Text); 
                             // The control name is fixed rather than taken from the template list.
                             currentModule.ControlName = "CarouselSwiper.ascx"; 
@@ -1767,8 +1767,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                         EvriRen.Modules.LanraVexRotator.NewsModule.RotatorNewsDB.InsertUpdateNewsSettings(l_LanraVexRotatorNewsSettings);
 
 
-                        // The list of shared galleries is stored on every save of a News source.
-                        EvriRen.Modules.LanraVexRotator.NewsModule.RotatorNewsDB.InsertUpdatePortalSharingModuleSettings(PortalId, this.ModuleId, selectedGalleryIds);
+                        // The list of sharing portals is stored on every save of a News source.
+                        EvriRen.Modules.LanraVexRotator.NewsModule.RotatorNewsDB.InsertUpdatePortalSharingModuleSettings(PortalId, this.ModuleId, selectedSharingPortalIds);
                         CacheWrappersController.edsClearSettingsCache(this.PortalId, this.ModuleId);
 
                         // Called with the checkbox state, so it runs whether the scheduler is

@@ -62,7 +62,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             rotatorModule = RotatorModuleController.GetRotatorModuleSettings(ModuleId);
 
             bool result = false;
-            int.TryParse(tbxJpegQuality.Text, out autoplayDelay);
+            int.TryParse(tbxJpegQuality.Text, out jpegQuality);
             if (rblSelectViewType.SelectedValue == "1")
             {
                 if (ddlMPItemWAsRatio.SelectedValue == Settings.LS_SELECTONE || ddlMPItemHAsRatio.SelectedValue == Settings.LS_SELECTONE)
@@ -177,14 +177,14 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             case RotatorSourceType.DNNPages:
                                 // Same list as before: the existing content is kept and refreshed.
                                 // A different list first deletes the content stored under the old
-                                // defaultPortalId.
-                                if (defaultPortalId.ToString() == ddlSelectListRS.SelectedValue)
+                                // storedListId.
+                                if (storedListId.ToString() == ddlSelectListRS.SelectedValue)
                                 {
                                     CreateListContent(true);
                                 }
                                 else
                                 {
-                                    DeleteSourceContent(cstype, defaultPortalId);
+                                    DeleteSourceContent(cstype, storedListId);
                                     CreateListContent(false);
                                 }
                                 break;
@@ -224,12 +224,12 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     else
                     {
                         // The source type changed, so everything stored for the previous type is
-                        // removed first. Pages content is keyed by defaultPortalId, the other
+                        // removed first. Pages content is keyed by storedListId, the other
                         // types by ModuleId.
                         switch (contentSourceType)
                         {
                             case RotatorSourceType.DNNPages:
-                                DeleteSourceContent(contentSourceType, defaultPortalId);
+                                DeleteSourceContent(contentSourceType, storedListId);
                                 break;
                             case RotatorSourceType.NewsModule:
                                 DeleteSourceContent(contentSourceType, ModuleId);
@@ -435,8 +435,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
         /// <summary>
         /// Copies the size boxes of the selected layout into the module's size fields. The main
-        /// picture size goes into mainPictureWidth and thumbnailHeight, and the thumbnail size into
-        /// sliderWidth and sliderHeight. Convert.ToInt32 throws on empty or non-numeric boxes,
+        /// picture size goes into mainPictureWidth and mainPictureHeight, and the thumbnail size into
+        /// thumbWidth and thumbHeight. Convert.ToInt32 throws on empty or non-numeric boxes,
         /// unlike the TryParse carousel inputs.
         /// </summary>
         private void LoadSizeFields()
@@ -448,30 +448,30 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     break;
                 case (int)RotatorType.StandardResponsive:
                     mainPictureWidth = Convert.ToInt32(tbxCRMainPictureW.Text);
-                    thumbnailHeight = Convert.ToInt32(tbxCRMainPictureH.Text);
-                    sliderWidth = Convert.ToInt32(tbxCRThumbW.Text);
-                    sliderHeight = Convert.ToInt32(tbxCRThumbH.Text);
+                    mainPictureHeight = Convert.ToInt32(tbxCRMainPictureH.Text);
+                    thumbWidth = Convert.ToInt32(tbxCRThumbW.Text);
+                    thumbHeight = Convert.ToInt32(tbxCRThumbH.Text);
                     break;
                 case (int)RotatorType.Accordion:
                     mainPictureWidth = Convert.ToInt32(tbxARMainPictureW.Text);
-                    thumbnailHeight = Convert.ToInt32(tbxARMainPictureH.Text);
-                    sliderWidth = Convert.ToInt32(tbxARThumbW.Text);
-                    sliderHeight = Convert.ToInt32(tbxARThumbH.Text);
+                    mainPictureHeight = Convert.ToInt32(tbxARMainPictureH.Text);
+                    thumbWidth = Convert.ToInt32(tbxARThumbW.Text);
+                    thumbHeight = Convert.ToInt32(tbxARThumbH.Text);
                     break;
                 case (int)RotatorType.ProductZoom:
                     mainPictureWidth = Convert.ToInt32(tbxFCMainPictureW.Text);
-                    thumbnailHeight = Convert.ToInt32(tbxFCMainPictureH.Text);
+                    mainPictureHeight = Convert.ToInt32(tbxFCMainPictureH.Text);
                     // Product zoom thumbnails have no input box here. Stored sizes at indexes 2
                     // and 3 are reused, and 64 × 64 is the default for a new module.
                     if (hasModuleSettings)
                     {
-                        sliderWidth = pictureAndThumbSizes[2];
-                        sliderHeight = pictureAndThumbSizes[3];
+                        thumbWidth = pictureAndThumbSizes[2];
+                        thumbHeight = pictureAndThumbSizes[3];
                     }
                     else
                     {
-                        sliderWidth = 64;
-                        sliderHeight = 64;
+                        thumbWidth = 64;
+                        thumbHeight = 64;
                     }
                     break;
                 case (int)RotatorType.Carousel:
@@ -530,36 +530,36 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                         int.TryParse(tbxCarCompensationTopMargin.Text, out cButtonHightLeftMargin);
                         int.TryParse(tbxCarCompensationBottomMargin.Text, out cButtonHightRightMargin);
                         contentHeight = cButtonHightLeftMargin + cButtonHightRightMargin + cButtonTopPadding + cButtonBottomPadding + (itemTPadding + cButtonBottomPadding + buttonHeight) * cNumOfRows;
-                        thumbnailHeight = contentHeight;
+                        mainPictureHeight = contentHeight;
                     }
                     else
                     {
-                        thumbnailHeight = Convert.ToInt32(tbxCarouselRSliderH.Text);
+                        mainPictureHeight = Convert.ToInt32(tbxCarouselRSliderH.Text);
                     }
 
-                    sliderWidth = Convert.ToInt32(tbxCarouselThumbW.Text);
-                    sliderHeight = Convert.ToInt32(tbxCarouselThumbH.Text);
+                    thumbWidth = Convert.ToInt32(tbxCarouselThumbW.Text);
+                    thumbHeight = Convert.ToInt32(tbxCarouselThumbH.Text);
 
                     #endregion
                     break;
                 case (int)RotatorType.StandardContentFader:
                     mainPictureWidth = Convert.ToInt32(tbxpkrfrontWidth.Text);
-                    thumbnailHeight = Convert.ToInt32(tbxpkrfrontHeight.Text);
-                    sliderWidth = 0;
-                    sliderHeight = 0;
+                    mainPictureHeight = Convert.ToInt32(tbxpkrfrontHeight.Text);
+                    thumbWidth = 0;
+                    thumbHeight = 0;
                     break;
                 case (int)RotatorType.SizeShifter:
                     // The SizeShifter layout stores zero for all sizes.
                     mainPictureWidth = 0;
-                    thumbnailHeight = 0;
-                    sliderWidth = 0;
-                    sliderHeight = 0;
+                    mainPictureHeight = 0;
+                    thumbWidth = 0;
+                    thumbHeight = 0;
                     break;
                 case (int)RotatorType.SizeShifterMultiNav:
                     mainPictureWidth = Convert.ToInt32(tbxSizeShifterWidth.Text);
-                    thumbnailHeight = Convert.ToInt32(tbxSizeShifterHeight.Text);
-                    sliderWidth = 0;
-                    sliderHeight = 0;
+                    mainPictureHeight = Convert.ToInt32(tbxSizeShifterHeight.Text);
+                    thumbWidth = 0;
+                    thumbHeight = 0;
                     break;
                 case (int)RotatorType.ResponsiveLightBox:
                 case (int)RotatorType.GalleryLightBoxVr:
@@ -567,31 +567,31 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 case (int)RotatorType.GalleryLightBoxWt:
                 case (int)RotatorType.GalleryLightBoxGm:
                     mainPictureWidth = Convert.ToInt32(tbxMultiRWidth.Text);
-                    thumbnailHeight = Convert.ToInt32(tbxMultiRHeight.Text);
-                    sliderWidth = 0;
-                    sliderHeight = 0;
+                    mainPictureHeight = Convert.ToInt32(tbxMultiRHeight.Text);
+                    thumbWidth = 0;
+                    thumbHeight = 0;
                     break;
                 case (int)RotatorType.LightBoxGallery:
                     mainPictureWidth = Convert.ToInt32(tbxMultiRWidth.Text);
-                    thumbnailHeight = Convert.ToInt32(tbxMultiRHeight.Text);
+                    mainPictureHeight = Convert.ToInt32(tbxMultiRHeight.Text);
                     // This layout stores the picture size again as its thumbnail size.
-                    sliderWidth = mainPictureWidth;
-                    sliderHeight = thumbnailHeight;
+                    thumbWidth = mainPictureWidth;
+                    thumbHeight = mainPictureHeight;
                     break;
                 case (int)RotatorType.Hover3d:
                     mainPictureWidth = Convert.ToInt32(tbxMultiRWidth.Text);
-                    thumbnailHeight = Convert.ToInt32(tbxMultiRHeight.Text);
-                    sliderWidth = mainPictureWidth;
-                    sliderHeight = thumbnailHeight;
+                    mainPictureHeight = Convert.ToInt32(tbxMultiRHeight.Text);
+                    thumbWidth = mainPictureWidth;
+                    thumbHeight = mainPictureHeight;
 
                     break;
                 case (int)RotatorType.Slider5:
                     break;
                 case (int)RotatorType.CarouselSwiper:
                     mainPictureWidth = Convert.ToInt32(tbxCarouselSwiperRotatorWidth.Text);
-                    thumbnailHeight = Convert.ToInt32(tbxCarouselSwiperRotatorHeight.Text);
-                    sliderWidth = mainPictureWidth;
-                    sliderHeight = thumbnailHeight;
+                    mainPictureHeight = Convert.ToInt32(tbxCarouselSwiperRotatorHeight.Text);
+                    thumbWidth = mainPictureWidth;
+                    thumbHeight = mainPictureHeight;
                     break;
             }
 

@@ -24,7 +24,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
           // Text box values go in unquoted and unchanged, so each must already be a plain number
           // written with a dot. An empty box leaves the key with no value.
           configuration.Append("\"width\": " + mainPictureWidth + "," );
-            configuration.Append("\"height\": " + thumbnailHeight + "," );
+            configuration.Append("\"height\": " + mainPictureHeight + "," );
             configuration.Append("\"itemWidth\": " + tbxItemW.Text + "," );
             configuration.Append("\"itemHeight\": " + tbxItemH.Text + "," );
             configuration.Append("\"numOfItems\": " + tbxNumOfItems.Text + "," );

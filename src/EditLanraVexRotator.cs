@@ -232,16 +232,16 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             this.ddlSelectCategoryRS.Items.Clear();
             this.ddlSelectListRS.Items.Clear();
             DataSet categories;
-            if ((this.defaultPortalId != null))
+            if ((this.storedListId != null))
             {
-                int? selectedListId = this.defaultPortalId;
+                int? selectedListId = this.storedListId;
                 // The second clause can never be true here, since null was excluded above, so only
                 // a non-zero stored ID takes this branch; a zero ID falls through to the
                 // unselected setup below.
                 if ((((selectedListId.GetValueOrDefault() != 0)
                                 || !selectedListId.HasValue)))
                 {
-                    int categoryId = HTMLRotatorData.GetCategoryByListId(this.defaultPortalId);
+                    int categoryId = HTMLRotatorData.GetCategoryByListId(this.storedListId);
                     categories = HTMLRotatorData.GetAllLocCategoryOnPortal(this.PortalId, this.LocaleCode);
                     if (((categories != null) 
                                 && (categories.Tables[0].Rows.Count > 0)))
@@ -267,7 +267,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                 this.ddlSelectListRS.DataTextField = "Category_Name";
                                 this.ddlSelectListRS.DataValueField = "Category_ListID";
                                 this.ddlSelectListRS.DataBind();
-                                this.ddlSelectListRS.SelectedValue = this.defaultPortalId.ToString();
+                                this.ddlSelectListRS.SelectedValue = this.storedListId.ToString();
                                 this.ddlSelectListRS.Enabled = true;
                             }
                             else
@@ -487,7 +487,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             if ((Request.QueryString[StringResources.LocalizedStrings.Get(4788)] != null)
                         && int.TryParse(Request.QueryString[StringResources.LocalizedStrings.Get(4788)], out queryId))
             {
-                rotationInterval = queryId;
+                queryAuthorId = queryId;
                 socialInstanceKey = (StringResources.LocalizedStrings.Get(4804) + queryId.ToString());
             }
             else
@@ -495,7 +495,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 if ((Request.QueryString[StringResources.LocalizedStrings.Get(4822)] != null)
                             && int.TryParse(Request.QueryString[StringResources.LocalizedStrings.Get(4822)], out queryId))
                 {
-                    maxItemsPerPage = queryId;
+                    queryGroupId = queryId;
                     socialInstanceKey = (StringResources.LocalizedStrings.Get(4840) + queryId.ToString());
                 }
             }
