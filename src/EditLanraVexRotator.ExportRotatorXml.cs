@@ -483,14 +483,13 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 							}
 						}
 						else if (isGallerySource || rblContentSourceSelection.SelectedValue == "3") {
-							string fileExtension = string.Empty;
+							string fileName = string.Empty;
 							foreach (RotatorItem ri in arrRotatorItems) {
 								if (ri.ContentType == RotatorXMLConstants.XML_FILE) {
-									// Despite its name, this variable holds the text after the
-									// last "/", that is the file name. For example, "a/b/c.jpg"
-									// gives "c.jpg". With no slash, LastIndexOf returns -1 and the
-									// whole name is kept.
-									fileExtension = ri.FileName.Substring(ri.FileName.LastIndexOf("/") + 1);
+									// The text after the last "/", that is the file name. For
+									// example, "a/b/c.jpg" gives "c.jpg". With no slash,
+									// LastIndexOf returns -1 and the whole name is kept.
+									fileName = ri.FileName.Substring(ri.FileName.LastIndexOf("/") + 1);
 									// This is the same module image folder as the first branch,
 									// rebuilt for each item.
 									imageMapPath = PortalSettings.HomeDirectory
@@ -500,7 +499,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 									writer.WriteStartElement(RotatorXMLConstants.XML_FILE);
 									//'Write image URL attribute
 									writer.WriteStartAttribute(RotatorXMLConstants.XML_FILE_PATH);
-									writer.WriteString(imageMapPath + fileExtension);
+									writer.WriteString(imageMapPath + fileName);
 									writer.WriteEndAttribute();
 
 									//'Write image title attribute

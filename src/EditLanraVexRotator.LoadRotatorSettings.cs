@@ -7,7 +7,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
     
     
     public partial class EditLanraVexRotator : EvriRen.Modules.LanraVexRotator.Library.RotatorBase {
-        private void LoadRotatorSettings(EvriRen.Modules.LanraVexRotator.Administration.Components.RotatorType type, int moduleID, LoadSettingsArgs dea) 
+        private void LoadRotatorSettings(EvriRen.Modules.LanraVexRotator.Administration.Components.RotatorType type, int moduleID, LoadSettingsArgs args) 
     {
         
         trAscxControlSelect.Visible = true;
@@ -16,8 +16,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
 
         RotatorModuleController.LanraVexRotatorModule rotatorModule = new RotatorModuleController.LanraVexRotatorModule();
 
-        if (dea != null) {
-            rotatorModule = dea.Module;
+        if (args != null) {
+            rotatorModule = args.Module;
         } else {
 
             rotatorModule = RotatorModuleController.GetRotatorModuleSettings(moduleID);
@@ -46,7 +46,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
                     this.BindShadowFolders("Chameleon");
 
                     Helpers.ControlMethods.SetDropDownListValue(this.ddlShadowSelect, rotatorModule.ShadowCss, "");
-                    this.ddlShadowSelect_SelectedIndexChanged("Chameleon", this.ddlShadowSelect.SelectedValue, "");
+                    this.FillShadowStyleDDL("Chameleon", this.ddlShadowSelect.SelectedValue, "");
                     Helpers.ControlMethods.SetDropDownListValue(this.ddlShadowStyle, rotatorModule.ShadowStyle, "");
 
                     try { this.tbxRotatorBorderSize.Text = rotatorModule.MCBorderSize.ToString(); }
@@ -68,7 +68,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
                     this.BindShadowFolders("Advanced");
 
                     Helpers.ControlMethods.SetDropDownListValue(this.ddlShadowSelect, rotatorModule.ShadowCss, "");
-                    this.ddlShadowSelect_SelectedIndexChanged("Advanced", this.ddlShadowSelect.SelectedValue, "");
+                    this.FillShadowStyleDDL("Advanced", this.ddlShadowSelect.SelectedValue, "");
                     Helpers.ControlMethods.SetDropDownListValue(this.ddlShadowStyle, rotatorModule.ShadowStyle, "");
 
                     try { this.tbxRotatorBorderSize.Text = rotatorModule.MCBorderSize.ToString(); }
@@ -92,7 +92,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
                     }
                     this.BindCssClasses("FlashCube", rotatorModule.ThemeName, rotatorModule.CssClass);
                     this.BindShadowFolders("FlashCube");
-                    this.ddlShadowSelect_SelectedIndexChanged("FlashCube", this.ddlShadowSelect.SelectedValue, "");
+                    this.FillShadowStyleDDL("FlashCube", this.ddlShadowSelect.SelectedValue, "");
 
                     this.tbxRotatorBorderSize.Enabled = false;
                     this.tbxRotatorBorderColor.Enabled = false;
@@ -292,7 +292,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
 
         //bind controls
 
-        int innerInt = 0;
+        int carouselInterval = 0;
         switch (type){
 
             case Components.RotatorType.Chameleon:
@@ -706,9 +706,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
                         this.ddlCarouselEasing.SelectedValue = settings4.Easing;
                     }
 
-                    innerInt = 0;
-                    int.TryParse(settings4.Interval.ToString(), out innerInt);
-                    if (innerInt == 0)
+                    carouselInterval = 0;
+                    int.TryParse(settings4.Interval.ToString(), out carouselInterval);
+                    if (carouselInterval == 0)
                 {
                         this.cbCarouselAutoplay.Checked = false;
                         this.tbxCarouselAutoplay.Text = "";
@@ -849,8 +849,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
             case Components.RotatorType.MultiRotator:
                 try {
                     MultiRotatorController.MultiRotatorSettings settings8 = null;
-                    if (dea != null && rotatorModule.RotatorTypeID == Components.RotatorType.MultiRotator) {
-                        settings8 = (MultiRotatorController.MultiRotatorSettings)dea.CurrentSettings;
+                    if (args != null && rotatorModule.RotatorTypeID == Components.RotatorType.MultiRotator) {
+                        settings8 = (MultiRotatorController.MultiRotatorSettings)args.CurrentSettings;
                     } else {
                         settings8 = MultiRotatorController.GetSettings(moduleID);
                     }
@@ -866,8 +866,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
             case Components.RotatorType.TabbedRotator:
                 try {
                     MultiRotatorController.MultiRotatorSettings settings9 = null;
-                    if (dea != null && rotatorModule.RotatorTypeID == Components.RotatorType.TabbedRotator) {
-                        settings9 = (MultiRotatorController.MultiRotatorSettings)dea.CurrentSettings;
+                    if (args != null && rotatorModule.RotatorTypeID == Components.RotatorType.TabbedRotator) {
+                        settings9 = (MultiRotatorController.MultiRotatorSettings)args.CurrentSettings;
                     } else {
                         settings9 = MultiRotatorController.GetSettings(moduleID);
                     }
@@ -883,8 +883,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
             case Components.RotatorType.GalleryRotator:
                 try {
                     MultiRotatorController.MultiRotatorSettings settings10 = null;
-                    if (dea != null && rotatorModule.RotatorTypeID == Components.RotatorType.GalleryRotator) {
-                        settings10 = (MultiRotatorController.MultiRotatorSettings)dea.CurrentSettings;
+                    if (args != null && rotatorModule.RotatorTypeID == Components.RotatorType.GalleryRotator) {
+                        settings10 = (MultiRotatorController.MultiRotatorSettings)args.CurrentSettings;
                     } else {
                         settings10 = MultiRotatorController.GetSettings(moduleID);
                     }
@@ -900,8 +900,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
                 case Components.RotatorType.ListRotator:
                     try{
                         MultiRotatorController.MultiRotatorSettings settings11 = null;
-                        if (dea != null && rotatorModule.RotatorTypeID == Components.RotatorType.ListRotator) {
-                            settings11 = (MultiRotatorController.MultiRotatorSettings)dea.CurrentSettings;
+                        if (args != null && rotatorModule.RotatorTypeID == Components.RotatorType.ListRotator) {
+                            settings11 = (MultiRotatorController.MultiRotatorSettings)args.CurrentSettings;
                         }else{
                              settings11 = MultiRotatorController.GetSettings(moduleID);
                         }
@@ -916,8 +916,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
                 case Components.RotatorType.DropRotator:
                     try {
                         MultiRotatorController.MultiRotatorSettings settings12 = null;
-                        if (dea != null && rotatorModule.RotatorTypeID == Components.RotatorType.DropRotator) {
-                            settings12 = (MultiRotatorController.MultiRotatorSettings)dea.CurrentSettings;
+                        if (args != null && rotatorModule.RotatorTypeID == Components.RotatorType.DropRotator) {
+                            settings12 = (MultiRotatorController.MultiRotatorSettings)args.CurrentSettings;
                         } else {
                             settings12 = MultiRotatorController.GetSettings(moduleID);
                         }
@@ -932,8 +932,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
                 case Components.RotatorType.FlipRotator:
                     try {
                         MultiRotatorController.MultiRotatorSettings settings13 = null;
-                        if (dea != null && rotatorModule.RotatorTypeID == Components.RotatorType.FlipRotator) {
-                            settings13 = (MultiRotatorController.MultiRotatorSettings)dea.CurrentSettings;
+                        if (args != null && rotatorModule.RotatorTypeID == Components.RotatorType.FlipRotator) {
+                            settings13 = (MultiRotatorController.MultiRotatorSettings)args.CurrentSettings;
                         } else {
                             settings13 = MultiRotatorController.GetSettings(moduleID);
                         }
@@ -948,8 +948,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration {
                 case Components.RotatorType.FlowRotator:
                     try {
                         MultiRotatorController.MultiRotatorSettings settings14 = null;
-                        if (dea != null && rotatorModule.RotatorTypeID == Components.RotatorType.FlowRotator) {
-                            settings14 = (MultiRotatorController.MultiRotatorSettings)dea.CurrentSettings;
+                        if (args != null && rotatorModule.RotatorTypeID == Components.RotatorType.FlowRotator) {
+                            settings14 = (MultiRotatorController.MultiRotatorSettings)args.CurrentSettings;
                         } else {
                             settings14 = MultiRotatorController.GetSettings(moduleID);
                         }

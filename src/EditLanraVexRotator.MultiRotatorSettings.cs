@@ -22,13 +22,13 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         /// keeps its default. Convert.ToInt32 throws FormatException on non-numeric text, so an
         /// empty or bad number box stops the whole parse.
         /// </summary>
-        MultiRotatorController.MultiRotatorSettings ParseSettings(string settingTabs)
+        MultiRotatorController.MultiRotatorSettings ParseSettings(string templateFilePath)
         {
             MultiRotatorController.MultiRotatorSettings CurrentSettings = new MultiRotatorController.MultiRotatorSettings();
             // The option list is comma separated and each name is trimmed, so "Start, Space"
             // works. An empty list gives one empty name, which matches no case. Names are case
             // sensitive, and unknown names are skipped.
-            string[] settingArray = ReadTemplateOptionNames(settingTabs).Split(new char[] { ',' });
+            string[] settingArray = ReadTemplateOptionNames(templateFilePath).Split(new char[] { ',' });
             string settingItem = string.Empty;
 
             // Width, height, title length and description length are always read, whatever the
@@ -218,7 +218,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         /// are passed. Only controls for options the template lists are touched. If no settings can
         /// be found, every control is left as it is.
         /// </summary>
-        void LoadSettingsIntoControls(string settingTabs, MultiRotatorController.MultiRotatorSettings settings, Components.RotatorType rotatorType)
+        void LoadSettingsIntoControls(string templateFilePath, MultiRotatorController.MultiRotatorSettings settings, Components.RotatorType rotatorType)
         {
             if (settings == null)
             {
@@ -231,7 +231,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 // that type are set up when they receive their values.
                 ApplyRotatorTypeOptions(rotatorType);
 
-                string[] settingArray = ReadTemplateOptionNames(settingTabs).Split(new char[] { ',' });
+                string[] settingArray = ReadTemplateOptionNames(templateFilePath).Split(new char[] { ',' });
                 string settingItem = string.Empty;
 
                 this.tbxMultiRWidth.Text = settings.Width.ToString();

@@ -360,7 +360,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                 // When categories come from more than one portal, each portal gets a header row.
                 // Every category level is raised by one so that the portal header sits at level 0.
-                var Pids = NewsCategoriesList.Select(var => var.PortalId).Distinct().ToList();
+                var Pids = NewsCategoriesList.Select(category => category.PortalId).Distinct().ToList();
                 // add categories and sub categories to menu
                 if (Pids.Count > 1)
                 {
@@ -378,7 +378,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                         phTreeView.Controls.Add(new LiteralControl("</td>"));
                         phTreeView.Controls.Add(new LiteralControl("</tr>"));
 
-                        foreach (CategoryShort cat in NewsCategoriesList.Where(_var => _var.ParentCategoryID == 0 && _var.PortalId == portalID))
+                        foreach (CategoryShort cat in NewsCategoriesList.Where(category => category.ParentCategoryID == 0 && category.PortalId == portalID))
                             RenderCategoryTree(NewsCategoriesList, cat, li, ShowCheckBox);
 
                         phTreeView.Controls.Add(new LiteralControl("</tbody>"));
@@ -386,7 +386,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 }
                 else
                 {
-                    foreach (CategoryShort cat in NewsCategoriesList.Where(_var => _var.ParentCategoryID == 0))
+                    foreach (CategoryShort cat in NewsCategoriesList.Where(category => category.ParentCategoryID == 0))
                         RenderCategoryTree(NewsCategoriesList, cat, li, ShowCheckBox);
                 }
 
@@ -410,14 +410,14 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                 // Each stored link checks its category box and preselects its target, but only
                 // when that "TabID:ModuleID" value still exists in the list.
-                foreach (DataRow var in articleCatLinks.Tables[0].Rows)
+                foreach (DataRow row in articleCatLinks.Tables[0].Rows)
                 {
-                    var ddlSelectNewsLinkOpen = phTreeView.FindControl(Prefix + "_ddlSelectNewsLinkOpen" + instanceId + "_" + var["CategoryID"].ToString()) as DropDownList;
-                    if (ddlSelectNewsLinkOpen != null && ddlSelectNewsLinkOpen.Items.FindByValue(var["ModuleTabID"].ToString() + ":" + var["NewsModuleID"].ToString()) != null)
+                    var ddlSelectNewsLinkOpen = phTreeView.FindControl(Prefix + "_ddlSelectNewsLinkOpen" + instanceId + "_" + row["CategoryID"].ToString()) as DropDownList;
+                    if (ddlSelectNewsLinkOpen != null && ddlSelectNewsLinkOpen.Items.FindByValue(row["ModuleTabID"].ToString() + ":" + row["NewsModuleID"].ToString()) != null)
                     {
-                        ddlSelectNewsLinkOpen.SelectedValue = var["ModuleTabID"].ToString() + ":" + var["NewsModuleID"].ToString();
+                        ddlSelectNewsLinkOpen.SelectedValue = row["ModuleTabID"].ToString() + ":" + row["NewsModuleID"].ToString();
                     }
-                    var catCheckBox = phTreeView.FindControl(Prefix + "_categoryList_" + instanceId + "_" + var["CategoryID"].ToString()) as CheckBox;
+                    var catCheckBox = phTreeView.FindControl(Prefix + "_categoryList_" + instanceId + "_" + row["CategoryID"].ToString()) as CheckBox;
                     if (catCheckBox != null)
                         catCheckBox.Checked = true;
                 }
@@ -425,12 +425,12 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 articleCatLinks.Dispose();
             }
 
-            private void SaveCategoryLink(CategoryShort var, DropDownList ddlNewsInstances)
+            private void SaveCategoryLink(CategoryShort category, DropDownList ddlNewsInstances)
             {
-                var categoryCheckBox = phTreeView.FindControl(Prefix + "_categoryList_" + instanceId + "_" + var.CategoryID) as CheckBox;
+                var categoryCheckBox = phTreeView.FindControl(Prefix + "_categoryList_" + instanceId + "_" + category.CategoryID) as CheckBox;
                 if (categoryCheckBox != null && categoryCheckBox.Checked)
                 {
-                    var ddlSelectNewsLinkOpen = phTreeView.FindControl(Prefix + "_ddlSelectNewsLinkOpen" + instanceId + "_" + var.CategoryID) as DropDownList;
+                    var ddlSelectNewsLinkOpen = phTreeView.FindControl(Prefix + "_ddlSelectNewsLinkOpen" + instanceId + "_" + category.CategoryID) as DropDownList;
                     if (ddlSelectNewsLinkOpen != null)
                     {
                         string tabIdText, moduleIdText;
@@ -455,7 +455,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                         // categories and non-numeric or zero ids are skipped without an error.
                         if (int.TryParse(moduleIdText, out moduleId) && int.TryParse(tabIdText, out tabId) && moduleId > 0 && tabId > 0)
                         {
-                            RotatorNewsDB.SaveArticleLink(instanceId, var.CategoryID, tabId, moduleId);
+                            RotatorNewsDB.SaveArticleLink(instanceId, category.CategoryID, tabId, moduleId);
                         }
                     }
                 }

@@ -189,8 +189,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 foreach (int item in globalPortalSharingList.Where(i=>i != PortalID))
                 {
                     // Get the Portal Information for specified Portal ID
-                    PortalInfo Shprtl = portals.GetPortal(item);
-                    lbSharingPortalID.Items.Add(new ListItem(string.Format("{0} {1}", Shprtl.PortalName, Shprtl.PortalID), item.ToString()));
+                    PortalInfo sharedPortal = portals.GetPortal(item);
+                    lbSharingPortalID.Items.Add(new ListItem(string.Format("{0} {1}", sharedPortal.PortalName, sharedPortal.PortalID), item.ToString()));
 
                 }
             }
@@ -247,9 +247,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             else
                 ds = RotatorNewsDB.GetAuthorMenuScheme(PortalID, ModuleID, false, true, -1, selectedPortalSharingIdList);
 
-            TreeNode groupNode = new TreeNode();
+            TreeNode authorNode = new TreeNode();
 
-            bool isAuthor = true;
+            bool beforeFirstAuthor = true;
 
 
             // Row order matters. An author row opens a new top-level node, and each following
@@ -260,29 +260,29 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                 if (dr["AuthorID"].ToString() != "")
                 {
-                    groupNode = new TreeNode();
-                    groupNode.Text = dr["FirstName"].ToString() + " " + dr["LastName"].ToString();
+                    authorNode = new TreeNode();
+                    authorNode.Text = dr["FirstName"].ToString() + " " + dr["LastName"].ToString();
                     // Author nodes get a "0," prefix, so AuthorID 12 becomes "0,12". Group nodes
                     // keep the bare GroupID, which keeps the two kinds apart when checked values
                     // are read back.
-                    groupNode.Value = "0," + dr["AuthorID"].ToString();
-                    groupNode.ShowCheckBox = true;
-                    groupNode.Collapse();
-                    groupNode.SelectAction = TreeNodeSelectAction.None;
-                    treeView.Nodes.Add(groupNode);
-                    isAuthor = false;
+                    authorNode.Value = "0," + dr["AuthorID"].ToString();
+                    authorNode.ShowCheckBox = true;
+                    authorNode.Collapse();
+                    authorNode.SelectAction = TreeNodeSelectAction.None;
+                    treeView.Nodes.Add(authorNode);
+                    beforeFirstAuthor = false;
                 }
                 else
                 {
-                    TreeNode aNode = new TreeNode();
-                    aNode.Text = dr["GroupName"].ToString();
-                    aNode.Value = dr["GroupID"].ToString();
-                    aNode.ShowCheckBox = true;
-                    aNode.Collapse();
-                    aNode.SelectAction = TreeNodeSelectAction.None;
-                    if (!isAuthor)
-                        groupNode.ChildNodes.Add(aNode);
-                    else treeView.Nodes.Add(aNode);
+                    TreeNode groupNode = new TreeNode();
+                    groupNode.Text = dr["GroupName"].ToString();
+                    groupNode.Value = dr["GroupID"].ToString();
+                    groupNode.ShowCheckBox = true;
+                    groupNode.Collapse();
+                    groupNode.SelectAction = TreeNodeSelectAction.None;
+                    if (!beforeFirstAuthor)
+                        authorNode.ChildNodes.Add(groupNode);
+                    else treeView.Nodes.Add(groupNode);
                 }
             }
             ds.Dispose();

@@ -35,7 +35,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                 int finalHieght = 0;
                 int calculatedHeight = 0;
-                int thisNum = 1;
+                int numberOfRows = 1;
                 int itemHeightInt = 0;
                 int tbxCarCompensationTopMarginInt = 0;
                 int tbxCarCompensationBottomMarginInt = 0;
@@ -43,8 +43,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 // counts as zero rather than raising.
                 int.TryParse(tbxCarouselItemH.Text, out itemHeightInt);
                 // An empty or non-numeric row count counts as the one row above.
-                if (!int.TryParse(tbxCarouselnumOfRows.Text, out thisNum))
-                    thisNum = 1;
+                if (!int.TryParse(tbxCarouselnumOfRows.Text, out numberOfRows))
+                    numberOfRows = 1;
                 int.TryParse(tbxCarCompensationTopMargin.Text, out tbxCarCompensationTopMarginInt);
                 int.TryParse(tbxCarCompensationBottomMargin.Text, out tbxCarCompensationBottomMarginInt);
                 // Like the fields above, empty or non-numeric padding counts as zero.
@@ -52,7 +52,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 int.TryParse(tbxItemTopPadding.Text, out ItemTopPadding);
                 // The gaps count only between rows, so there are rows-1 of them. For example,
                 // items 200 high, padding 10 and 3 rows give (200+10)*2+200 = 620.
-                calculatedHeight = (itemHeightInt + ItemTopPadding) * (thisNum - 1) + itemHeightInt;
+                calculatedHeight = (itemHeightInt + ItemTopPadding) * (numberOfRows - 1) + itemHeightInt;
                 // The compensation margins are added once each, outside the per-row sum. They
                 // shift the whole slider rather than each row.
                 finalHieght = calculatedHeight + tbxCarCompensationTopMarginInt + tbxCarCompensationBottomMarginInt;

@@ -31,7 +31,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         /// case here, and any unlisted type, still return false, and the file they leave holds no
         /// root element.
         /// </summary>
-        private bool SaveRotatorConfig(string v, string ID, RotatorType type)
+        private bool SaveRotatorConfig(string fileName, string folderPath, RotatorType type)
         {
             bool result = false;
             // This must run before any branch reads mainPictureWidth, mainPictureHeight, thumbWidth
@@ -39,15 +39,15 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             LoadSizeFields();
 
             // The path joins ControlPath, a fixed folder segment, the portal id, a separator, the
-            // module ID, a separator, v and a suffix. So each portal and module gets its own
-            // folder, and v names the file inside it.
-            string xmlPath = Server.MapPath(ControlPath + StringResources.LocalizedStrings.GetString(18916) + PortalId + StringResources.LocalizedStrings.GetString(10380) + ID + StringResources.LocalizedStrings.GetString(10380) + v + StringResources.LocalizedStrings.GetString(10400));
+            // module ID, a separator, fileName and a suffix. So each portal and module gets its own
+            // folder, and fileName names the file inside it.
+            string xmlPath = Server.MapPath(ControlPath + StringResources.LocalizedStrings.GetString(18916) + PortalId + StringResources.LocalizedStrings.GetString(10380) + folderPath + StringResources.LocalizedStrings.GetString(10380) + fileName + StringResources.LocalizedStrings.GetString(10400));
             //create a folder for saving data
-            if (!(System.IO.Directory.Exists(Server.MapPath(ControlPath + StringResources.LocalizedStrings.GetString(18916) + PortalId + StringResources.LocalizedStrings.GetString(10380) + ID + StringResources.LocalizedStrings.GetString(10380) ))))
+            if (!(System.IO.Directory.Exists(Server.MapPath(ControlPath + StringResources.LocalizedStrings.GetString(18916) + PortalId + StringResources.LocalizedStrings.GetString(10380) + folderPath + StringResources.LocalizedStrings.GetString(10380) ))))
             {
                 // CreateDirectory also creates any missing parent folders. The Exists check only
                 // skips a call that would do nothing anyway.
-                System.IO.Directory.CreateDirectory(Server.MapPath(ControlPath + StringResources.LocalizedStrings.GetString(18916) + PortalId + StringResources.LocalizedStrings.GetString(10380) + ID + StringResources.LocalizedStrings.GetString(10380) ));
+                System.IO.Directory.CreateDirectory(Server.MapPath(ControlPath + StringResources.LocalizedStrings.GetString(18916) + PortalId + StringResources.LocalizedStrings.GetString(10380) + folderPath + StringResources.LocalizedStrings.GetString(10380) ));
             }
             // For the V2 types the whole module export is saved, not the form fields, so none of
             // the form controls read below affect their file.
@@ -126,17 +126,17 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             }
 
                             // Every branch writes the same opening: a root element, then a general
-                            // group containing the v value first.
+                            // group containing the fileName value first.
                             xmlWriter.WriteStartDocument();
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(18944));
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(18964));
 
-                            // The element holding v comes first inside the general group in every
+                            // The element holding fileName comes first inside the general group in every
                             // branch, and it repeats the value that names the file.
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(10510));
 
-                            xmlWriter.WriteString(v);
+                            xmlWriter.WriteString(fileName);
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(18992));
@@ -231,7 +231,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteString(rblCropMethod.SelectedValue);
                             xmlWriter.WriteEndElement();
 
-                            // This closes the general group that was opened before v was written.
+                            // This closes the general group that was opened before fileName was written.
                             // Everything after it belongs to the content group.
                             xmlWriter.WriteEndElement(); //General
 
@@ -836,7 +836,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(10510));
 
-                            xmlWriter.WriteString(v);
+                            xmlWriter.WriteString(fileName);
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(18992));
@@ -1098,7 +1098,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(10510));
 
-                            xmlWriter.WriteString(v);
+                            xmlWriter.WriteString(fileName);
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(18992));
@@ -1374,7 +1374,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(10510));
 
-                            xmlWriter.WriteString(v);
+                            xmlWriter.WriteString(fileName);
                             xmlWriter.WriteEndElement();
 
 
@@ -1734,7 +1734,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(10510));
 
-                            xmlWriter.WriteString(v);
+                            xmlWriter.WriteString(fileName);
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(18992));
@@ -1949,7 +1949,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(10510));
 
-                            xmlWriter.WriteString(v);
+                            xmlWriter.WriteString(fileName);
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(18992));
@@ -2067,7 +2067,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(10510));
 
-                            xmlWriter.WriteString(v);
+                            xmlWriter.WriteString(fileName);
                             xmlWriter.WriteEndElement();
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(18992));
@@ -2207,7 +2207,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(10510));
 
-                            xmlWriter.WriteString(v);
+                            xmlWriter.WriteString(fileName);
                             xmlWriter.WriteEndElement();
 
 

@@ -90,7 +90,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             else
                             {
                                 lblSaveSettingsErr.Visible = true;
-                                lblSaveSettingsErr.Text = Localization.GetString("j3aSaveSettingsErr.Text", this.LocalResourceFile);
+                                lblSaveSettingsErr.Text = Localization.GetString("SaveSettingsErr.Text", this.LocalResourceFile);
                                 lblSaveSettingsErr.CssClass = "NormalRed";
                             }
                             break;
@@ -122,7 +122,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                 else
                                 {
                                     lblSaveSettingsErr.Visible = true;
-                                    lblSaveSettingsErr.Text = Localization.GetString("j3aSaveSettingsErr.Text", this.LocalResourceFile);
+                                    lblSaveSettingsErr.Text = Localization.GetString("SaveSettingsErr.Text", this.LocalResourceFile);
                                     lblSaveSettingsErr.CssClass = "NormalRed";
                                 }
                             }
@@ -279,7 +279,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 // Reached for every false result. It overwrites any specific message set above
                 // with the generic one.
                 lblSaveSettingsErr.Visible = true;
-                lblSaveSettingsErr.Text = Localization.GetString("QOWtLBWBDFErrs.Text", this.LocalResourceFile);
+                lblSaveSettingsErr.Text = Localization.GetString("SaveSettingsFailed.Text", this.LocalResourceFile);
                 lblSaveSettingsErr.CssClass = "NormalRed";
             }
             return result;
@@ -329,8 +329,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 int contentWidth = 0;
                 int contentHeight = 0;
 
-                int cButtonHightLeftMargin = 0;
-                int cButtonHightRightMargin = 0;
+                int cButtonTopMargin = 0;
+                int cButtonBottomMargin = 0;
                 int cButtonWidthLeftMargin = 0;
                 int cButtonWidthRightMargin = 0;
                 int cButtonLeftPadding = 0;
@@ -365,15 +365,14 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 int.TryParse(tbxItemTopPadding.Text, out itemTPadding);
                 cButtonTopPadding = itemTPadding;
 
-                // The height follows the same rule as the width. Top and bottom compensation
-                // margins go into the variables named for left and right.
+                // The height follows the same rule as the width.
                 if (rblCarouselMainHeightType.SelectedValue != null && !Convert.ToBoolean(rblCarouselMainHeightType.SelectedValue))
                 {
-                    int.TryParse(tbxCarCompensationTopMargin.Text, out cButtonHightLeftMargin);
-                    int.TryParse(tbxCarCompensationBottomMargin.Text, out cButtonHightRightMargin);
+                    int.TryParse(tbxCarCompensationTopMargin.Text, out cButtonTopMargin);
+                    int.TryParse(tbxCarCompensationBottomMargin.Text, out cButtonBottomMargin);
                     // Example: margins 4 and 4, top padding 6, item height 80, 2 rows give
                     // 4+4+6+0+(6+0+80)*2 = 186.
-                    contentHeight = cButtonHightLeftMargin + cButtonHightRightMargin + cButtonTopPadding + cButtonBottomPadding + (itemTPadding + cButtonBottomPadding + buttonHeight) * cNumOfRows;
+                    contentHeight = cButtonTopMargin + cButtonBottomMargin + cButtonTopPadding + cButtonBottomPadding + (itemTPadding + cButtonBottomPadding + buttonHeight) * cNumOfRows;
                     h = contentHeight;
                 }
                 else
@@ -391,11 +390,11 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 int sh = 0;
                 // Shadow sizes come from a ".dotnetnuke" XML file named after the chosen shadow.
                 // If the file is missing, the shadow adds 0 but the border is still added.
-                var shadowFile3 = Server.MapPath(ControlPath + "/Extensions/Shadows/" + Path.GetFileNameWithoutExtension(ddlShadowSelect.SelectedValue) + ".dotnetnuke");
-                if (File.Exists(shadowFile3))
+                var shadowFile = Server.MapPath(ControlPath + "/Extensions/Shadows/" + Path.GetFileNameWithoutExtension(ddlShadowSelect.SelectedValue) + ".dotnetnuke");
+                if (File.Exists(shadowFile))
                 {
                     var doc = new XmlDocument();
-                    doc.Load(shadowFile3);
+                    doc.Load(shadowFile);
                     XmlNodeList node = doc.SelectNodes("Shadows/ShadowImage[./@Name='" + ddlShadowStyle.SelectedValue + "']");
                     if (node.Count > 0)
                     {
@@ -494,8 +493,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                     int contentWidth = 0;
                     int contentHeight = 0;
 
-                    int cButtonHightLeftMargin = 0;
-                    int cButtonHightRightMargin = 0;
+                    int cButtonTopMargin = 0;
+                    int cButtonBottomMargin = 0;
                     int cButtonWidthLeftMargin = 0;
                     int cButtonWidthRightMargin = 0;
                     int cButtonLeftPadding = 0;
@@ -527,9 +526,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                     if (rblCarouselMainHeightType.SelectedValue != null && !Convert.ToBoolean(rblCarouselMainHeightType.SelectedValue))
                     {
-                        int.TryParse(tbxCarCompensationTopMargin.Text, out cButtonHightLeftMargin);
-                        int.TryParse(tbxCarCompensationBottomMargin.Text, out cButtonHightRightMargin);
-                        contentHeight = cButtonHightLeftMargin + cButtonHightRightMargin + cButtonTopPadding + cButtonBottomPadding + (itemTPadding + cButtonBottomPadding + buttonHeight) * cNumOfRows;
+                        int.TryParse(tbxCarCompensationTopMargin.Text, out cButtonTopMargin);
+                        int.TryParse(tbxCarCompensationBottomMargin.Text, out cButtonBottomMargin);
+                        contentHeight = cButtonTopMargin + cButtonBottomMargin + cButtonTopPadding + cButtonBottomPadding + (itemTPadding + cButtonBottomPadding + buttonHeight) * cNumOfRows;
                         mainPictureHeight = contentHeight;
                     }
                     else

@@ -118,20 +118,21 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         }
 
         /// <summary>
-        /// Group rotators pass the loaded rotator module so content is built for the group, other
-        /// rotators build from the saved settings alone.
+        /// When the same list stays selected, the loaded rotator module is passed too, so the
+        /// existing content is kept and refreshed; otherwise content is built from the saved
+        /// settings alone.
         /// </summary>
-        private void CreateListContent(bool isGroupRotator)
+        private void CreateListContent(bool isSameSelection)
         {
-            if (isGroupRotator)
+            if (isSameSelection)
                 RotatorContentController.CreateModuleContentByListID(base.PortalSettings, RotatorModuleController.GetRotatorModuleSettings(base.ModuleId), this.rotatorModule);
             else
                 RotatorContentController.CreateModuleContentByListID(base.PortalSettings, RotatorModuleController.GetRotatorModuleSettings(base.ModuleId));
         }
 
-        private void CreateGalleryContent(bool isGroupRotator)
+        private void CreateGalleryContent(bool isSameSelection)
         {
-            if (isGroupRotator)
+            if (isSameSelection)
                 GalleryContentController.CheckGalleryComparer(
                     base.PortalSettings,
                     RotatorModuleController.GetRotatorModuleSettings(base.ModuleId),
@@ -221,17 +222,17 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         // SAVE SETTINGS
         protected void lbSaveSettings_Click(object sender, EventArgs e)
         {
-            SaveSettings2();
+            SaveSettingsAndReload();
         }
 
         // SAVE & CLOSE
         protected void lbSaveAndClose_Click(object sender, EventArgs e)
         {
-            if (SaveSettings2())
+            if (SaveSettingsAndReload())
                 this.Redirect(Globals.NavigateURL(this.TabId, "", this.closeUrlParameter));
         }
 
-        private bool SaveSettings2() 
+        private bool SaveSettingsAndReload() 
         {
             // SaveSettings reports whether a list or gallery was being updated; when it returns
             // false nothing else happens and the caller does not redirect.

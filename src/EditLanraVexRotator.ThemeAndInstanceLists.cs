@@ -152,7 +152,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             }
         }
 
-        private void ddlShadowSelect_SelectedIndexChanged(string ImageType, string PackageName, string SelectedShadowStyle)
+        private void FillShadowStyleDDL(string ImageType, string PackageName, string SelectedShadowStyle)
         {
             List<ListItem> list = new List<ListItem>();
             if (ImageType == "BarChart" || ImageType == "PieChart")
@@ -213,19 +213,19 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             }
         }
 
-        private List<ListItem> LoadNewsItems(bool IsDefaultReqd, int TabID)
+        private List<ListItem> LoadNewsItems(bool IsDefaultReqd, int portalId)
         {
             List<ListItem> list = new List<ListItem>();
             DataSet ds = new DataSet();
             // When sharing is on and the viewed portal differs from this one, instances come from
-            // the sharing settings of both portals. Otherwise they are read by TabID.
+            // the sharing settings of both portals. Otherwise they are read by portalId.
             if (HasPortalSharing == true && currentPortalId != base.PortalId)
             {
                 ds = HTMLRotatorData.GetNewsInstancesByPortalSharingSettings(base.PortalId, currentPortalId);
             }
             else
             {
-                ds = HTMLRotatorData.GetNewsInstances(TabID);
+                ds = HTMLRotatorData.GetNewsInstances(portalId);
             }
 
             // The code assumes the returned DataSet always contains at least one table.
@@ -270,7 +270,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             return list;
         }
 
-        private List<ListItem> LoadGalleryItems(bool IsDefaultReqd, int TabID)
+        private List<ListItem> LoadGalleryItems(bool IsDefaultReqd, int portalId)
         {
             List<ListItem> list = new List<ListItem>();
             DataSet ds = new DataSet();
@@ -282,7 +282,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             }
             else
             {
-                ds = GalleryContentDB.GetGravityGalleryInstances(TabID);
+                ds = GalleryContentDB.GetGravityGalleryInstances(portalId);
             }
 
             if (ds.Tables[0].Rows.Count > 0)
@@ -312,7 +312,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         /// This is the same as LoadNewsItems except the item value is just the Link, with no
         /// TabModuleID prefix. Keep the branching in step with LoadNewsItems.
         /// </summary>
-        private List<ListItem> LoadNewsItemsFormatted(bool IsDefaultReqd, int TabID)
+        private List<ListItem> LoadNewsItemsFormatted(bool IsDefaultReqd, int portalId)
         {
             List<ListItem> list = new List<ListItem>();
             DataSet ds = new DataSet();
@@ -322,7 +322,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             }
             else
             {
-                ds = HTMLRotatorData.GetNewsInstances(TabID);
+                ds = HTMLRotatorData.GetNewsInstances(portalId);
             }
 
             if (ds.Tables[0].Rows.Count > 0)

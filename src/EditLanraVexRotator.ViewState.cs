@@ -20,7 +20,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         /// Returns 0 when no index is stored yet, as on the first request; otherwise the value
         /// saved by SetSelectedItemId, so the key must match there.
         /// </summary>
-        int GetCurrentIndex()
+        int GetSelectedItemId()
         {
             int result = 0;
             if (ViewState[StringResources.LocalizedStrings.GetString(0)] != null)

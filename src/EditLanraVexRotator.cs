@@ -526,7 +526,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 this.lblCarouselRSliderWPXInfo.Text = "px. <i>(by default Viewer will be in responsive mode, if you choose “automatic” and set " +
                         "up width type in pixels or percentages, Viewer becomes not responsive and width" +
                         " will be set manually)</i>";
-                int marginsSum = 0;
+                int calculatedWidth = 0;
                 int rightMargin = 0;
                 int leftMargin = 0;
                 // Each TryParse leaves its value at 0 when the box is empty or not a whole number,
@@ -545,11 +545,11 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 // each further column, then both compensation margins: (itemWidth + leftPadding) *
                 // (numberOfColumns - 1) + itemWidth + rightMargin + leftMargin. Example: item 200,
                 // padding 10, 3 columns, margins 5 and 5 give 210 * 2 + 200 + 10 = 630.
-                marginsSum = (((itemWidth + leftPadding) 
+                calculatedWidth = (((itemWidth + leftPadding) 
                             * (numberOfColumns - 1)) 
                             + (itemWidth 
                             + (rightMargin + leftMargin)));
-                this.tbxCarouselRSliderW.Text = marginsSum.ToString();
+                this.tbxCarouselRSliderW.Text = calculatedWidth.ToString();
                 return;
             }
             // Any other width type lets the user type the width directly, seeded from
