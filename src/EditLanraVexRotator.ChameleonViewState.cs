@@ -96,7 +96,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 // turns into a zero fraction.
                 if (Double.TryParse(tbxCRSliderW.Text, out calcValueW))
                 {
-                    calcValueW = (Double)(calcValueW / 100);
+                    calcValueW = calcValueW / 100;
                 }
                 // When the ratio dropdown is false, the raw textbox text is kept unchanged and is
                 // not parsed or normalised.
@@ -107,7 +107,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxCRSliderH.Text, out calcValueH))
                 {
-                    calcValueH = (Double)(calcValueH / 100);
+                    calcValueH = calcValueH / 100;
                 }
                 elSliderHValue = calcValueH.ToString(CultureInfo.InvariantCulture);
             }
@@ -118,7 +118,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxCRMainPictureW.Text, out calcValueW))
                 {
-                    calcValueW = (Double)(calcValueW / 100);
+                    calcValueW = calcValueW / 100;
                 }
                 currPintureWValue = calcValueW.ToString(CultureInfo.InvariantCulture);
             }
@@ -127,7 +127,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxCRMainPictureH.Text, out calcValueH))
                 {
-                    calcValueH = (Double)(calcValueH / 100);
+                    calcValueH = calcValueH / 100;
                 }
                 currPintureHValue = calcValueH.ToString(CultureInfo.InvariantCulture);
             }
@@ -136,7 +136,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxMPPosVOff.Text, out calcValueMpPosV))
                 {
-                    calcValueMpPosV = (Double)(calcValueMpPosV / 100);
+                    calcValueMpPosV = calcValueMpPosV / 100;
                 }
                 currPintPosVValue = calcValueMpPosV.ToString(CultureInfo.InvariantCulture);
             }
@@ -145,7 +145,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxMPPosHOff.Text, out calcValueMpPosH))
                 {
-                    calcValueMpPosH = (Double)(calcValueMpPosH / 100);
+                    calcValueMpPosH = calcValueMpPosH / 100;
                 }
                 currPintPosHValue = calcValueMpPosH.ToString(CultureInfo.InvariantCulture);
             }
@@ -154,7 +154,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxThumbContW.Text, out calcValueThContW))
                 {
-                    calcValueThContW = (Double)(calcValueThContW / 100);
+                    calcValueThContW = calcValueThContW / 100;
                 }
                 thumsContWValue = calcValueThContW.ToString(CultureInfo.InvariantCulture);
             }
@@ -163,7 +163,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxThumbContH.Text, out calcValueThContH))
                 {
-                    calcValueThContH = (Double)(calcValueThContH / 100);
+                    calcValueThContH = calcValueThContH / 100;
                 }
                 thumsContHValue = calcValueThContH.ToString(CultureInfo.InvariantCulture);
             }
@@ -172,7 +172,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxThumbContPosVOff.Text, out calcValueThContPosV))
                 {
-                    calcValueThContPosV = (Double)(calcValueThContPosV / 100);
+                    calcValueThContPosV = calcValueThContPosV / 100;
                 }
                 thumsContPosVValue = calcValueThContPosV.ToString(CultureInfo.InvariantCulture);
             }
@@ -181,7 +181,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxThumbContPosHOff.Text, out calcValueThContPosH))
                 {
-                    calcValueThContPosH = (Double)(calcValueThContPosH / 100);
+                    calcValueThContPosH = calcValueThContPosH / 100;
                 }
                 thumsContPosHValue = calcValueThContPosH.ToString(CultureInfo.InvariantCulture);
             }
@@ -190,7 +190,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxItemInfWidth.Text, out calcValueItemInfW))
                 {
-                    calcValueItemInfW = (Double)(calcValueItemInfW / 100);
+                    calcValueItemInfW = calcValueItemInfW / 100;
                 }
                 itemInfWValue = calcValueItemInfW.ToString(CultureInfo.InvariantCulture);
             }
@@ -199,7 +199,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxItemInfHeight.Text, out calcValueItemInfH))
                 {
-                    calcValueItemInfH = (Double)(calcValueItemInfH / 100);
+                    calcValueItemInfH = calcValueItemInfH / 100;
                 }
                 itemInfHValue = calcValueItemInfH.ToString(CultureInfo.InvariantCulture);
             }
@@ -208,7 +208,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxItemInfPosVOff.Text, out calcValueItemInfPosV))
                 {
-                    calcValueItemInfPosV = (Double)(calcValueItemInfPosV / 100);
+                    calcValueItemInfPosV = calcValueItemInfPosV / 100;
                 }
                 itemInfPosVValue = calcValueItemInfPosV.ToString(CultureInfo.InvariantCulture);
             }
@@ -217,7 +217,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxItemInfPosHOff.Text, out calcValueItemInfPosH))
                 {
-                    calcValueItemInfPosH = (Double)(calcValueItemInfPosH / 100);
+                    calcValueItemInfPosH = calcValueItemInfPosH / 100;
                 }
                 itemInfPosHValue = calcValueItemInfPosH.ToString(CultureInfo.InvariantCulture);
             }
@@ -227,7 +227,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxArrPrevPosVOff.Text, out calcValueArrPrevPosV))
                 {
-                    calcValueArrPrevPosV = (Double)(calcValueArrPrevPosV / 100);
+                    calcValueArrPrevPosV = calcValueArrPrevPosV / 100;
                 }
                 arrowPrevPosVValue = calcValueArrPrevPosV.ToString(CultureInfo.InvariantCulture);
             }
@@ -236,7 +236,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxArrPrevPosHOff.Text, out calcValueArrPrevPosH))
                 {
-                    calcValueArrPrevPosH = (Double)(calcValueArrPrevPosH / 100);
+                    calcValueArrPrevPosH = calcValueArrPrevPosH / 100;
                 }
                 arrowPrevPosHValue = calcValueArrPrevPosH.ToString(CultureInfo.InvariantCulture);
             }
@@ -245,7 +245,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxArrNextPosVOff.Text, out calcValueArrNextPosV))
                 {
-                    calcValueArrNextPosV = (Double)(calcValueArrNextPosV / 100);
+                    calcValueArrNextPosV = calcValueArrNextPosV / 100;
                 }
                 arrowNextPosVValue = calcValueArrNextPosV.ToString(CultureInfo.InvariantCulture);
             }
@@ -254,7 +254,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxArrNextPosHOff.Text, out calcValueArrNextPosH))
                 {
-                    calcValueArrNextPosH = (Double)(calcValueArrNextPosH / 100);
+                    calcValueArrNextPosH = calcValueArrNextPosH / 100;
                 }
                 arrowNextPosHValue = calcValueArrNextPosH.ToString(CultureInfo.InvariantCulture);
             }
@@ -264,7 +264,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxAPIndPosVOff.Text, out calcValueAPindPosV))
                 {
-                    calcValueAPindPosV = (Double)(calcValueAPindPosV / 100);
+                    calcValueAPindPosV = calcValueAPindPosV / 100;
                 }
                 apIndPosVValue = calcValueAPindPosV.ToString(CultureInfo.InvariantCulture);
             }
@@ -273,7 +273,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxAPIndPosHOff.Text, out calcValueAPindPosH))
                 {
-                    calcValueAPindPosH = (Double)(calcValueAPindPosH / 100);
+                    calcValueAPindPosH = calcValueAPindPosH / 100;
                 }
                 apIndPosHValue = calcValueAPindPosH.ToString(CultureInfo.InvariantCulture);
             }
@@ -282,7 +282,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxAPIndHeight.Text, out calcValueAPindH))
                 {
-                    calcValueAPindH = (Double)(calcValueAPindH / 100);
+                    calcValueAPindH = calcValueAPindH / 100;
                 }
                 apIndHeightValue = calcValueAPindH.ToString(CultureInfo.InvariantCulture);
             }
@@ -291,7 +291,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxAPIndWidth.Text, out calcValueAPindW))
                 {
-                    calcValueAPindW = (Double)(calcValueAPindW / 100);
+                    calcValueAPindW = calcValueAPindW / 100;
                 }
                 apIndWidthValue = calcValueAPindW.ToString(CultureInfo.InvariantCulture);
             }
@@ -300,7 +300,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxAPTPosVOff.Text, out calcValueATTPosV))
                 {
-                    calcValueATTPosV = (Double)(calcValueATTPosV / 100);
+                    calcValueATTPosV = calcValueATTPosV / 100;
                 }
                 apTimerPosVValue = calcValueATTPosV.ToString(CultureInfo.InvariantCulture);
             }
@@ -309,7 +309,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxAPTPosHOff.Text, out calcValueATTPosH))
                 {
-                    calcValueATTPosH = (Double)(calcValueATTPosH / 100);
+                    calcValueATTPosH = calcValueATTPosH / 100;
                 }
                 apTimerPosHValue = calcValueATTPosH.ToString(CultureInfo.InvariantCulture);
             }
@@ -318,7 +318,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxPagiPosVOff.Text, out calcValuePagiPosV))
                 {
-                    calcValuePagiPosV = (Double)(calcValuePagiPosV / 100);
+                    calcValuePagiPosV = calcValuePagiPosV / 100;
                 }
                 pagiPosVValue = calcValuePagiPosV.ToString(CultureInfo.InvariantCulture);
             }
@@ -327,7 +327,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxPagiPosHOff.Text, out calcValuePagiPosH))
                 {
-                    calcValuePagiPosH = (Double)(calcValuePagiPosH / 100);
+                    calcValuePagiPosH = calcValuePagiPosH / 100;
                 }
                 pagiPosHValue = calcValuePagiPosH.ToString(CultureInfo.InvariantCulture);
             }
@@ -336,7 +336,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxSocialPosVOff.Text, out calcValueSocialPosV))
                 {
-                    calcValueSocialPosV = (Double)(calcValueSocialPosV / 100);
+                    calcValueSocialPosV = calcValueSocialPosV / 100;
                 }
                 socialPosVValue = calcValueSocialPosV.ToString(CultureInfo.InvariantCulture);
             }
@@ -345,7 +345,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             {
                 if (Double.TryParse(tbxSocialPosHOff.Text, out calcValueSocialPosH))
                 {
-                    calcValueSocialPosH = (Double)(calcValueSocialPosH / 100);
+                    calcValueSocialPosH = calcValueSocialPosH / 100;
                 }
                 socialPosHValue = calcValueSocialPosH.ToString(CultureInfo.InvariantCulture);
             }

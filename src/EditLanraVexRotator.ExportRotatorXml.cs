@@ -263,7 +263,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 								writer.WriteEndElement();
 							}
 						}
-						else if (isListSource || (string)this.rblContentSourceSelection.SelectedValue == "0")
+						else if (isListSource || this.rblContentSourceSelection.SelectedValue == "0")
 						{
 							foreach (RotatorItem ri in arrRotatorItems) {
 								// FileLocation is the starting point. Only file items rewrite it;

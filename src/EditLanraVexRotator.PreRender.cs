@@ -169,8 +169,6 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                 
                                 if (rootNode != null)
                                 {
-                                    XmlNode rotatorNode = xDoc.DocumentElement;
-
                                     // These are reset for each file, so a preset that lacks an
                                     // element does not inherit the value from the previous file.
                                     containerCss = "";

@@ -94,9 +94,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         /// </summary>
         private bool IsUnset()
         {
-            bool theReturn = false;
-
-            return theReturn;
+            return false;
         }
 
         /// <summary>

@@ -57,10 +57,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                 // With a null resolver, LoadXml will not fetch external DTDs or entities named in
                 // the exported text.
                 xmlContent.XmlResolver = null;
-                var contContr = new LanraVexRotatorController();
                 // LoadXml throws if the export is not well-formed XML. Nothing in this method
                 // catches that, so the exception goes to the caller and result is never set.
-                xmlContent.LoadXml(contContr.ExportModule(ModuleId));
+                xmlContent.LoadXml(new LanraVexRotatorController().ExportModule(ModuleId));
                 // XmlWriter.Create overwrites an existing file at xmlPath. The using block closes
                 // it even when Save throws.
                 using (var xmlWriter = XmlWriter.Create(xmlPath, new XmlWriterSettings

@@ -186,7 +186,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                                 ChameleonRotatorController.ChameleonRotatorSettings ChameleonSettings = new ChameleonRotatorController.ChameleonRotatorSettings();
                                 ChameleonSettings.ModuleID = this.ModuleId;
-                                ChameleonSettings.RotatorTypeID = 1;
+                                ChameleonSettings.RotatorTypeID = (int)RotatorType.Chameleon;
                                 // Each settings object also carries a string snapshot built by its
                                 // own helper. In this branch that is GetChameleonViewState.
                                 ChameleonSettings.SettingsViewState = GetChameleonViewState();
@@ -368,7 +368,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                 //PreInsertando Advanced Rotator, el resto de configuraciones
                                 AdvancedRotatorController.AdvancedRotatorSettings AdvancedRotSett = new AdvancedRotatorController.AdvancedRotatorSettings();
                                 AdvancedRotSett.ModuleID = this.ModuleId;
-                                AdvancedRotSett.RotatorTypeID = 2;
+                                AdvancedRotSett.RotatorTypeID = (int)RotatorType.Advanced;
                                 AdvancedRotSett.SettingsViewState = GetAdvancedViewState();
                                 AdvancedRotSett.ItemWidth = Convert.ToInt32(tbxItemW.Text);
                                 AdvancedRotSett.ItemHeight = Convert.ToInt32(tbxItemH.Text);
@@ -447,8 +447,6 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                 //PreInsertando FlashCube, el resto de configuraciones
                                 FlashCubeController.FlashCubeRotatorSettings FlashCubeRotSett = new FlashCubeController.FlashCubeRotatorSettings();
                                 FlashCubeRotSett.ModuleID = this.ModuleId;
-                                // Here the type id comes from the enum. Most other branches use
-                                // literal ids, such as 1, 2, 10, 11, 12, 13 and 21.
                                 FlashCubeRotSett.RotatorTypeID = (int)RotatorType.FlashCube;
                                 // The title length is fixed at 100 for this type. No control
                                 // supplies it.
@@ -604,7 +602,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                 //PreInsertando Carousel, el resto de configuraciones
                                 CarouselRotatorController.CarouselRotatorSettings sCarRotSett = new CarouselRotatorController.CarouselRotatorSettings();
                                 sCarRotSett.ModuleID = this.ModuleId;
-                                sCarRotSett.RotatorTypeID = 10;
+                                sCarRotSett.RotatorTypeID = (int)RotatorType.Carousel;
                                 sCarRotSett.SettingsViewState = BuildCarouselSettingsString();
                                 sCarRotSett.Orientation = ddlCarouselOrientation.SelectedValue;
                                 sCarRotSett.SlideDuration = Convert.ToInt32(tbxCarouselSlideDuration.Text);
@@ -692,7 +690,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                 //Preguardando Poker, el resto de configuraciones
                                 PokerCarouselRotatorController.PokerCarouselRotatorSettings sPokRotSett = new PokerCarouselRotatorController.PokerCarouselRotatorSettings();
                                 sPokRotSett.ModuleID = this.ModuleId;
-                                sPokRotSett.RotatorTypeID = 11;
+                                sPokRotSett.RotatorTypeID = (int)RotatorType.PokerCarousel;
                                 sPokRotSett.SettingsViewState = BuildPerspectiveSettingsString();
                                 sPokRotSett.hAlign = ddlpkrhAlign.SelectedValue;
                                 sPokRotSett.vAlign = ddlpkrvAlign.SelectedValue;
@@ -761,7 +759,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
                                 NewsTickerRotatorController.NewsTickerRotatorSettings sNewBarRotSett = new NewsTickerRotatorController.NewsTickerRotatorSettings();
                                 sNewBarRotSett.ModuleID = this.ModuleId;
-                                sNewBarRotSett.RotatorTypeID = 12;
+                                sNewBarRotSett.RotatorTypeID = (int)RotatorType.NewsTicker;
                                 sNewBarRotSett.SettingsViewState = BuildSettingsString();                                
                                 sNewBarRotSett.style = ddlntStyle.SelectedValue;
                                 sNewBarRotSett.stylespeed = Convert.ToInt32(tbxntstylespeed.Text);
@@ -808,7 +806,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                 //Preguardando SizeShifter, el resto de configuraciones
                                 SizeShifterRotatorController.SizeShifterRotatorSettings sSizeShifterSett = new SizeShifterRotatorController.SizeShifterRotatorSettings();
                                 sSizeShifterSett.ModuleID = this.ModuleId;
-                                sSizeShifterSett.RotatorTypeID = 13;
+                                sSizeShifterSett.RotatorTypeID = (int)RotatorType.SizeShifter;
                                 // This type stores no snapshot string.
                                 sSizeShifterSett.SettingsViewState = "";
                                 sSizeShifterSett.transition = ddlSStransition.SelectedValue; 
@@ -1539,7 +1537,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                                 //Preguardando Carousel Swiper, el resto de configuraciones
                                 CarouselSwiperRotatorController.CarouselSwiperRotatorSettings sCsrSett = new CarouselSwiperRotatorController.CarouselSwiperRotatorSettings();
                                 sCsrSett.ModuleID = this.ModuleId;
-                                sCsrSett.RotatorTypeID = 21;
+                                sCsrSett.RotatorTypeID = (int)RotatorType.CarouselSwiper;
 
                                 System.Random rnd = new Random();
                                 // A new value from 100 to 9999 is drawn on every save, so it

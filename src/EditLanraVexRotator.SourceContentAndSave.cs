@@ -234,11 +234,9 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
         private bool SaveSettingsAndReload() 
         {
-            // SaveSettings reports whether a list or gallery was being updated; when it returns
-            // false nothing else happens and the caller does not redirect.
-            var isUpdatingListOrGallery = SaveSettings();
-
-            if (isUpdatingListOrGallery)
+            // SaveSettings reports whether the save succeeded; when it returns false nothing else
+            // happens and the caller does not redirect.
+            if (SaveSettings())
             {
                 // View type "1" also needs the rotator XML exported; a failed export shows the
                 // error and returns false, so Save & Close stays on the page.

@@ -71,10 +71,10 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 
 			// A type value with no case here shows no type panel and binds no presets. The preset
 			// list then stays empty, and the check after the switch clears the presets header.
-			switch ((int)srotator)
+			switch (srotator)
 			{
 				#region LanraVex jQuery Slider
-                case (int)RotatorType.LanraVexSlider:
+                case RotatorType.LanraVexSlider:
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel1012") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexSlider.Header", LocalResourceFile);
 					LoadRotatorSettings(srotator);
@@ -95,7 +95,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				#endregion
 
 				#region LanraVex CrossFade Slider
-                case (int)RotatorType.LanraVexCFR:
+                case RotatorType.LanraVexCFR:
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel1532") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexCFR.Header", LocalResourceFile);
 					// The transition list is bound before LoadRotatorSettings runs, so its items
@@ -121,7 +121,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				#endregion
 
 				#region LanraVex RSSReader
-                case (int)RotatorType.LanraVexRSS:
+                case RotatorType.LanraVexRSS:
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel5") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexRSS.Header", LocalResourceFile);
 					ddlFCRTransition.DataSource = GetTemplateItems(srotator);
@@ -150,7 +150,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				#endregion
 
 				#region LanraVex NivoSlider
-                case (int)RotatorType.LanraVexNivoSlider:
+                case RotatorType.LanraVexNivoSlider:
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel1013") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexNivoSlider.Header", LocalResourceFile);
 					LoadRotatorSettings(srotator);
@@ -180,7 +180,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				#endregion 
 
 				#region LanraVexDefault
-                case (int)RotatorType.LanraVexDefault:
+                case RotatorType.LanraVexDefault:
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel1014") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexDefault.Header", LocalResourceFile);
 					LoadRotatorSettings(srotator);
@@ -205,7 +205,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				#endregion
 
 				#region LanraVexMultiR
-                case (int)RotatorType.LanraVexMultiR:
+                case RotatorType.LanraVexMultiR:
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel10125") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexMultiR.Header", LocalResourceFile);
 					LoadRotatorSettings(srotator);
@@ -230,7 +230,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				#endregion
 
 				#region LanraVexLightbox
-				case (int)RotatorType.LanraVexLightbox:
+				case RotatorType.LanraVexLightbox:
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel1033") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexLightbox.Header", LocalResourceFile);
 					LoadRotatorSettings(srotator);
@@ -258,7 +258,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				#endregion 
 
 				#region LanraVexLightslider
-				case (int)RotatorType.LanraVexLightSlider:
+				case RotatorType.LanraVexLightSlider:
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel10191") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexLightSlider.Header", LocalResourceFile);
 					LoadRotatorSettings(srotator);
@@ -282,7 +282,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				#endregion
 
 				#region LanraVexGridDisplay
-				case (int)RotatorType.LanraVexGD:
+				case RotatorType.LanraVexGD:
 					// Several types share Panel10191 as their settings panel and differ only in
 					// theme folder, presets and the options applied at the end of the case.
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel10191") as Panel);
@@ -307,7 +307,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				#endregion
 
 				#region LanraVexMBL
-				case (int)RotatorType.LanraVexMBL:
+				case RotatorType.LanraVexMBL:
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel10191") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexMBL.Header", LocalResourceFile);
 					LoadRotatorSettings(srotator);
@@ -330,7 +330,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				#endregion
 
 				#region LanraVexLRBLines
-				case (int)RotatorType.LanraVexLRB:
+				case RotatorType.LanraVexLRB:
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel10191") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexLRB.Header", LocalResourceFile);
 					LoadRotatorSettings(srotator);
@@ -353,7 +353,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				#endregion
 
 				#region LanraVexMWBlocks
-				case (int)RotatorType.LanraVexMWB:
+				case RotatorType.LanraVexMWB:
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel10191") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexMWB.Header", LocalResourceFile);
 					LoadRotatorSettings(srotator);
@@ -376,7 +376,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				#endregion
 
 				#region LanraVexMBL5
-				case (int)RotatorType.LanraVexMBL5:
+				case RotatorType.LanraVexMBL5:
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel10191") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexMBL5.Header", LocalResourceFile);
 					LoadRotatorSettings(srotator);
@@ -399,7 +399,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				#endregion
 
 				#region LanraVexMBL6
-				case (int)RotatorType.LanraVexMBL6:
+				case RotatorType.LanraVexMBL6:
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel10191") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexMBL6.Header", LocalResourceFile);
 					LoadRotatorSettings(srotator);
@@ -422,7 +422,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 				#endregion
 
 				#region LanraVexSimpleGrid
-				case (int)RotatorType.LanraVexSG:
+				case RotatorType.LanraVexSG:
 					ShowSettingsPanel(FindControl("Panel1") as Panel, FindControl("Panel10246") as Panel);
 					lblRotatorSettingsNameHeader.Text = Localization.GetString("pnlLanraVexSG.Header", LocalResourceFile);
 					LoadRotatorSettings(srotator);
