@@ -22,7 +22,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
 {
     public partial class EditLanraVexRotator : RotatorBase
     {
-        #region categories rev336
+        #region categories
         public sealed partial class CategoryTreeView
         {
             #region Private functions

@@ -2024,8 +2024,8 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
                             xmlWriter.WriteString(cbntautoStart.Checked.ToString());
                             xmlWriter.WriteEndElement();
 
-                            // This reuses the pause-on-hover element name from the Parallax
-                            // branch.
+                            // This reuses the pause-on-hover element name from the
+                            // PokerCarousel branch.
                             xmlWriter.WriteStartElement(StringResources.LocalizedStrings.GetString(27208));
                             xmlWriter.WriteString(cbntpauseOnHover.Checked.ToString());
                             xmlWriter.WriteEndElement();

@@ -7,7 +7,7 @@ using Xunit;
 namespace EvriRen.Modules.LanraVexRotator.Tests
 {
     /// <summary>
-    /// The content sources (issue 7): rotator lists, gallery, gravity gallery, news and its portal
+    /// The content sources: rotator lists, gallery, gravity gallery, news and its portal
     /// sharing, each chosen on the running site, saved and shown again on a fresh open.
     /// </summary>
     [Collection("site")]

@@ -10,7 +10,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
 {
     /// <summary>
     /// Save and Save &amp; Close, the clean-up scheduler, loading settings, named configurations,
-    /// the module export and the items file (issue 8; module ids 500-599).
+    /// the module export and the items file (module ids 500-599).
     /// </summary>
     [Collection("site")]
     public class SaveTests

@@ -8,7 +8,7 @@ namespace EvriRen.Modules.LanraVexRotator.Tests
 {
     /// <summary>
     /// Choosing the view type, picking templates, the options that depend on other options,
-    /// closing, and a stored module opened anew (issue 6; module ids 300-399).
+    /// closing, and a stored module opened anew (module ids 300-399).
     /// </summary>
     [Collection("site")]
     public class ViewTypeTests
