@@ -161,6 +161,14 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         };
 
         /// <summary>
+        /// The file SaveRotatorConfig writes the configuration named name to, in folderPath.
+        /// </summary>
+        private string GetSettingsFilePath(string folderPath, string name)
+        {
+            return Server.MapPath(ControlPath + StringResources.LocalizedStrings.GetString(18916) + PortalId + StringResources.LocalizedStrings.GetString(10380) + folderPath + StringResources.LocalizedStrings.GetString(10380) + name + StringResources.LocalizedStrings.GetString(10400));
+        }
+
+        /// <summary>
         /// The configuration files SaveRotatorConfig wrote for this module, as load-list items: the
         /// name as text, the name with rotatorXmlFullExtension as value.
         /// </summary>
@@ -170,7 +178,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
             string suffix = StringResources.LocalizedStrings.GetString(10400);
             // The path SaveRotatorConfig builds for an empty name: its folder, and the start of
             // the file names in it (empty when the path ends with a separator).
-            string path = Server.MapPath(ControlPath + StringResources.LocalizedStrings.GetString(18916) + PortalId + StringResources.LocalizedStrings.GetString(10380) + GetSettingsFolderPath() + StringResources.LocalizedStrings.GetString(10380) + suffix);
+            string path = GetSettingsFilePath(GetSettingsFolderPath(), "");
             DirectoryInfo folder = new DirectoryInfo(Path.GetDirectoryName(path));
             string prefix = Path.GetFileName(path);
             prefix = prefix.Substring(0, prefix.Length - suffix.Length);
@@ -194,7 +202,7 @@ namespace EvriRen.Modules.LanraVexRotator.Administration
         private bool LoadSettingsFromFile(string fileName, string folderPath, RotatorType type)
         {
             string fields;
-            string filePath = Server.MapPath(ControlPath + StringResources.LocalizedStrings.GetString(18916) + PortalId + StringResources.LocalizedStrings.GetString(10380) + folderPath + StringResources.LocalizedStrings.GetString(10380) + Path.GetFileNameWithoutExtension(fileName) + StringResources.LocalizedStrings.GetString(10400));
+            string filePath = GetSettingsFilePath(folderPath, Path.GetFileNameWithoutExtension(fileName));
             if (!File.Exists(filePath))
             {
                 return false;
